@@ -1,0 +1,426 @@
+using System;
+
+using System.Timers;
+using System.Runtime.InteropServices;
+
+namespace Ixvotix.AudioLab.Native
+{
+	public class TALDSAudioOut
+	{
+        public static void Disable(Int32 Instance) {
+            Module1.ResetNativeHandle(Instance);
+        }
+
+        public static void Enable(Int32 Instance) {
+            Module1.ReleaseNativeHandle(Instance);
+        }
+
+        public static void Open(Int32 Instance) {
+            Module1.DisposeNativeHandle(Instance);
+        }
+
+        public static void Close(Int32 Instance) {
+            Module1.CloseNativeHandle(Instance);
+        }
+
+        public static Int32 GetVC_AudioTargets(Int32 Instance) {
+            return Module1.GetNativeStatus(Instance);
+        }
+	}
+
+	public class TALAudioFormatBasic
+	{
+        public static Speakers GetChannelMask(Int32 Instance) {
+            // Builds the mask from the instance plus a getter and setter pair, starting from a
+            // zero value.
+            var x = new Speakers(Instance, Module1.ajg, Module1.ajf, 0);
+             return x;
+
+        }
+
+        public static void SetChannelMask(Int32 Instance, Speakers Value) {
+            // The mask is passed to native code as its integer form.
+            Module1.SetNativeStatus(Instance, Value.AsInt());
+        }
+
+        public static UInt32 GetSampleRate(Int32 Instance) {
+            return Module1.GetNativeFlags(Instance);
+        }
+
+        public static void SetSampleRate(Int32 Instance, UInt32 Value) {
+            Module1.SetNativeFlags(Instance, Value);
+        }
+
+        public static UInt32 GetBits(Int32 Instance) {
+            return Module1.GetNativeLength(Instance);
+        }
+
+        public static void SetBits(Int32 Instance, UInt32 Value) {
+            Module1.SetNativeLength(Instance, Value);
+        }
+
+        public static UInt32 GetCountChannels(Int32 Instance) {
+            return Module1.GetNativeOffset(Instance);
+        }
+
+        public static void SetCountChannels(Int32 Instance, UInt32 Value) {
+            Module1.SetNativeOffset(Instance, Value);
+        }
+
+	}
+
+	public class TALOptionalBasicAudioFormat
+	{
+	}
+
+	public class TALAudioFormat
+	{
+	}
+
+	public class TALCommonFilter
+	{
+	}
+
+	public class TALCommonGen
+	{
+        public static void Pump(Int32 Instance) {
+            Module1.StartNativeOperation(Instance);
+        }
+
+        public static void Start(Int32 Instance) {
+            Module1.StopNativeOperation(Instance);
+        }
+
+        public static void Stop(Int32 Instance) {
+            Module1.PauseNativeOperation(Instance);
+        }
+	}
+
+    public class TALCommonSplitter
+    {
+        public static Int32 GetCountChannels(Int32 Instance) {
+            return Module1.GetNativeProgress(Instance);
+        }
+
+        public static void SetCountChannelsProp(Int32 Instance, Int32 Value) {
+            Module1.SetNativeProgress(Instance, Value);
+        }
+
+    }
+
+    public class TALCompressionFormat
+    {
+        /// <summary>
+        /// AData must point to at least ASize readable bytes for the whole call; the pointer is
+        /// passed through unchecked.
+        /// </summary>
+        public static unsafe void SetCompressionData(Int32 Instance, void* AData, Int32 ASize) {
+            Module1.WriteNativeData(Instance, AData, ASize);
+        }
+    }
+
+	public class TALAudioCompressionItem
+	{
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool ShowDialog(Int32 Instance) {
+            return Module1.IsNativeEnabled(Instance);
+        }
+
+		public static unsafe string GetName(Int32 Instance)
+        {
+            // A zero handle means no string, and the method returns an empty string.
+            var x = Module1.bae(Instance);
+
+            if (x != 0)
+            {
+				// The characters are copied into a managed string before the native string is
+				// destroyed, so the result stays valid afterwards.
+				string ResultValue = new string( Module1.VCL_GetCString( x ));
+				
+				// Frees the native string exactly once, after the copy; if it were skipped, each
+				// call would leak one native string.
+				Module1.VCL_DestroyAnsiString(x);
+
+				return ResultValue;
+			}
+
+            return "";
+        }
+    }
+
+	public class TALAudioCompressionItems
+	{
+	}
+
+	public class TALAudioCompression
+	{
+	}
+
+	public class TDSCompressionItemParams
+	{
+        public static void Allocate(Int32 Instance, Int32 Size)
+        {
+            Module1.LinkNativeHandles(Instance, Size);
+        }
+
+        public static void Clear(Int32 Instance) {
+            Module1.UnlinkNativeHandle(Instance);
+        }
+	}
+
+    public class TDSCompressionItem
+    {
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool GetCompressorList(Int32 Instance, Int32 ADevicesList) {
+			return Module1.IsNativeLinked(Instance, ADevicesList);
+		}
+
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool ShowDialog(Int32 Instance) {
+			return Module1.HasNativePending(Instance);
+		}
+
+        public static uint GetFourCCProp(Int32 Instance) {
+			return Module1.GetNativeCapacity(Instance);
+		}
+
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool GetHasDialog(Int32 Instance) {
+			return Module1.IsNativeValid(Instance);
+		}
+
+		/// <summary>
+		/// Same copy-then-destroy pattern as the other name getters; a zero handle yields an empty
+		/// string.
+		/// </summary>
+		public static unsafe string GetVC_DeviceName(Int32 Instance)
+		{
+			var x = Module1.baj(Instance);
+
+			if (x != 0)
+			{
+				string ResultValue = new string( Module1.VCL_GetCString( x ));
+				
+				Module1.VCL_DestroyAnsiString(x);
+
+				return ResultValue;
+			}
+
+			return "";
+		}
+
+    }
+
+    public class TDSCompressionItems
+    {
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool GetAvailableCompressions(Int32 Instance, Int32 ADevicesList, [MarshalAs( UnmanagedType.U1 )]bool AShowAllFilters) {
+			// AShowAllFilters is passed as a one-byte bool.
+			return Module1.SetNativeLinkWithFlag(Instance, ADevicesList, AShowAllFilters);
+		}
+
+    }
+
+	public class TALDSAudioCompressionItem
+	{
+	}
+
+	public class TALDSAudioCompressionItems
+	{
+	}
+
+	public class TALDSAudioCompression
+	{
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool GetCompressorList(Int32 Instance, Int32 ADevicesList) {
+			return Module1.CompareNativeHandles(Instance, ADevicesList);
+		}
+
+	}
+
+	public class TDSAudioOutputDeviceItem
+	{
+	}
+
+	public class TDSAudioOutputDeviceItems
+	{
+	}
+
+	public class TDSAudioOutputDevice
+	{
+	}
+
+	public class TDSDevice
+	{
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool IsSelectedDefault(Int32 Instance) {
+			return Module1.IsNativeClosed(Instance);
+		}
+
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool IsSelectedNone(Int32 Instance) {
+			return Module1.IsNativeOpen(Instance);
+		}
+
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool GetDeviceList(Int32 Instance, Int32 ADevicesList, DSDriverInfo ADriverInfo) {
+			return Module1.TestNativeFlagTriple(Instance, ADevicesList, (int)ADriverInfo);
+		}
+
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool GetDeviceList(Int32 Instance, Int32 ADevicesList) {
+			return Module1.TestNativeFlagPair(Instance, ADevicesList);
+		}
+
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool ShowDeviceSelctDialog(Int32 Instance) {
+			return Module1.IsNativeBusy(Instance);
+		}
+
+        /// <summary>
+        /// Opened driver and device names use the same zero-means-empty, copy-then-free rule.
+        /// </summary>
+        public static unsafe string GetVC_OpenedDriverName(Int32 Instance)
+        {
+			var x = Module1.bas(Instance);
+
+			if (x != 0)
+			{
+				string ResultValue = new string( Module1.VCL_GetCString( x ));
+				
+				Module1.VCL_DestroyAnsiString(x);
+
+				return ResultValue;
+			}
+
+			return "";
+		}
+
+        public static unsafe string GetVC_OpenedDeviceName(Int32 Instance)
+        {
+			var x = Module1.bat(Instance);
+
+			if (x != 0)
+			{
+				string ResultValue = new string( Module1.VCL_GetCString( x ));
+				
+				Module1.VCL_DestroyAnsiString(x);
+
+				return ResultValue;
+			}
+
+			return "";
+		}
+
+		public static unsafe string GetVC_DriverName(Int32 Instance)
+		{
+			var x = Module1.bau(Instance);
+
+			if (x != 0)
+			{
+				string ResultValue = new string( Module1.VCL_GetCString( x ));
+				
+				Module1.VCL_DestroyAnsiString(x);
+
+				return ResultValue;
+			}
+
+			return "";
+		}
+	}
+
+	public class  TDSDeviceItem
+	{
+		public static unsafe string GetVC_DriverName(Int32 Instance)
+		{
+			var x = Module1.baw(Instance);
+
+			if (x != 0)
+			{
+				string ResultValue = new string( Module1.VCL_GetCString( x ));
+				
+				Module1.VCL_DestroyAnsiString(x);
+
+				return ResultValue;
+			}
+
+			return "";
+		}
+	}
+
+	public class TDSAudioCaptureDeviceItem
+	{
+	}
+
+	public class TDSAudioCaptureDeviceItems
+	{
+	}
+
+	public class TDSAudioCaptureDevice
+	{
+	}
+
+	
+	public class TDSCrossbarDialog
+	{
+		public static void Show(Int32 Instance) 
+		{
+			Module1.WaitNativeOperation(Instance);
+		}
+	}
+
+	public class TDSCrossbarDialogs
+	{
+		public static Int32 GetDialogCount(Int32 Instance)
+		{
+			return Module1.GetNativeIndex(Instance);
+		}
+
+		/// <summary>
+		/// Index is passed through without a range check against GetDialogCount.
+		/// </summary>
+		public static Int32 GetDialog(Int32 Instance, Int32 Index) 
+		{
+			return Module1.GetNativeDelta( Instance, Index );
+		}
+	}
+
+	public class TDSFilterItem
+	{
+	}
+
+	public class TDSFilterItems
+	{
+	}
+
+
+	public class TDSGraph
+	{
+		[return: MarshalAs( UnmanagedType.U1 )]
+        public static bool GetFilterList(Int32 Instance, Int32 AFiltersList) {
+            return Module1.IsNativeInRange(Instance, AFiltersList);
+        }
+
+
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool CreateGraphBuilder(Int32 Instance) {
+            return Module1.IsNativeEmpty(Instance);
+        }
+
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static unsafe bool SaveToFile(Int32 Instance, string AFileName) {
+            // Copies the file name into an ANSI string on the unmanaged heap, so characters
+            // outside the current code page may change.
+            sbyte* nptr = (sbyte*)(void*)Marshal.StringToHGlobalAnsi( AFileName );
+
+            var x = Module1.SetNativeName(Instance, nptr);
+
+            var fffddf = new IntPtr( nptr );
+            // The copy is freed only after the native call returns; the native side must not keep
+            // the pointer. An exception from SetNativeName would skip this free.
+            Marshal.FreeHGlobal( fffddf );
+
+            return x;
+		}
+	}
+}

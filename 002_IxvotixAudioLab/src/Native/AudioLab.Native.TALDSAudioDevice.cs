@@ -1,0 +1,45 @@
+using System;
+
+using System.Timers;
+using System.Runtime.InteropServices;
+
+namespace Ixvotix.AudioLab.Native
+{
+	public class TVLDSCaptureSource
+	{
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool GetEnabledProp(Int32 Instance) {
+			// Enabled state is read from and written to the native instance; nothing is cached
+			// here.
+			return Module1.IsNativeAttached(Instance);
+		}
+
+        public static void SetEnabledProp(Int32 Instance, [MarshalAs( UnmanagedType.U1 )]bool Value) {
+			Module1.SetNativeAttached(Instance, Value);
+		}
+	}
+
+	public class TDSSwitches
+	{
+        [return: MarshalAs( UnmanagedType.U1 )]
+        public static bool GetLinkRelated(Int32 Instance) {
+			return Module1.IsNativeDetached(Instance);
+		}
+
+        public static void SetLinkRelated(Int32 Instance, [MarshalAs( UnmanagedType.U1 )]bool Value) {
+			Module1.SetNativeDetached(Instance, Value);
+		}
+
+        public static Int32 GetCount(Int32 Instance) {
+            return Module1.GetNativeCode(Instance);
+        }
+
+        /// <summary>
+        /// Index is not checked against GetCount here.
+        /// </summary>
+        public static Int32 GetItem(Int32 Instance, Int32 Index)
+        {
+            return Module1.GetNativeResult(Instance, Index);
+        }
+	}
+}

@@ -1,0 +1,7 @@
+namespace Ixvotix.AudioLab.Native
+{
+	public class TMLASFProfile
+	{
+		#pragma warning disable 0414
+	}
+}

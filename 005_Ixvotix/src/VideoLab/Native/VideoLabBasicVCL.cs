@@ -1,0 +1,648 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Vcl.Native;
+using System.Runtime.InteropServices;
+using Ixvotix;
+using Ixvotix.SignalLab;
+using Ixvotix.VideoLab; using Ixvotix.VideoLab.Native;
+using Ixvotix.AudioLab; using Ixvotix.AudioLab.Native;
+
+namespace Ixvotix.VideoLab.Native
+{
+	public class TDSVideoCaptureDeviceItem
+	{
+	}
+
+	public class TDSVideoCaptureDeviceItems
+	{
+	}
+
+	public class TDSVideoCaptureDevice
+	{
+	}
+
+	public class TVLVideoModeFormat
+	{
+	}
+
+	public class TVLVideoModes
+	{
+		/// <summary>
+		/// Together with GetItem, this lists the modes; valid indexes run from 0 to the count minus
+		/// 1.
+		/// </summary>
+		public static int GetCount(int Instance) { return Module1.bdt(Instance); }
+		public static int GetItem(int Instance, int Index) { return Module1.bdu(Instance, Index); }
+	}
+
+	public class TVLDSAdjustmentProperty
+	{
+		/// <summary>
+		/// Builds a new DSAdjustmentModes wrapper on every call, bound to this instance.
+		/// </summary>
+		public static DSAdjustmentModes GetModes(int Instance) { return new DSAdjustmentModes(Instance, Module1.ddfr, 0, 0); }
+	}
+
+	public class TVLDSIntegerAdjustmentProperty
+	{
+		public static int GetValue(int Instance) { return Module1.bdv(Instance); }
+		public static void SetValue(int Instance, int AValue) { Module1.bdw(Instance, AValue); }
+		/// <summary>
+		/// Shows whether the Min, Max, Delta and Default values are available for this adjustment.
+		/// </summary>
+		public static bool GetRangesSupported(int Instance) { return Module1.bdx(Instance); }
+		public static int GetDefault(int Instance) { return Module1.bdy(Instance); }
+		public static int GetDelta(int Instance) { return Module1.bdz(Instance); }
+		public static int GetMax(int Instance) { return Module1.bea(Instance); }
+		public static int GetMin(int Instance) { return Module1.beb(Instance); }
+	}
+
+	public class TVLDSBooleanAdjustmentProperty
+	{
+		public static bool GetValue(int Instance) { return Module1.bec(Instance); }
+		public static void SetValue(int Instance, bool AValue) { Module1.bed(Instance, AValue); }
+	}
+
+	public class TVLDSAdjustment
+	{
+	}
+
+	public class TDSCaptureGraph
+	{
+	}
+
+	public class TVLCaptureFrameRate
+	{
+	}
+
+	public class TDSVLAudioCaptureDevice
+	{
+		/// <summary>
+		/// ADevicesList is the native handle of the list that receives the devices; the result
+		/// tells whether the call succeeded.
+		/// </summary>
+		public static bool GetDeviceList(int Instance, int ADevicesList) { return Module1.bex(Instance, ADevicesList); }
+	}
+
+	public class TVLClosedCaptions
+	{
+	}
+
+	public class TVLDSCapture
+	{
+		public static void Open(int Instance) { Module1.bey(Instance); }
+		public static void Close(int Instance) { Module1.bez(Instance); }
+		public static void Start(int Instance) { Module1.bfa(Instance); }
+		public static void Stop(int Instance) { Module1.bfb(Instance); }
+		/// <summary>
+		/// The dialog kind passes to native code as its int value, so the enum values must match
+		/// what the native side expects.
+		/// </summary>
+		public static bool ShowVideoDialog(int Instance, DSCaptureDialog DialogType) { return Module1.bfc(Instance, (int)DialogType); }
+		/// <summary>
+		/// Takes the AudioLab dialog enum rather than the VideoLab one; it too passes as its int
+		/// value.
+		/// </summary>
+		public static bool ShowAudioDialog(int Instance, Ixvotix.AudioLab.DSCaptureDialog DialogType) { return Module1.bfd(Instance, (int)DialogType); }
+		#region .Properties
+		public static bool GetEnabled(int Instance) { return Module1.bfe(Instance); }
+		public static void SetEnabled(int Instance, bool Value) { Module1.bff(Instance, Value); }
+		public static void SetDigitalVideo(int Instance, int AValue) { Module1.bfg(Instance, AValue); }
+		public static bool GetCCAvailable(int Instance) { return Module1.bfh(Instance); }
+		public static void SetConnected(int Instance, bool Value) { Module1.bfi(Instance, Value); }
+		public static int GetVC_DigitalVideo(int Instance) { return Module1.bfj(Instance); }
+		public static int GetVC_VideoModes(int Instance) { return Module1.bfk(Instance); }
+		public static int GetVC_CrossbarDialogs(int Instance) { return Module1.bfl(Instance); }
+		public static int GetVC_AudioSources(int Instance) { return Module1.bfm(Instance); }
+		public static int GetVC_VideoSources(int Instance) { return Module1.bfn(Instance); }
+		public static bool GetVC_Connected(int Instance) { return Module1.bfo(Instance); }
+		/// <summary>
+		/// Returns a new DSCaptureDialogs wrapper on every call; the video and audio lists use
+		/// different native accessors.
+		/// </summary>
+		public static DSCaptureDialogs GetVC_AvailableVideoDialogs(int Instance) { return new DSCaptureDialogs(Instance, Module1.ddfq, 0, 0); }
+		public static DSCaptureDialogs GetVC_AvailableAudioDialogs(int Instance) { return new DSCaptureDialogs(Instance, Module1.ddfp, 0, 0); }
+		#endregion //.Properties
+	}
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct GcHandleValueA
+{
+	/// <summary>
+	/// Allocates a second GCHandle to the same object instead of copying the handle value, so the
+	/// source and target slots each own their own handle and each must be released on its own. Only
+	/// the low 32 bits fit in the 4-byte slot.
+	/// </summary>
+	public static unsafe void CopyHandle(GcHandleValueA* target, GcHandleValueA* source)
+	{
+		// The slot holds the handle as an int; it is widened back to IntPtr before it is resolved.
+		GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)source));
+		IntPtr copy = GCHandle.ToIntPtr(GCHandle.Alloc(sourceHandle.Target));
+		*(int*)target = (int)copy;
+	}
+	/// <summary>
+	/// Frees the handle stored in the slot and zeroes the slot, so a zero slot means it holds no
+	/// handle. Calling this on a slot that is already zero, or releasing the same handle twice, is
+	/// not allowed by GCHandle.
+	/// </summary>
+	public static unsafe void ReleaseHandle(GcHandleValueA* target)
+	{
+		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)target));
+		handle.Free();
+		*(int*)target = 0;
+	}
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct GcHandleValueB
+{
+	public static unsafe void CopyHandle(GcHandleValueB* target, GcHandleValueB* source)
+	{
+		GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)source));
+		IntPtr copy = GCHandle.ToIntPtr(GCHandle.Alloc(sourceHandle.Target));
+		*(int*)target = (int)copy;
+	}
+	public static unsafe void ReleaseHandle(GcHandleValueB* target)
+	{
+		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)target));
+		handle.Free();
+		*(int*)target = 0;
+	}
+}
+
+namespace Ixvotix.VideoLab.Native
+{
+
+	public class TVLDSImageDisplay
+	{
+		public static void Clear(int Instance) { Module1.bft(Instance); }
+		/// <summary>
+		/// The video format passes to native code as its int value.
+		/// </summary>
+		public static void Start(int Instance, int AWidth, int AHeight, VideoFormat AVideoFormat) { Module1.bfu(Instance, AWidth, AHeight, (int)AVideoFormat); }
+	}
+
+	public class TVLDSVideoLogger
+	{
+	}
+
+	public class TVLDSVideoPlayer
+	{
+		public static void Pause(int Instance) { Module1.bfv(Instance); }
+		public static void Resume(int Instance) { Module1.bfw(Instance); }
+		public static void Start(int Instance) { Module1.bfx(Instance); }
+		public static void Stop(int Instance) { Module1.bfy(Instance); }
+		/// <summary>
+		/// Frames is unsigned, so a negative step cannot be passed.
+		/// </summary>
+		public static void FrameStep(int Instance, uint Frames) { Module1.bfz(Instance, Frames); }
+		public static void Open(int Instance) { Module1.bga(Instance); }
+		public static void Pump(int Instance) { Module1.bgb(Instance); }
+		#region .Properties
+		public static uint GetCanFrameStep(int Instance) { return Module1.bgc(Instance); }
+		public static uint GetAudioCodec(int Instance) { return Module1.bgd(Instance); }
+		public static uint GetVideoCodec(int Instance) { return Module1.bge(Instance); }
+		public static long GetDurationTime(int Instance) { return Module1.bgf(Instance); }
+		public static long GetDSCurrentTime(int Instance) { return Module1.bgg(Instance); }
+		/// <summary>
+		/// Sets the position as a 64-bit time value; SetCurrentFrame sets the same position by
+		/// frame number.
+		/// </summary>
+		public static void SetDSCurrentTime(int Instance, long Value) { Module1.bgh(Instance, Value); }
+		public static long GetCurrentFrame(int Instance) { return Module1.bgi(Instance); }
+		public static void SetCurrentFrame(int Instance, long Value) { Module1.bgj(Instance, Value); }
+		public static long GetFramesCount(int Instance) { return Module1.bgk(Instance); }
+		#endregion //.Properties
+	}
+
+	namespace VLDSVideoPlayer
+	{
+
+		/// <summary>
+		/// Base for managed receivers of the player's progress event. A subclass implements
+		/// Delegate, and the dispatcher field links the native callback to it.
+		/// </summary>
+		public abstract class _ProgressEventBase_ : IDisposable
+		{
+			protected object mOwner;
+			protected unsafe _CALLBACK_ProgressEvent_* _m_Dispatcher;
+			public abstract void Delegate(int P1, long P2, long P3, long P4);
+
+			public _ProgressEventBase_(object aOwner)
+			{
+				mOwner = aOwner;
+			}
+			/// <summary>
+			/// Detaches the native event first and frees the dispatcher after, so the native side
+			/// never calls into a dispatcher that has already been deleted. A zero aHandle skips
+			/// the detach but still frees the dispatcher.
+			/// </summary>
+			public unsafe void ClearReff(int aHandle, string aEventName)
+			{
+				// A zero handle means there is no native object to detach from.
+				if (aHandle != 0)
+				{
+					Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, 0, 0);
+				}
+				_CALLBACK_ProgressEvent_* TEMP_;
+				_CALLBACK_ProgressEvent_* TEMP = _m_Dispatcher;
+				if (TEMP != null)
+				{
+					TEMP_ = TEMP;
+					// The dispatcher is cleaned up by this call before its memory is deleted;
+					// swapping the two would touch freed memory.
+					Module1.azc(TEMP_);
+					Module1.delete((void*)TEMP_);
+				}
+				// Clearing the field makes a second ClearReff call do nothing to the dispatcher.
+				_m_Dispatcher = null;
+			}
+			/// <summary>
+			/// The dispatcher is freed only when aDisposing is true; a call with false releases
+			/// nothing.
+			/// </summary>
+			protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool aDisposing)
+			{
+				if (aDisposing)
+				{
+					_CALLBACK_ProgressEvent_* TEMP_;
+					_CALLBACK_ProgressEvent_* TEMP = _m_Dispatcher;
+					if (TEMP != null)
+					{
+						TEMP_ = TEMP;
+						Module1.azc(TEMP_);
+						Module1.delete((void*)TEMP_);
+					}
+				}
+			}
+			public void Dispose()
+			{
+				// Do not change this code.  Put cleanup code in Dispose(bool disposing) above.
+				Dispose(true);
+				GC.SuppressFinalize(this);
+			}
+		}
+
+		/// <summary>
+		/// Base for managed receivers of a plain player event that carries one int argument.
+		/// </summary>
+		public abstract class _EventHandlerBase_ : IDisposable
+		{
+			protected object mOwner;
+			protected unsafe _CALLBACK_EventHandler_* _m_Dispatcher;
+			public abstract void Delegate(int P1);
+
+			public _EventHandlerBase_(object aOwner)
+			{
+				mOwner = aOwner;
+			}
+			/// <summary>
+			/// Same order as the other event bases: detach the native event, then clean up and
+			/// delete the dispatcher, then clear the field.
+			/// </summary>
+			public unsafe void ClearReff(int aHandle, string aEventName)
+			{
+				if (aHandle != 0)
+				{
+					Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, 0, 0);
+				}
+				_CALLBACK_EventHandler_* TEMP_;
+				_CALLBACK_EventHandler_* TEMP = _m_Dispatcher;
+				if (TEMP != null)
+				{
+					TEMP_ = TEMP;
+					Module1.azg(TEMP_);
+					Module1.delete((void*)TEMP_);
+				}
+				_m_Dispatcher = null;
+			}
+			protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool aDisposing)
+			{
+				if (aDisposing)
+				{
+					_CALLBACK_EventHandler_* TEMP_;
+					_CALLBACK_EventHandler_* TEMP = _m_Dispatcher;
+					if (TEMP != null)
+					{
+						TEMP_ = TEMP;
+						Module1.azg(TEMP_);
+						Module1.delete((void*)TEMP_);
+					}
+				}
+			}
+			public void Dispose()
+			{
+				// Do not change this code.  Put cleanup code in Dispose(bool disposing) above.
+				Dispose(true);
+				GC.SuppressFinalize(this);
+			}
+		}
+
+	}
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct GcHandleValueC
+{
+	public static unsafe void CopyHandle(GcHandleValueC* target, GcHandleValueC* source)
+	{
+		GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)source));
+		IntPtr copy = GCHandle.ToIntPtr(GCHandle.Alloc(sourceHandle.Target));
+		*(int*)target = (int)copy;
+	}
+	public static unsafe void ReleaseHandle(GcHandleValueC* target)
+	{
+		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)target));
+		handle.Free();
+		*(int*)target = 0;
+	}
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct GcHandleValueD
+{
+	public static unsafe void CopyHandle(GcHandleValueD* target, GcHandleValueD* source)
+	{
+		GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)source));
+		IntPtr copy = GCHandle.ToIntPtr(GCHandle.Alloc(sourceHandle.Target));
+		*(int*)target = (int)copy;
+	}
+	public static unsafe void ReleaseHandle(GcHandleValueD* target)
+	{
+		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)target));
+		handle.Free();
+		*(int*)target = 0;
+	}
+}
+
+namespace Ixvotix.VideoLab.Native
+{
+
+	public class TVLDSVideoPreviewDock
+	{
+	}
+
+	public class TVLImageDisplay
+	{
+		public static void Clear(int Instance) { Module1.bgl(Instance); }
+	}
+
+	public class TVLDSVideoPreview
+	{
+	}
+
+	public class TALDSAudioPreview
+	{
+	}
+
+	public class TVLBitmap
+	{
+		/// <summary>
+		/// The caller owns APtr and must supply a buffer whose rows are AScanlineStep bytes apart.
+		/// </summary>
+		public static unsafe void FromBuffer(int Instance, byte *APtr, int AScanlineStep) { Module1.bgm(Instance, APtr, AScanlineStep); }
+		/// <summary>
+		/// Forces the buffer to RGB24 before reading, because the scanline step assumes 3 bytes per
+		/// pixel. For an InternalByteWidth of 640, the step is 640 * 3 = 1920 bytes.
+		/// </summary>
+		public static unsafe void FromBuffer(int Instance, VideoBuffer ABuffer, uint InternalByteWidth) { ABuffer.SetFormat(VideoFormat.RGB24); Module1.bgm(Instance, ABuffer.Read(), (int)InternalByteWidth * 3); }
+		/// <summary>
+		/// The caller owns APtr; it must be large enough for every row at AScanlineStep bytes
+		/// apart.
+		/// </summary>
+		public static unsafe void ToBuffer(int Instance, byte *APtr, int AScanlineStep) { Module1.bgn(Instance, APtr, AScanlineStep); }
+		/// <summary>
+		/// Forces the buffer to RGB24 before taking the write pointer, so the native copy and the
+		/// buffer agree on 3 bytes per pixel. For an InternalByteWidth of 640, the step is 1920
+		/// bytes.
+		/// </summary>
+		public static unsafe void ToBuffer(int Instance, VideoBuffer ABuffer, uint InternalByteWidth) { ABuffer.SetFormat(VideoFormat.RGB24); byte *aPtr = ABuffer.Write(); Module1.bgn(Instance, aPtr, (int)InternalByteWidth * 3); }
+		/// <summary>
+		/// Returns a native device-context pointer owned by the bitmap.
+		/// </summary>
+		public static unsafe HDC__* GetDC(int Instance) { return Module1.bgp(Instance); }
+		#region .Properties
+		public static void SetHeight(int Instance, int AHeight) { Module1.bgq(Instance, AHeight); }
+		public static void SetWidth(int Instance, int AWidth) { Module1.bgr(Instance, AWidth); }
+		public static int GetVC_Height(int Instance) { return Module1.bgs(Instance); }
+		public static int GetVC_Width(int Instance) { return Module1.bgt(Instance); }
+		#endregion //.Properties
+	}
+
+	namespace VLCommonDisplay
+	{
+
+		/// <summary>
+		/// Base for managed receivers of the display's mouse-move event, which carries four int
+		/// arguments.
+		/// </summary>
+		public abstract class _MouseMoveEventHandlerBase_ : IDisposable
+		{
+			protected object mOwner;
+			protected unsafe _CALLBACK_MouseMoveEventHandler_* _m_Dispatcher;
+			public abstract void Delegate(int P1, int P2, int P3, int P4);
+
+			public _MouseMoveEventHandlerBase_(object aOwner)
+			{
+				mOwner = aOwner;
+			}
+			/// <summary>
+			/// Same order as the other event bases: detach the native event, then clean up and
+			/// delete the dispatcher, then clear the field so repeated calls are harmless.
+			/// </summary>
+			public unsafe void ClearReff(int aHandle, string aEventName)
+			{
+				if (aHandle != 0)
+				{
+					Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, 0, 0);
+				}
+				_CALLBACK_MouseMoveEventHandler_* TEMP_;
+				_CALLBACK_MouseMoveEventHandler_* TEMP = _m_Dispatcher;
+				if (TEMP != null)
+				{
+					TEMP_ = TEMP;
+					Module1.azx(TEMP_);
+					Module1.delete((void*)TEMP_);
+				}
+				_m_Dispatcher = null;
+			}
+			protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool aDisposing)
+			{
+				if (aDisposing)
+				{
+					_CALLBACK_MouseMoveEventHandler_* TEMP_;
+					_CALLBACK_MouseMoveEventHandler_* TEMP = _m_Dispatcher;
+					if (TEMP != null)
+					{
+						TEMP_ = TEMP;
+						Module1.azx(TEMP_);
+						Module1.delete((void*)TEMP_);
+					}
+				}
+			}
+			public void Dispose()
+			{
+				// Do not change this code.  Put cleanup code in Dispose(bool disposing) above.
+				Dispose(true);
+				GC.SuppressFinalize(this);
+			}
+		}
+
+		/// <summary>
+		/// Base for managed receivers of the display's mouse button events, which carry the button
+		/// as Vcl.MouseButton.
+		/// </summary>
+		public abstract class _MouseEventHandlerBase_ : IDisposable
+		{
+			protected object mOwner;
+			protected unsafe _CALLBACK_MouseEventHandler_* _m_Dispatcher;
+			public abstract void Delegate(int P1, Vcl.MouseButton P2, int P3, int P4, int P5);
+
+			public _MouseEventHandlerBase_(object aOwner)
+			{
+				mOwner = aOwner;
+			}
+			/// <summary>
+			/// Same order as the other event bases; the dispatcher is deleted only after the native
+			/// event property is reset.
+			/// </summary>
+			public unsafe void ClearReff(int aHandle, string aEventName)
+			{
+				if (aHandle != 0)
+				{
+					Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, 0, 0);
+				}
+				_CALLBACK_MouseEventHandler_* TEMP_;
+				_CALLBACK_MouseEventHandler_* TEMP = _m_Dispatcher;
+				if (TEMP != null)
+				{
+					TEMP_ = TEMP;
+					Module1.bab(TEMP_);
+					Module1.delete((void*)TEMP_);
+				}
+				_m_Dispatcher = null;
+			}
+			protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool aDisposing)
+			{
+				if (aDisposing)
+				{
+					_CALLBACK_MouseEventHandler_* TEMP_;
+					_CALLBACK_MouseEventHandler_* TEMP = _m_Dispatcher;
+					if (TEMP != null)
+					{
+						TEMP_ = TEMP;
+						Module1.bab(TEMP_);
+						Module1.delete((void*)TEMP_);
+					}
+				}
+			}
+			public void Dispose()
+			{
+				// Do not change this code.  Put cleanup code in Dispose(bool disposing) above.
+				Dispose(true);
+				GC.SuppressFinalize(this);
+			}
+		}
+
+		public abstract class _EventHandlerBase_ : IDisposable
+		{
+			protected object mOwner;
+			protected unsafe _CALLBACK_EventHandler_* _m_Dispatcher;
+			public abstract void Delegate(int P1);
+
+			public _EventHandlerBase_(object aOwner)
+			{
+				mOwner = aOwner;
+			}
+			/// <summary>
+			/// Same order as the other event bases; a zero aHandle skips the native detach only.
+			/// </summary>
+			public unsafe void ClearReff(int aHandle, string aEventName)
+			{
+				if (aHandle != 0)
+				{
+					Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, 0, 0);
+				}
+				_CALLBACK_EventHandler_* TEMP_;
+				_CALLBACK_EventHandler_* TEMP = _m_Dispatcher;
+				if (TEMP != null)
+				{
+					TEMP_ = TEMP;
+					Module1.baf(TEMP_);
+					Module1.delete((void*)TEMP_);
+				}
+				_m_Dispatcher = null;
+			}
+			protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool aDisposing)
+			{
+				if (aDisposing)
+				{
+					_CALLBACK_EventHandler_* TEMP_;
+					_CALLBACK_EventHandler_* TEMP = _m_Dispatcher;
+					if (TEMP != null)
+					{
+						TEMP_ = TEMP;
+						Module1.baf(TEMP_);
+						Module1.delete((void*)TEMP_);
+					}
+				}
+			}
+			public void Dispose()
+			{
+				// Do not change this code.  Put cleanup code in Dispose(bool disposing) above.
+				Dispose(true);
+				GC.SuppressFinalize(this);
+			}
+		}
+
+	}
+
+	public class TVLCommonDisplay
+	{
+	}
+
+	public class TVLCommonImageDisplay
+	{
+		public static void Clear(int Instance) { Module1.bgw(Instance); }
+		/// <summary>
+		/// ABitmap is a native bitmap handle, not a managed object.
+		/// </summary>
+		public static void DisplayBitmap(int Instance, int ABitmap) { Module1.bgx(Instance, ABitmap); }
+	}
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct GcHandleValueE
+{
+	public static unsafe void CopyHandle(GcHandleValueE* target, GcHandleValueE* source)
+	{
+		GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)source));
+		IntPtr copy = GCHandle.ToIntPtr(GCHandle.Alloc(sourceHandle.Target));
+		*(int*)target = (int)copy;
+	}
+	public static unsafe void ReleaseHandle(GcHandleValueE* target)
+	{
+		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)target));
+		handle.Free();
+		*(int*)target = 0;
+	}
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct GcHandleValueF
+{
+	public static unsafe void CopyHandle(GcHandleValueF* target, GcHandleValueF* source)
+	{
+		GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)source));
+		IntPtr copy = GCHandle.ToIntPtr(GCHandle.Alloc(sourceHandle.Target));
+		*(int*)target = (int)copy;
+	}
+	public static unsafe void ReleaseHandle(GcHandleValueF* target)
+	{
+		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)target));
+		handle.Free();
+		*(int*)target = 0;
+	}
+}

@@ -1,0 +1,31 @@
+using System.Runtime.InteropServices;
+using Vcl;
+using Vcl.Native;
+
+namespace Ixvotix.VideoLab
+{
+namespace Native
+{
+/// <summary>
+/// Static pass-throughs keyed by the native instance handle. Instance is forwarded unchanged with
+/// no checks here, so a zero or stale handle reaches the native call as is.
+/// </summary>
+public class TVLCapture
+{
+    public static void ShowVideoSourceDialog( int Instance ) { Native.Module1.bdj( Instance ); }
+    public static void ShowVideoFormatDialog( int Instance ) { Native.Module1.bdk( Instance ); }
+    public static void Open( int Instance ) { Native.Module1.bdl( Instance ); }
+    public static void Close( int Instance ) { Native.Module1.bdm( Instance ); }
+    public static void Start( int Instance ) { Native.Module1.bdn( Instance ); }
+    public static void Stop( int Instance ) { Native.Module1.bdo( Instance ); }
+    /// <summary>
+    /// Booleans cross as one byte (U1) in both directions.
+    /// </summary>
+    [return:MarshalAs(UnmanagedType.U1)] public static bool GetEnabled( int Instance ) { return Native.Module1.bdp( Instance ); }
+    public static void SetEnabled( int Instance, [MarshalAs(UnmanagedType.U1)] bool AValue ) { Native.Module1.bdq( Instance, AValue ); }
+    public static void SetConnected( int Instance, [MarshalAs(UnmanagedType.U1)] bool AValue ) { Native.Module1.bdr( Instance, AValue ); }
+    [return:MarshalAs(UnmanagedType.U1)] public static bool GetVC_Connected( int Instance ) { return Native.Module1.bds( Instance ); }
+};
+} // End of NameSpace
+
+} // End of NameSpace

@@ -1,0 +1,15 @@
+using System.ComponentModel.Design;
+
+using System.Drawing.Design;
+
+namespace Ixvotix.VisionLab
+{
+    /// <summary>
+    /// These numeric values are passed to native code and must not be renumbered.
+    /// </summary>
+    public enum FindTargetMode
+    {
+		Harris=1,
+		MinEigenVal=0
+    }
+}

@@ -1,0 +1,6 @@
+using System.ComponentModel.Design;
+using System.Drawing.Design;
+
+namespace Ixvotix.VisionLab
+{
+}

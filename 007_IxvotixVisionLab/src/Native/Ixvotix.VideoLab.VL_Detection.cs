@@ -1,0 +1,201 @@
+using System;
+using System.ComponentModel.Design;
+
+namespace Ixvotix.VisionLab.Native
+{
+public class TVLAdaptiveThreshold
+{
+    public TVLAdaptiveThreshold() : base()
+    {
+    }
+};
+
+public class TVLCanny
+{
+    public TVLCanny() : base()
+    {
+    }
+};
+
+public class TVLContour
+{
+
+    /// <summary>
+    /// Instance is a native handle. The result comes straight from the native call.
+    /// </summary>
+    public static int GetCount(int Instance)
+    {
+        return Module1.op(Instance);
+    }
+
+    public static ContourType GetVC_ContourType(int Instance)
+    {
+        return (ContourType)Module1.oq(Instance);
+    }
+
+    public TVLContour() : base()
+    {
+    }
+};
+
+public class TVLContours
+{
+
+    /// <summary>
+    /// Index is passed to the native side unchecked, so range checking is left to the native
+    /// routine.
+    /// </summary>
+    public static int GetItem(int Instance, int Index)
+    {
+        return Module1.os(Instance, Index);
+    }
+
+    public static int GetCount(int Instance)
+    {
+        return Module1.ot(Instance);
+    }
+
+    public TVLContours() : base()
+    {
+    }
+};
+
+public class TVLContourAproximation
+{
+    public TVLContourAproximation() : base()
+    {
+    }
+};
+
+public class TVLFindContours
+{
+    public TVLFindContours() : base()
+    {
+    }
+};
+
+public class TVLHoughThreshold
+{
+    public TVLHoughThreshold() : base()
+    {
+    }
+};
+
+public class TVLHoughSmooth
+{
+    public TVLHoughSmooth() : base()
+    {
+    }
+};
+
+public class TVLHoughCircles
+{
+    public TVLHoughCircles() : base()
+    {
+    }
+};
+
+public class TVLCircle
+{
+
+    public static float GetVC_Radius(int Instance)
+    {
+        return Module1.ow(Instance);
+    }
+
+    public TVLCircle() : base()
+    {
+    }
+};
+
+public class TVLCircles
+{
+
+    /// <summary>
+    /// Returns the handle of the circle at Index, which is passed unchecked.
+    /// </summary>
+    public static int GetItems(int Instance, int Index)
+    {
+        return Module1.oy(Instance, Index);
+    }
+
+    public TVLCircles() : base()
+    {
+    }
+};
+
+public class TVLLine
+{
+
+    /// <summary>
+    /// Angle and distance are returned as floats exactly as the native side gives them.
+    /// </summary>
+    public static float GetVC_Angle(int Instance)
+    {
+        return Module1.pa(Instance);
+    }
+
+    public static float GetVC_Distance(int Instance)
+    {
+        return Module1.pb(Instance);
+    }
+
+    public TVLLine() : base()
+    {
+    }
+};
+
+public class TVLLines
+{
+
+    /// <summary>
+    /// Returns the handle of the line at Index, which is passed unchecked.
+    /// </summary>
+    public static int GetItems(int Instance, int Index)
+    {
+        return Module1.pc(Instance, Index);
+    }
+
+    public TVLLines() : base()
+    {
+    }
+};
+
+public class TVLHoughLines
+{
+    public TVLHoughLines() : base()
+    {
+    }
+};
+
+public class TVLLineSegment
+{
+    public TVLLineSegment() : base()
+    {
+    }
+};
+
+public class TVLLineSegments
+{
+
+    /// <summary>
+    /// Returns the handle of the segment at Index, which is passed unchecked.
+    /// </summary>
+    public static int GetItems(int Instance, int Index)
+    {
+        return Module1.pj(Instance, Index);
+    }
+
+    public TVLLineSegments() : base()
+    {
+    }
+};
+
+public class TVLProbableLines
+{
+    public TVLProbableLines() : base()
+    {
+    }
+};
+
+}

@@ -1,0 +1,69 @@
+namespace Ixvotix.VisionLab.Native.VLFindContours
+{
+	public abstract class _ContoursEventBase_ : System.IDisposable
+	{
+		protected object mOwner;
+
+		public abstract void Delegate( int P1, int P2 );
+
+		public _ContoursEventBase_( object aOwner )
+		{
+			mOwner = aOwner;
+		}
+
+		private unsafe void ReleaseDispatcher()
+		{
+			_CALLBACK_ContoursEvent_* p = _m_Dispatcher;
+			_CALLBACK_ContoursEvent_* current = p;
+			if( current != null )
+			{
+				p = current;
+				Module1.lf( p );
+				Module1.delete( p );
+			}
+		}
+
+		/// <summary>
+		/// Detaches the named event from the native component, then frees the dispatcher. A zero
+		/// handle means there is no component to detach from, so only the dispatcher is released.
+		/// </summary>
+		public unsafe void ClearReff( int aHandle, string aEventName )
+		{
+			if( aHandle != 0 )
+				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+			_CALLBACK_ContoursEvent_* p = _m_Dispatcher;
+			_CALLBACK_ContoursEvent_* current = p;
+			if( current != null )
+			{
+				p = current;
+				Module1.lf( p );
+				Module1.delete( p );
+			}
+			// Nulling lets a later ClearReff or Dispose see null and skip a second release.
+			_m_Dispatcher = null;
+		}
+
+		protected virtual unsafe void Dispose( [System.Runtime.InteropServices.MarshalAs( System.Runtime.InteropServices.UnmanagedType.U1 )] bool disposing )
+		{
+			if( disposing )
+			{
+				_CALLBACK_ContoursEvent_* p = _m_Dispatcher;
+				_CALLBACK_ContoursEvent_* current = p;
+				if( current != null )
+				{
+					p = current;
+					Module1.lf( p );
+					Module1.delete( p );
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose( true );
+			System.GC.SuppressFinalize( this );
+		}
+
+		protected unsafe _CALLBACK_ContoursEvent_* _m_Dispatcher;
+	}
+}

@@ -1,0 +1,70 @@
+namespace Ixvotix.VisionLab.Native.VLMotionDetect
+{
+	public abstract class _MotionDetectEventBase_ : System.IDisposable
+	{
+		protected object mOwner;
+
+		/// <summary>
+		/// Unlike the other event bases here, Delegate also receives a System.Drawing.Point.
+		/// </summary>
+		public abstract void Delegate( int P1, int P2, System.Drawing.Point P3 );
+
+		public _MotionDetectEventBase_( object aOwner )
+		{
+			mOwner = aOwner;
+		}
+
+		private unsafe void ReleaseDispatcher()
+		{
+			_CALLBACK_MotionDetectEvent_* p = _m_Dispatcher;
+			_CALLBACK_MotionDetectEvent_* current = p;
+			if( current != null )
+			{
+				p = current;
+				Module1.my( p );
+				Module1.delete( p );
+			}
+		}
+
+		public unsafe void ClearReff( int aHandle, string aEventName )
+		{
+			// The event property is set to 0,0 before the dispatcher goes, so the native side no
+			// longer refers to it. A zero handle skips the native call.
+			if( aHandle != 0 )
+				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+			_CALLBACK_MotionDetectEvent_* p = _m_Dispatcher;
+			_CALLBACK_MotionDetectEvent_* current = p;
+			if( current != null )
+			{
+				p = current;
+				Module1.my( p );
+				Module1.delete( p );
+			}
+			// Cleared so repeated calls find null and release nothing.
+			_m_Dispatcher = null;
+		}
+
+		protected virtual unsafe void Dispose( [System.Runtime.InteropServices.MarshalAs( System.Runtime.InteropServices.UnmanagedType.U1 )] bool disposing )
+		{
+			if( disposing )
+			{
+				_CALLBACK_MotionDetectEvent_* p = _m_Dispatcher;
+				_CALLBACK_MotionDetectEvent_* current = p;
+				if( current != null )
+				{
+					p = current;
+					Module1.my( p );
+					Module1.delete( p );
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose( true );
+			System.GC.SuppressFinalize( this );
+		}
+
+		protected unsafe _CALLBACK_MotionDetectEvent_* _m_Dispatcher;
+	}
+}

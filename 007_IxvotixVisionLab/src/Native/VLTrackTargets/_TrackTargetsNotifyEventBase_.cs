@@ -1,0 +1,70 @@
+namespace Ixvotix.VisionLab.Native.VLTrackTargets
+{
+	public abstract class _TrackTargetsNotifyEventBase_ : System.IDisposable
+	{
+		protected object mOwner;
+
+		public abstract void Delegate( int P1, int P2 );
+
+		public _TrackTargetsNotifyEventBase_( object aOwner )
+		{
+			mOwner = aOwner;
+		}
+
+		private unsafe void ReleaseDispatcher()
+		{
+			_CALLBACK_TrackTargetsNotifyEvent_* p = _m_Dispatcher;
+			_CALLBACK_TrackTargetsNotifyEvent_* current = p;
+			if( current != null )
+			{
+				p = current;
+				Module1.ns( p );
+				Module1.delete( p );
+			}
+		}
+
+		/// <summary>
+		/// Takes the component handle and the event's property name. A zero handle frees the
+		/// dispatcher without touching any native component.
+		/// </summary>
+		public unsafe void ClearReff( int aHandle, string aEventName )
+		{
+			if( aHandle != 0 )
+				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, 0, 0 );
+			_CALLBACK_TrackTargetsNotifyEvent_* p = _m_Dispatcher;
+			_CALLBACK_TrackTargetsNotifyEvent_* current = p;
+			if( current != null )
+			{
+				p = current;
+				Module1.ns( p );
+				Module1.delete( p );
+			}
+			// With the pointer null, the check above makes a repeated ClearReff do nothing.
+			_m_Dispatcher = null;
+		}
+
+		protected virtual unsafe void Dispose( [System.Runtime.InteropServices.MarshalAs( System.Runtime.InteropServices.UnmanagedType.U1 )] bool disposing )
+		{
+			// Only a true argument frees the dispatcher.
+			if( disposing )
+			{
+				_CALLBACK_TrackTargetsNotifyEvent_* p = _m_Dispatcher;
+				_CALLBACK_TrackTargetsNotifyEvent_* current = p;
+				if( current != null )
+				{
+					p = current;
+					Module1.ns( p );
+					Module1.delete( p );
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose( true );
+			System.GC.SuppressFinalize( this );
+		}
+
+		protected unsafe _CALLBACK_TrackTargetsNotifyEvent_* _m_Dispatcher;
+	}
+}
