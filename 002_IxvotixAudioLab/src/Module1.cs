@@ -7,6 +7,11 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using Ixvotix.AudioLab;
 using Ixvotix.AudioLab.Native;
+using DSGraphProperty = Ixvotix.AudioLab.Native.DSGraphProperty;
+using MLASFPlayer = Ixvotix.AudioLab.Native.MLASFPlayer;
+using MLASFProfile = Ixvotix.AudioLab.Native.MLASFProfile;
+using SLGenericFilter = Ixvotix.AudioLab.Native.SLGenericFilter;
+using ALGenericGen = Ixvotix.AudioLab.Native.ALGenericGen;
 
 internal partial class Module1
 {
@@ -163,14 +168,10 @@ internal partial class Module1
 	public unsafe static extern TSLVCSimpleGenericBuffer* MoveGenericBuffer(TSLVCSimpleGenericBuffer* p0, TSLVCSimpleGenericBuffer* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("msvcrt", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void* AllocateMemory(uint p0);
+	public unsafe static void* AllocateMemory(uint p0) => Vcl.Native.Memory.Alloc(p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("msvcrt", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void delete(void* p0);
+	public unsafe static void delete(void* p0) => Vcl.Native.Memory.Free(p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("IxvotixAudioLabVCL.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
@@ -193,9 +194,7 @@ internal partial class Module1
 	public unsafe static extern TSLVCSimpleGenericBuffer* MergeGenericBuffers(TSLVCSimpleGenericBuffer* p0, TSLVCSimpleGenericBuffer* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void* VCL_LoadLibrary(sbyte* p0);
+	public unsafe static void* VCL_LoadLibrary(sbyte* p0) => Vcl.Native.Access.VCL_LoadLibrary(new string(p0)).ToPointer();
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("msvcrt", CallingConvention = CallingConvention.StdCall, SetLastError = true)]

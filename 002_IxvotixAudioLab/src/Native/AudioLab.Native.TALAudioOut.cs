@@ -7,6 +7,8 @@ namespace Ixvotix.AudioLab.Native
 {
 	public class TALDSAudioOut
 	{
+		public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
+
         public static void Disable(Int32 Instance) {
             Module1.ResetNativeHandle(Instance);
         }
@@ -79,6 +81,37 @@ namespace Ixvotix.AudioLab.Native
 
 	public class TALCommonFilter
 	{
+	}
+
+	/// <summary>
+	/// The generic filter's commands: the format of the data that follows, resume, stop, and one
+	/// buffer to send on its output pin.
+	/// </summary>
+	public class TALGenericFilter
+	{
+		public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
+
+		public static void SendStartCommand(Int32 Instance, Int32 ABitsPerSample, Int32 AChannelsCount, Int32 ABufferSize, float ARate) {
+			Module1.SetNativeRegion(Instance, ABitsPerSample, AChannelsCount, ABufferSize, ARate);
+		}
+
+		public static void SendResumeCommand(Int32 Instance) {
+			Module1.SetNativeState(Instance);
+		}
+
+		public static void SendStopCommand(Int32 Instance) {
+			Module1.ClearNativeState(Instance);
+		}
+
+		public static unsafe void SendData(Int32 Instance, AudioBuffer ABuffer) {
+			// The buffer goes to native code as a proxy that lives for this call only.
+			IntPtr proxy = Vcl.Native.NativeObject.Proxy(ABuffer.m_Buffer);
+			try {
+				Module1.SetNativeBufferState(Instance, (TSLUniVCBufferProxy*)proxy);
+			} finally {
+				Vcl.Native.NativeObject.FreeProxy(proxy);
+			}
+		}
 	}
 
 	public class TALCommonGen

@@ -36,9 +36,11 @@ namespace Ixvotix.AudioLab.Native
 
 	public class TALAudioOut
 	{
+		public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
 	}
 
 	public class TALAudioToReal
 	{
+		public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
 	}
 }

@@ -7,5 +7,6 @@ namespace Ixvotix.AudioLab.Native
 	/// </summary>
 	public class TALGenericGen
 	{
+		public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
 	}
 }

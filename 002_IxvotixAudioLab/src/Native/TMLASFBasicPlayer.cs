@@ -34,5 +34,11 @@ namespace Ixvotix.AudioLab.Native
 		{
 			Module1.FlushNativeTimestamp(Instance);
 		}
+		public static unsafe bool GetBufferingState(int Instance, ref int APercentDone, ref long ATimeRemaining)
+		{
+			fixed (int* percentDone = &APercentDone)
+			fixed (long* timeRemaining = &ATimeRemaining)
+				return Module1.GetNativeTimestamp(Instance, percentDone, timeRemaining);
+		}
 	}
 }

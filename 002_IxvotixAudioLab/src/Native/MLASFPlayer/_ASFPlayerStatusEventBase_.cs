@@ -32,6 +32,22 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
         /// </summary>
         public abstract void Delegate(int P1, ASFPlayerStatus P2);
 
+        static readonly int s_Code = Module1.GetMethodCode(new Action<int, int, int>((p, P1, P2) =>
+            Module1.InvokeASFPlayerStatusEvent((_CALLBACK_ASFPlayerStatusEvent_*)p, P1, P2)));
+
+        /// <summary>
+        /// Allocates the native callback block, which holds a GC handle of this object, and binds
+        /// the component's event to it. A zero handle only allocates the block.
+        /// </summary>
+        protected void AddReffInt(int aHandle, string aEventName)
+        {
+            ReleaseDispatcher();
+            _m_Dispatcher = (_CALLBACK_ASFPlayerStatusEvent_*)Module1.AllocateMemory(4);
+            Module1.AllocateASFPlayerStatusRef((GcHandleSlot*)_m_Dispatcher, this);
+            if(aHandle != 0)
+                Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, s_Code, (int)_m_Dispatcher);
+        }
+
         void ReleaseDispatcher()
         {
             if(_m_Dispatcher != null)

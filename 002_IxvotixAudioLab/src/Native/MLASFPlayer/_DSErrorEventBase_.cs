@@ -31,6 +31,22 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
         /// </summary>
         public abstract void Delegate(int P1, string P2, int P3, ref bool P4);
 
+        static readonly int s_Code = Module1.GetMethodCode(new Action<int, int, IntPtr, int, IntPtr>((p, P1, P2, P3, P4) =>
+            Module1.InvokeASFPlayerDSErrorEvent((_CALLBACK_DSErrorEvent_*)p, P1, (sbyte*)P2, P3, (int*)P4)));
+
+        /// <summary>
+        /// Allocates the native callback block, which holds a GC handle of this object, and binds
+        /// the component's event to it. A zero handle only allocates the block.
+        /// </summary>
+        protected void AddReffInt(int aHandle, string aEventName)
+        {
+            ReleaseDispatcher();
+            _m_Dispatcher = (_CALLBACK_DSErrorEvent_*)Module1.AllocateMemory(4);
+            Module1.AllocateASFPlayerDSErrorRef((GcHandleCell2*)_m_Dispatcher, this);
+            if(aHandle != 0)
+                Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, s_Code, (int)_m_Dispatcher);
+        }
+
         void ReleaseDispatcher()
         {
             if(_m_Dispatcher != null)
@@ -77,4 +93,13 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
             GC.SuppressFinalize(this);
         }
     }
+}
+namespace Ixvotix.AudioLab.Native.MLASFPlayer
+{
+    // Native callback blocks of the player's events: a GC handle of the dispatcher at offset 0.
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    public struct _CALLBACK_DSErrorEvent_ { }
+
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    public struct _CALLBACK_ASFPlayerStatusEvent_ { }
 }

@@ -23,6 +23,22 @@ namespace Ixvotix.AudioLab.Native.MLASFProfile
         /// </summary>
         public abstract void Delegate(ref int P1, ref bool P2);
 
+        static readonly int s_Code = Module1.GetMethodCode(new Action<int, IntPtr, IntPtr>((p, P1, P2) =>
+            Module1.InvokeASFProfileLoadEvent((_CALLBACK_ASFProfileLoadEvent_*)p, (int*)P1, (int*)P2)));
+
+        /// <summary>
+        /// Allocates the native callback block, which holds a GC handle of this object, and binds
+        /// the component's event to it. A zero handle only allocates the block.
+        /// </summary>
+        protected void AddReffInt(int aHandle, string aEventName)
+        {
+            ReleaseDispatcher();
+            _m_Dispatcher = (_CALLBACK_ASFProfileLoadEvent_*)Module1.AllocateMemory(4);
+            Module1.AllocateASFProfileLoadRef((GcHandleBinding*)_m_Dispatcher, this);
+            if(aHandle != 0)
+                Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, s_Code, (int)_m_Dispatcher);
+        }
+
         void ReleaseDispatcher()
         {
             if(_m_Dispatcher != null)
@@ -66,4 +82,10 @@ namespace Ixvotix.AudioLab.Native.MLASFProfile
             GC.SuppressFinalize(this);
         }
     }
+}
+namespace Ixvotix.AudioLab.Native.MLASFProfile
+{
+    // Native callback block of the profile's event: a GC handle of the dispatcher at offset 0.
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    public struct _CALLBACK_ASFProfileLoadEvent_ { }
 }

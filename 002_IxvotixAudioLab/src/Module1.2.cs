@@ -1,0 +1,173 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using Ixvotix.AudioLab;
+using Ixvotix.AudioLab.Native;
+using DSGraphProperty = Ixvotix.AudioLab.Native.DSGraphProperty;
+using MLASFPlayer = Ixvotix.AudioLab.Native.MLASFPlayer;
+using MLASFProfile = Ixvotix.AudioLab.Native.MLASFProfile;
+using SLGenericFilter = Ixvotix.AudioLab.Native.SLGenericFilter;
+using ALGenericGen = Ixvotix.AudioLab.Native.ALGenericGen;
+
+/// <summary>
+/// The members of Module1 that its glue calls and that Module1.cs does not hold: the library
+/// loader, the callback teardowns, the invokers that Module1.cs lacks, the flag-set access and the
+/// method codes handed to the engine.
+/// </summary>
+internal partial class Module1
+{
+	static bool s_LibraryLoaded;
+
+	/// <summary>Loads the engine library of AudioLab's native classes, once.</summary>
+	internal unsafe static void LoadVCLLibrary()
+	{
+		if( s_LibraryLoaded )
+			return;
+
+		sbyte* name = AllocAnsiString( "IxvotixAudioLabVCL.dll" );
+		VCL_LoadLibrary( name );
+		Marshal.FreeHGlobal( (IntPtr)name );
+		s_LibraryLoaded = true;
+	}
+
+	/// <summary>
+	/// The code the engine calls when a native event fires, standing for the address of a native
+	/// thunk: a GC handle of the invoker, kept for the life of the process.
+	/// </summary>
+	internal static int GetMethodCode( Delegate code )
+	{
+		return (int)GCHandle.ToIntPtr( GCHandle.Alloc( code ) );
+	}
+
+	static object CallMethodCode( int code, params object[] args )
+	{
+		return ( (Delegate)GCHandle.FromIntPtr( (IntPtr)code ).Target ).DynamicInvoke( args );
+	}
+
+	/// <summary>
+	/// A flag set bound to a native object reads its value by property name or through its getter
+	/// code; an unbound one keeps its own value.
+	/// </summary>
+	internal static int ReadFlags( int handle, string name, int getter, int value )
+	{
+		if( handle == 0 )
+			return value;
+
+		if( !string.IsNullOrEmpty( name ) )
+			return Vcl.Native.Access.VCL_GetIntegerProperty( handle, name );
+
+		return getter != 0 ? (int)CallMethodCode( getter, handle ) : value;
+	}
+
+	internal static void WriteFlags( int handle, string name, int setter, int value )
+	{
+		if( handle == 0 )
+			return;
+
+		if( !string.IsNullOrEmpty( name ) )
+			Vcl.Native.Access.VCL_SetIntegerProperty( handle, name, value );
+		else if( setter != 0 )
+			CallMethodCode( setter, handle, value );
+	}
+
+	/// <summary>Getter and setter codes of an audio format's channel mask.</summary>
+	internal static readonly int ajg = GetMethodCode( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "ChannelMask" ) ) );
+	internal static readonly int ajf = GetMethodCode( new Action<int, int>( ( h, v ) => Vcl.Native.Access.VCL_SetIntegerProperty( h, "ChannelMask", v ) ) );
+
+	// Teardowns of the callback blocks: each frees the GC handles that the block holds.
+	internal unsafe static void ayk( SLGenericFilter._CALLBACK_StopEvent_* p ) { FreeEventHandlerRef( (EventHandlerRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void ayo( SLGenericFilter._CALLBACK_StartEvent_* p ) { FreeAudioStartEventRef( (AudioStartEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void ays( SLGenericFilter._CALLBACK_ProcessDataEvent_* p ) { FreeAudioProcessDataEventRef( (AudioProcessDataEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void azj( ALGenericGen._CALLBACK_GenerateEvent_* p ) { FreeAudioGenerateEventRef( (GcHandleValue*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void bbi( DSGraphProperty._CALLBACK_DSErrorEvent_* p ) { FreeDSErrorEventRef( (GcHandleRefHolder*)p ); }
+	internal unsafe static void bbm( DSGraphProperty._CALLBACK_DSWarningEvent_* p ) { FreeDSWarningEventRef( (GcHandlePointer*)p ); }
+	internal unsafe static void bbq( DSGraphProperty._CALLBACK_EventHandler_* p ) { FreeDSEventHandlerRef( (GcHandleCell*)p ); }
+	internal unsafe static void bch( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { FreeASFPlayerStatusRef( (GcHandleSlot*)p ); }
+	internal unsafe static void bcl( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { FreeASFPlayerDSErrorRef( (GcHandleCell2*)p ); }
+	internal unsafe static void bcw( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { FreeASFProfileLoadRef( (GcHandleBinding*)p ); }
+	internal unsafe static void DeleteASFPlayerStatusEvent( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { bch( p ); }
+	internal unsafe static void DeleteDSErrorEvent( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { bcl( p ); }
+	internal unsafe static void DeleteASFProfileLoadEvent( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { bcw( p ); }
+
+	/// <summary>
+	/// The dispatcher at offset 0 receives the error; the handler's Handled goes back through P4.
+	/// </summary>
+	internal unsafe static void InvokeDSErrorEvent( DSGraphProperty._CALLBACK_DSErrorEvent_* @this, int P1, sbyte* P2, int P3, int* P4 )
+	{
+		bool handled = *P4 != 0;
+		GetDSErrorEventBase( (GcHandleRefHolder*)@this ).Delegate( P1, new string( P2 ), P3, ref handled );
+		*P4 = handled ? 1 : 0;
+	}
+
+	internal unsafe static void InvokeASFPlayerDSErrorEvent( MLASFPlayer._CALLBACK_DSErrorEvent_* @this, int P1, sbyte* P2, int P3, int* P4 )
+	{
+		bool handled = *P4 != 0;
+		GetASFPlayerDSErrorEventBase( (GcHandleCell2*)@this ).Delegate( P1, new string( P2 ), P3, ref handled );
+		*P4 = handled ? 1 : 0;
+	}
+
+	internal unsafe static void InvokeASFProfileLoadEvent( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* @this, int* P1, int* P2 )
+	{
+		bool loaded = *P2 != 0;
+		GetASFProfileLoadEventBase( (GcHandleBinding*)@this ).Delegate( ref *P1, ref loaded );
+		*P2 = loaded ? 1 : 0;
+	}
+}
+
+/// <summary>
+/// The C++ start-up pieces that Module1.cs refers to: its state and the native start-up and exit
+/// routines.
+/// </summary>
+internal partial class Module1
+{
+	internal static uint __native_dllmain_reason = uint.MaxValue;
+	internal static uint __native_vcclrit_reason = uint.MaxValue;
+	internal static __enative_startup_state __native_startup_state;
+	internal static bool ls, lt, lu, md;
+	internal static int lv;
+	internal static uint mj;
+	internal unsafe static delegate*<void>* mk, ml;
+
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern bool ani();
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern bool anj();
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern void anm();
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal unsafe static extern void aoa( LanguageSupport* p0 );
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern void aod();
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern void aoo();
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern bool aop();
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern void aot();
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal unsafe static extern void apb( SharedSlot* p0, object p1 );
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern void _app_exit_callback();
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern void _exit_callback();
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal unsafe static extern void _atexit_m_appdomain( delegate*<void> p0 );
+
+	// Native getters of string properties: each returns an AnsiString handle, 0 for none.
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int bae( int p0 );
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int baj( int p0 );
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int bas( int p0 );
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int bat( int p0 );
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int bau( int p0 );
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int baw( int p0 );
+}
+
+/// <summary>The module whose handle the C++ start-up code resolves its method tokens in.</summary>
+internal class ThisModule
+{
+}
+
+// Four-byte cells holding a GC handle as a 32-bit integer (see Module1's Allocate/Free/Get
+// helpers for each).
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GCHandleSlot { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleSlot { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct SharedSlot { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct EventHandlerRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct ObjectRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct AudioStartEventRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct AudioProcessDataEventRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleValue { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleRefHolder { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandlePointer { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleCell { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleCell2 { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleBinding { }

@@ -1,0 +1,75 @@
+// Stand-in for the Vcl runtime's access to the published properties of native objects, by handle
+// and name (see NativeObject).
+namespace Vcl.Native
+{
+	public static class Access
+	{
+		static readonly System.Collections.Generic.List<string> s_Libraries = new System.Collections.Generic.List<string>();
+
+		/// <summary>
+		/// Loads a library of native classes and returns its module handle. The engine carries the
+		/// classes of every library, so loading only records the library.
+		/// </summary>
+		public static System.IntPtr VCL_LoadLibrary(string name)
+		{
+			lock (s_Libraries)
+			{
+				if (!s_Libraries.Contains(name))
+					s_Libraries.Add(name);
+
+				return (System.IntPtr)(s_Libraries.IndexOf(name) + 1);
+			}
+		}
+
+		static NativeObject Of(int handle)
+		{
+			return NativeObject.FromHandle(handle) ?? throw new System.ArgumentException("no native object with handle " + handle);
+		}
+
+		public static int VCL_GetIntegerProperty(int handle, string name)
+		{
+			return Of(handle).GetInteger(name);
+		}
+
+		public static void VCL_SetIntegerProperty(int handle, string name, int value)
+		{
+			Of(handle).Set(name, value);
+		}
+
+		public static double VCL_GetDoubleProperty(int handle, string name)
+		{
+			return Of(handle).GetDouble(name);
+		}
+
+		public static void VCL_SetDoubleProperty(int handle, string name, double value)
+		{
+			Of(handle).Set(name, value);
+		}
+
+		public static float VCL_GetFloatProperty(int handle, string name)
+		{
+			return (float)Of(handle).GetDouble(name);
+		}
+
+		public static void VCL_SetFloatProperty(int handle, string name, float value)
+		{
+			Of(handle).Set(name, value);
+		}
+
+		public static string VCL_GetStringProperty(int handle, string name)
+		{
+			return Of(handle).GetString(name);
+		}
+
+		public static void VCL_SetStringProperty(int handle, string name, string value)
+		{
+			Of(handle).Set(name, value);
+		}
+
+		/// <summary>Sets an event: code to call with data when it fires; (0, 0) clears it.</summary>
+		public static void VCL_SetMethodProperty(int handle, string name, int code, int data)
+		{
+			Of(handle).SetMethod(name, code, data);
+		}
+	}
+}
