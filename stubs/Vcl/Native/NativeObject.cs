@@ -12,7 +12,7 @@ using System.Threading;
 
 namespace Vcl.Native
 {
-	public class NativeObject
+	public partial class NativeObject
 	{
 		static readonly Dictionary<int, NativeObject> s_Objects = new Dictionary<int, NativeObject>();
 		static readonly ConditionalWeakTable<object, NativeObject> s_Owners = new ConditionalWeakTable<object, NativeObject>();
