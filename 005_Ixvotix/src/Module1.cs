@@ -38,7 +38,7 @@ internal partial class Module1 {
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* _getFiberPtrId();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _amsg_exit(int p0);
@@ -47,77 +47,75 @@ internal partial class Module1 {
     [SuppressUnmanagedCodeSecurity]
     public static extern void __security_init_cookie();
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("kernel32", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Sleep(uint p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void bca(string p0, Exception p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void bca(string p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void bcb();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void bcc(Exception p0, Exception p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void bcd(EventHandler p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _cexit();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void terminate();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encode_pointer(void* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _decode_pointer(void* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encoded_null();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void* VCL_LoadLibrary(sbyte* p0);
+    public static unsafe void* VCL_LoadLibrary(sbyte* p0) => Vcl.Native.Access.VCL_LoadLibrary(new string(p0)).ToPointer();
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void bcf(TSLVCSimpleGenericBuffer* p0);
@@ -134,163 +132,159 @@ internal partial class Module1 {
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void bci(int p0, TSLUniVCBufferProxy* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void* @new(uint p0);
+    public static unsafe void* @new(uint p0) => Vcl.Native.Memory.Alloc(p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void delete(void* p0);
+    public static unsafe void delete(void* p0) => Vcl.Native.Memory.Free(p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool bcj(TSLVCSimpleGenericBuffer* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void bck(TMLVCSimpleMediaBuffer* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int __CxxQueryExceptionSize();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxDetectRethrow(void* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int abs(int p0);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("gdi32", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int DeleteDC(HDC__* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("gdi32", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetDIBits(HDC__* p0, HBITMAP__* p1, uint p2, uint p3, void* p4, tagBITMAPINFO* p5, uint p6);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("gdi32", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe HDC__* CreateCompatibleDC(HDC__* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("gdi32", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint RealizePalette(HDC__* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("gdi32", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetDIBits(HDC__* p0, HBITMAP__* p1, uint p2, uint p3, void* p4, tagBITMAPINFO* p5, uint p6);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("gdi32", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe HPALETTE__* SelectPalette(HDC__* p0, HPALETTE__* p1, int p2);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("gdi32", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetObjectW(void* p0, int p1, void* p2);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe TMLVCSimpleMediaBuffer* bcl(TMLVCSimpleMediaBuffer* p0, TSLUniVCBufferProxy* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void bcm(TSLVCSimpleGenericBuffer* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void bcn(TSLVCSimpleGenericBuffer* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.dq* bco(std.dq* p0, std.dq* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void bcp(std.dq* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* bcq(std.dq* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe NativeHandleA* bcr(NativeHandleA* p0, NativeHandleA* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe NativeHandleB* bcs(NativeHandleB* p0, NativeHandleB* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("gdi32", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int DeleteObject(void* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void bct(void* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void bcu(TSLVCSimpleGenericBuffer* p0, TSLVCSimpleGenericBuffer* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe TMLVCSimpleMediaBuffer* bcl(TMLVCSimpleMediaBuffer* p0, TMLVCSimpleMediaBuffer* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.exception* bcv(std.exception* p0, std.exception* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void bcw(std.exception* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* bcx(std.exception* p0);
@@ -582,22 +576,22 @@ internal partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool bfo(int p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int bfp(sbyte* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int bfq(sbyte* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int bfr(sbyte* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int bfs(sbyte* p0);
@@ -692,7 +686,7 @@ internal partial class Module1 {
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int bgp(int p0);
+    public static extern unsafe HDC__* bgp(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -710,12 +704,12 @@ internal partial class Module1 {
     [SuppressUnmanagedCodeSecurity]
     public static extern int bgt(int p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe HBITMAP__* bgu(int p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int bgv(HBITMAP__* p0);
@@ -764,17 +758,17 @@ internal partial class Module1 {
     [SuppressUnmanagedCodeSecurity]
     public static extern void bhf(int p0, int p1, int p2);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int VCL_CallAnsiStringGetMember(int p0, int p1);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void VCL_DestroyAnsiString(int p0);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* VCL_GetCString(int p0);
@@ -784,12 +778,12 @@ internal partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool bhg(int p0, int p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int bhh(sbyte* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int bhi(sbyte* p0);
@@ -1662,7 +1656,7 @@ internal partial class Module1 {
     static internal unsafe void InvokeProgressEvent([In] Native.VLAVIPlayer._CALLBACK_ProgressEvent_* pUnmanagedMemory, int P1, long P2, long P3, long P4) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
-        ((Native.VLAVIPlayer._ProgressEventBase_)gCHandle.Target).Delegate(P1, P2, P3, P4);
+        ((Native.VLDSVideoPlayer._ProgressEventBase_)gCHandle.Target).Delegate(P1, P2, P3, P4);
     }
     static internal unsafe void* DestroyAviEventCallback([In] Native.VLAVIPlayer._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
         axe(pUnmanagedMemory);
@@ -1673,7 +1667,7 @@ internal partial class Module1 {
     static internal unsafe void InvokeAviEvent([In] Native.VLAVIPlayer._CALLBACK_EventHandler_* pUnmanagedMemory, int P1) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
-        ((Native.VLAVIPlayer._EventHandlerBase_)gCHandle.Target).Delegate(P1);
+        ((Native.VLDSVideoPlayer._EventHandlerBase_)gCHandle.Target).Delegate(P1);
     }
     static internal unsafe void* DestroyAviCaptionCallback([In] Native.VLAVIPlayer._CALLBACK_AVITextCaption_* pUnmanagedMemory, uint deleteFlag) {
         axi(pUnmanagedMemory);
@@ -1694,7 +1688,7 @@ internal partial class Module1 {
     /// Keeps the progress base object alive while native code may call InvokeProgressEvent. It is
     /// released by FreeAviProgressSlot.
     /// </summary>
-    static internal unsafe AviProgressSlot* CreateAviProgressSlot(AviProgressSlot* AnInstance, Native.VLAVIPlayer._ProgressEventBase_ AValue) {
+    static internal unsafe AviProgressSlot* CreateAviProgressSlot(AviProgressSlot* AnInstance, Native.VLDSVideoPlayer._ProgressEventBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
@@ -1718,10 +1712,10 @@ internal partial class Module1 {
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLAVIPlayer._ProgressEventBase_ GetAviProgressEvent([In] AviProgressSlot* pUnmanagedMemory) {
+    static internal unsafe Native.VLDSVideoPlayer._ProgressEventBase_ GetAviProgressEvent([In] AviProgressSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
-        return (Native.VLAVIPlayer._ProgressEventBase_)gCHandle.Target;
+        return (Native.VLDSVideoPlayer._ProgressEventBase_)gCHandle.Target;
     }
     /// <summary>
     /// Allocates a handle with a null target so the slot is valid before any object is assigned. It
@@ -1736,7 +1730,7 @@ internal partial class Module1 {
     /// <summary>
     /// Keeps the event base object alive for InvokeAviEvent until FreeAviEventSlot runs.
     /// </summary>
-    static internal unsafe AviEventSlot* CreateAviEventSlot(AviEventSlot* AnInstance, Native.VLAVIPlayer._EventHandlerBase_ AValue) {
+    static internal unsafe AviEventSlot* CreateAviEventSlot(AviEventSlot* AnInstance, Native.VLDSVideoPlayer._EventHandlerBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
@@ -1757,10 +1751,10 @@ internal partial class Module1 {
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLAVIPlayer._EventHandlerBase_ GetAviEvent([In] AviEventSlot* pUnmanagedMemory) {
+    static internal unsafe Native.VLDSVideoPlayer._EventHandlerBase_ GetAviEvent([In] AviEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
-        return (Native.VLAVIPlayer._EventHandlerBase_)gCHandle.Target;
+        return (Native.VLDSVideoPlayer._EventHandlerBase_)gCHandle.Target;
     }
     /// <summary>
     /// Keeps the caption base object alive for InvokeAviCaptionEvent until FreeAviCaptionSlot runs.

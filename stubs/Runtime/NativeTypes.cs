@@ -45,3 +45,15 @@ public struct TMLVCSimpleMediaBuffer { }
 public struct TALVCSimpleAudioBuffer { }
 public struct TVLVCSimpleImageBuffer { }
 public struct TVLExposedImageBuffer { }
+
+// C++ standard library classes and two native handle types named by pointer in VideoLab's glue.
+namespace std
+{
+	public struct dq { }
+	public struct exception { }
+	public struct logic_error { }
+	public struct runtime_error { }
+}
+
+public struct NativeHandleA { }
+public struct NativeHandleB { }

@@ -79,3 +79,14 @@ public enum InterpolationType : int
 }
 
 }
+
+namespace Ixvotix.VideoLab
+{
+/// <summary>
+/// Priority of a component's pumping thread; the values are passed to native code.
+/// </summary>
+public enum ThreadPriority : int
+{
+	Idle, Lowest, Lower, Normal, Higher, Highest, TimeCritical
+}
+}

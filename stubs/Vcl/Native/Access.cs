@@ -66,6 +66,32 @@ namespace Vcl.Native
 			Of(handle).Set(name, value);
 		}
 
+		/// <summary>
+		/// Reads a set property (flags in an int) of a native object: by name, or through the
+		/// getter code of its native accessor. Without a handle the value given is kept.
+		/// </summary>
+		public static int VCL_GetSetProperty(int handle, string name, int getter, int value)
+		{
+			if (handle == 0)
+				return value;
+
+			if (!string.IsNullOrEmpty(name))
+				return VCL_GetIntegerProperty(handle, name);
+
+			return getter != 0 ? (int)NativeObject.Call(getter, handle) : value;
+		}
+
+		public static void VCL_SetSetProperty(int handle, string name, int setter, int value)
+		{
+			if (handle == 0)
+				return;
+
+			if (!string.IsNullOrEmpty(name))
+				VCL_SetIntegerProperty(handle, name, value);
+			else if (setter != 0)
+				NativeObject.Call(setter, handle, value);
+		}
+
 		/// <summary>Sets an event: code to call with data when it fires; (0, 0) clears it.</summary>
 		public static void VCL_SetMethodProperty(int handle, string name, int code, int data)
 		{

@@ -153,6 +153,30 @@ namespace Vcl.Native
 		}
 
 		/// <summary>
+		/// A code as the wrappers hand it to the engine (an event's handler, a property's getter or
+		/// setter), standing for the address of a native thunk: a GC handle of the delegate that it
+		/// calls, kept for the life of the process.
+		/// </summary>
+		public static int Code(Delegate code)
+		{
+			return (int)GCHandle.ToIntPtr(GCHandle.Alloc(code));
+		}
+
+		/// <summary>Calls a code with its arguments.</summary>
+		public static object Call(int code, params object[] args)
+		{
+			try
+			{
+				return ((Delegate)GCHandle.FromIntPtr((IntPtr)code).Target).DynamicInvoke(args);
+			}
+			catch (TargetInvocationException e)
+			{
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				throw;
+			}
+		}
+
+		/// <summary>
 		/// Calls the code set for the event with its data and args; false when none is set.
 		/// </summary>
 		protected bool Fire(string name, params object[] args)
@@ -162,24 +186,11 @@ namespace Vcl.Native
 				if (!m_Methods.TryGetValue(name, out method) || method.Key == 0)
 					return false;
 
-			Delegate code = (Delegate)GCHandle.FromIntPtr((IntPtr)method.Key).Target;
 			object[] arguments = new object[args.Length + 1];
 			arguments[0] = method.Value;
 			args.CopyTo(arguments, 1);
-			try
-			{
-				code.DynamicInvoke(arguments);
-			}
-			catch (TargetInvocationException e)
-			{
-				ExceptionDispatchInfoThrow(e.InnerException);
-			}
+			Call(method.Key, arguments);
 			return true;
-		}
-
-		static void ExceptionDispatchInfoThrow(Exception e)
-		{
-			System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e).Throw();
 		}
 
 		/// <summary>

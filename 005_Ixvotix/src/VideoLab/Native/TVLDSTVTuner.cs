@@ -15,18 +15,18 @@ public class TVLDSTVTuner
     #region Methods
 
     /// <summary>
-    /// Every member forwards to NativeModule with the native tuner instance handle and does no
+    /// Every member forwards to Module1 with the native tuner instance handle and does no
     /// checks or caching. This one tunes AChannelNumber and casts the native integer result to
     /// DSTVSignal.
     /// </summary>
     static public DSTVSignal AutoTuneChannel(Int32 Instance, Int32 AChannelNumber)
     {
-    return (DSTVSignal)NativeModule.VLDSTVTuner_AutoTuneChannel(Instance, AChannelNumber);
+    return (DSTVSignal)Module1.bee(Instance, AChannelNumber);
     }
 
     static public void StoreAutoTune(Int32 Instance)
     {
-        NativeModule.VLDSTVTuner_StoreAutoTune(Instance);
+        Module1.bef(Instance);
     }
 
     #endregion Methods
@@ -36,47 +36,47 @@ public class TVLDSTVTuner
 
     static public Int32 GetInputIndex(Int32 Instance)
     {
-        return NativeModule.VLDSTVTuner_GetInputIndex(Instance);
+        return Module1.beg(Instance);
 
     }
     static public void SetInputIndex(Int32 Instance, Int32 AValue)
     {
-        NativeModule.VLDSTVTuner_SetInputIndex(Instance, AValue);
+        Module1.beh(Instance, AValue);
 
     }
 
     static public Int32 GetTuningSpace(Int32 Instance)
     {
-        return NativeModule.VLDSTVTuner_GetTuningSpace(Instance);
+        return Module1.bei(Instance);
 
     }
     static public void SetTuningSpace(Int32 Instance, Int32 AValue)
     {
-        NativeModule.VLDSTVTuner_SetTuningSpace(Instance, AValue);
+        Module1.bej(Instance, AValue);
 
     }
 
 
     static public Int32 GetCountryCode(Int32 Instance)
     {
-        return NativeModule.VLDSTVTuner_GetCountryCode(Instance);
+        return Module1.bek(Instance);
 
     }
     static public void SetCountryCode(Int32 Instance, Int32 AValue)
     {
-        NativeModule.VLDSTVTuner_SetCountryCode(Instance, AValue);
+        Module1.bel(Instance, AValue);
 
     }
 
 
     static public Int32 GetChannel(Int32 Instance)
     {
-        return NativeModule.VLDSTVTuner_GetChannel(Instance);
+        return Module1.bem(Instance);
 
     }
     static public void SetChannel(Int32 Instance, Int32 AValue)
     {
-        NativeModule.VLDSTVTuner_SetChannel(Instance, AValue);
+        Module1.ben(Instance, AValue);
 
     }
 
@@ -88,32 +88,32 @@ public class TVLDSTVTuner
     /// </summary>
     static public DSTVFormat GetFormat(Int32 Instance)
     {
-        return (DSTVFormat)NativeModule.VLDSTVTuner_GetFormat(Instance);
+        return (DSTVFormat)Module1.beo(Instance);
 
     }
     static public void SetFormat(Int32 Instance, DSTVFormat AValue)
     {
-        NativeModule.VLDSTVTuner_SetFormat(Instance, (Int32)AValue);
+        Module1.bep(Instance, (Int32)AValue);
 
     }
 
     static public Int32 GetInputCount(Int32 Instance)
     {
-        return NativeModule.VLDSTVTuner_GetInputCount(Instance);
+        return Module1.beq(Instance);
 
     }
 
     static unsafe public DSTVFormats GetAvailableFormats(Int32 Instance)
     {
         // Each call builds a new DSTVFormats over the native accessor for this instance.
-        DSTVFormats aFormats = new DSTVFormats(Instance, NativeModule.VLDSTVTuner_AvailableFormatsAccessor, 0, 0);
+        DSTVFormats aFormats = new DSTVFormats(Instance, Module1.VLDSTVTuner_AvailableFormatsAccessor, 0, 0);
         return aFormats;
 
     }
 
     static public DSTVSignal GetSignal(Int32 Instance)
     {
-        return (DSTVSignal)NativeModule.VLDSTVTuner_GetSignal(Instance);
+        return (DSTVSignal)Module1.ber(Instance);
 
     }
 
@@ -123,25 +123,25 @@ public class TVLDSTVTuner
     /// </summary>
     static public Int32 GetChannelMax(Int32 Instance)
     {
-        return NativeModule.VLDSTVTuner_GetChannelMax(Instance);
+        return Module1.bes(Instance);
 
     }
 
     static public Int32 GetChannelMin(Int32 Instance)
     {
-        return NativeModule.VLDSTVTuner_GetChannelMin(Instance);
+        return Module1.bet(Instance);
 
     }
 
     static public Int32 GetAudioFrequency(Int32 Instance)
     {
-        return NativeModule.VLDSTVTuner_GetAudioFrequency(Instance);
+        return Module1.beu(Instance);
 
     }
 
     static public Int32 GetVideoFrequency(Int32 Instance)
     {
-        return NativeModule.VLDSTVTuner_GetVideoFrequency(Instance);
+        return Module1.bev(Instance);
 
     }
 
@@ -151,7 +151,7 @@ public class TVLDSTVTuner
     [return: MarshalAs(UnmanagedType.U1)]
     static public Boolean GetAvailable(Int32 Instance)
     {
-        return NativeModule.VLDSTVTuner_GetAvailable(Instance);
+        return Module1.bew(Instance);
 
     }
 

@@ -30,8 +30,8 @@ public abstract class _EventHandlerBase_ : IDisposable
         if(dispatcher != null)
         {
             _CALLBACK_EventHandler_* callback = dispatcher;
-            NativeModule.DestroyEventHandlerCallback(callback);
-            NativeModule.delete((void*)callback);
+            Module1.DestroyCaptureEventCallback(callback, 0);
+            Module1.delete((void*)callback);
         }
     }
     /// <summary>
@@ -50,8 +50,8 @@ public abstract class _EventHandlerBase_ : IDisposable
             // The callback is destroyed before its memory is deleted; in the reverse order the
             // destroy call would touch freed memory.
             _CALLBACK_EventHandler_* callback = p;
-            NativeModule.DestroyEventHandlerCallback(callback);
-            NativeModule.delete((void*)callback);
+            Module1.DestroyCaptureEventCallback(callback, 0);
+            Module1.delete((void*)callback);
         }
         _m_Dispatcher = null;
     }
@@ -68,8 +68,8 @@ public abstract class _EventHandlerBase_ : IDisposable
             {
                 // Destroy before delete, as in ClearReff.
                 _CALLBACK_EventHandler_* callback = dispatcher;
-                NativeModule.DestroyEventHandlerCallback(callback);
-                NativeModule.delete((void*)callback);
+                Module1.DestroyCaptureEventCallback(callback, 0);
+                Module1.delete((void*)callback);
             }
         }
     }
@@ -107,8 +107,8 @@ public abstract class _OnRawCaptionDataBase_ : IDisposable
         if(dispatcher != null)
         {
             _CALLBACK_OnRawCaptionData_* callback = dispatcher;
-            NativeModule.DestroyOnRawCaptionDataCallback(callback);
-            NativeModule.delete((void*)callback);
+            Module1.DestroyRawCaptionCallback(callback, 0);
+            Module1.delete((void*)callback);
         }
     }
     /// <summary>
@@ -125,8 +125,8 @@ public abstract class _OnRawCaptionDataBase_ : IDisposable
         if (p != null)
         {
             _CALLBACK_OnRawCaptionData_* callback = p;
-            NativeModule.DestroyOnRawCaptionDataCallback(callback);
-            NativeModule.delete((void*)callback);
+            Module1.DestroyRawCaptionCallback(callback, 0);
+            Module1.delete((void*)callback);
         }
         _m_Dispatcher = null;
     }
@@ -139,8 +139,8 @@ public abstract class _OnRawCaptionDataBase_ : IDisposable
             if (dispatcher != null)
             {
                 _CALLBACK_OnRawCaptionData_* callback = dispatcher;
-                NativeModule.DestroyOnRawCaptionDataCallback(callback);
-                NativeModule.delete((void*)callback);
+                Module1.DestroyRawCaptionCallback(callback, 0);
+                Module1.delete((void*)callback);
             }
         }
     }
