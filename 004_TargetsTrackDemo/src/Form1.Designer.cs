@@ -106,7 +106,7 @@ namespace TargetsTrackDemo
             this.findTargets1.InputPin = sinkPin6;
             this.findTargets1.MaxCount = ((uint)(500u));
             this.findTargets1.MinDistance = 10;
-            this.findTargets1.Mode = Ixvotix.VisionLab.FindTargetMode.Shi;
+            this.findTargets1.Mode = Ixvotix.VisionLab.FindTargetMode.MinEigenVal;
             this.findTargets1.Quality = 0.01;
             refineCorners1.Enabled = true;
             terminationCriteria1.Epsilon = 0.029999999999999999;

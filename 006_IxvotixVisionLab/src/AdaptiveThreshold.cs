@@ -133,13 +133,13 @@ namespace Ixvotix.VisionLab
 		[System.ComponentModel.Description( "The threshold type." )]
 		[System.ComponentModel.Editor( typeof( Ixvotix.Design.VisionLab.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) )]
 		[System.ComponentModel.Browsable( true )]
-		[System.ComponentModel.DefaultValue( AdaptiveThresholdType.AdaptiveThreshGaussianC )]
+		[System.ComponentModel.DefaultValue( AdaptiveThresholdType.Gaussian )]
 		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
 		public Ixvotix.VisionLab.AdaptiveThresholdType ThresholdType
 		{
-			// With neither storage nor handle this returns AdaptiveThreshGaussianC, matching the
+			// With neither storage nor handle this returns Gaussian, matching the
 			// DefaultValue attribute, so the designer does not serialize it.
-			get { return ( __VCL_TMP_Storage__ != null ) ? __VCL_TMP_Storage__.ThresholdType.Get() : ( ( Get_Own_Handle() != 0 ) ? (Ixvotix.VisionLab.AdaptiveThresholdType)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ThresholdType" ) : Ixvotix.VisionLab.AdaptiveThresholdType.AdaptiveThreshGaussianC ); }
+			get { return ( __VCL_TMP_Storage__ != null ) ? __VCL_TMP_Storage__.ThresholdType.Get() : ( ( Get_Own_Handle() != 0 ) ? (Ixvotix.VisionLab.AdaptiveThresholdType)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ThresholdType" ) : Ixvotix.VisionLab.AdaptiveThresholdType.Gaussian ); }
 			set
 			{
 				if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )

@@ -21,7 +21,7 @@ namespace Ixvotix.VisionLab
 	/// native handle exists and are then pushed to it.
 	/// </summary>
 	[ Description( "Hough Resolution parameters class." ) ]
-	public class HoughResolution : Ixvotix.Vcl.VclProperty
+	public class HoughResolution : Vcl.VclProperty
 	{
 		[ return : MarshalAs( UnmanagedType.U1 ) ]
 		public override bool	Get_Has_Storage()
@@ -145,7 +145,7 @@ namespace Ixvotix.VisionLab
 		/// Copies another instance. Assigned stored values take priority; a source with neither
 		/// storage nor handle leaves this one at defaults.
 		/// </summary>
-		public HoughResolution( Ixvotix.Vcl.IVclContainer container, int handle, HoughResolution other ) : base( container, handle, other )
+		public HoughResolution( Vcl.IVclContainer container, int handle, HoughResolution other ) : base( container, handle, other )
 		{
 			bool	Result = false;
 			try
@@ -197,7 +197,7 @@ namespace Ixvotix.VisionLab
 		/// <summary>
 		/// Local storage is created only when the container stores its values locally.
 		/// </summary>
-		public HoughResolution( Ixvotix.Vcl.IVclContainer container, int handle ) : base( container, handle )
+		public HoughResolution( Vcl.IVclContainer container, int handle ) : base( container, handle )
 		{
 			bool	Result = false;
 			try
@@ -217,7 +217,7 @@ namespace Ixvotix.VisionLab
 			}
 		}
 
-		public HoughResolution( Ixvotix.Vcl.IVclContainer container, string property_name, HoughResolution other ) : base( container, property_name, other )
+		public HoughResolution( Vcl.IVclContainer container, string property_name, HoughResolution other ) : base( container, property_name, other )
 		{
 			bool	Result = false;
 			try
@@ -261,7 +261,7 @@ namespace Ixvotix.VisionLab
 			}
 		}
 
-		public HoughResolution( Ixvotix.Vcl.IVclContainer container, string property_name ) : base( container, property_name )
+		public HoughResolution( Vcl.IVclContainer container, string property_name ) : base( container, property_name )
 		{
 			bool	Result = false;
 			try
@@ -281,7 +281,7 @@ namespace Ixvotix.VisionLab
 			}
 		}
 
-		public HoughResolution( Ixvotix.Vcl.IVclContainer container ) : base( container )
+		public HoughResolution( Vcl.IVclContainer container ) : base( container )
 		{
 			bool	Result = false;
 			try

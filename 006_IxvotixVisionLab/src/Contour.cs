@@ -47,7 +47,7 @@ namespace Ixvotix.VisionLab
 		[DesignerSerializationVisibilityAttribute( DesignerSerializationVisibility.Hidden )]
 		[Browsable( false )]
 		[Description( @"Allows access to a contour from the list." )]
-		public Point this[ int Index ]
+		public System.Drawing.Point this[ int Index ]
 		{
 			get
 			{

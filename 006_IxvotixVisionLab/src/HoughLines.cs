@@ -64,6 +64,8 @@ namespace Ixvotix.VisionLab
 					// delegate keeps the hook.
 					if( aDelegate == null )
 						ClearReff( aHandle, aEventName );
+					else
+						mCallBack = aDelegate;
 				}
 
 				public void CheckReff( int aHandle, string aEventName, HoughCirclesNotifyEvent aDelegate )

@@ -18,7 +18,7 @@ using Ixvotix.Design.VisionLab;
 namespace Ixvotix.VisionLab
 {
 	[ Description( "Canny threshold parameters class for Hough transformations." ) ]
-	public class HoughThreshold : Ixvotix.Vcl.VclProperty
+	public class HoughThreshold : Vcl.VclProperty
 	{
 		/// <summary>
 		/// Marshalled as a one-byte bool so the native side reads it correctly.
@@ -155,7 +155,7 @@ namespace Ixvotix.VisionLab
 		/// Copy constructor. Values come from the source's local storage when it has one, or else
 		/// from its live properties.
 		/// </summary>
-		public HoughThreshold( Ixvotix.Vcl.IVclContainer container, int handle, HoughThreshold other ) : base( container, handle, other )
+		public HoughThreshold( Vcl.IVclContainer container, int handle, HoughThreshold other ) : base( container, handle, other )
 		{
 			bool	Result = false;
 			try
@@ -207,7 +207,7 @@ namespace Ixvotix.VisionLab
 		/// <summary>
 		/// Starts with local storage only when the container holds its values locally.
 		/// </summary>
-		public HoughThreshold( Ixvotix.Vcl.IVclContainer container, int handle ) : base( container, handle )
+		public HoughThreshold( Vcl.IVclContainer container, int handle ) : base( container, handle )
 		{
 			bool	Result = false;
 			try
@@ -227,7 +227,7 @@ namespace Ixvotix.VisionLab
 			}
 		}
 
-		public HoughThreshold( Ixvotix.Vcl.IVclContainer container, string property_name, HoughThreshold other ) : base( container, property_name, other )
+		public HoughThreshold( Vcl.IVclContainer container, string property_name, HoughThreshold other ) : base( container, property_name, other )
 		{
 			bool	Result = false;
 			try
@@ -271,7 +271,7 @@ namespace Ixvotix.VisionLab
 			}
 		}
 
-		public HoughThreshold( Ixvotix.Vcl.IVclContainer container, string property_name ) : base( container, property_name )
+		public HoughThreshold( Vcl.IVclContainer container, string property_name ) : base( container, property_name )
 		{
 			bool	Result = false;
 			try
@@ -291,7 +291,7 @@ namespace Ixvotix.VisionLab
 			}
 		}
 
-		public HoughThreshold( Ixvotix.Vcl.IVclContainer container ) : base( container )
+		public HoughThreshold( Vcl.IVclContainer container ) : base( container )
 		{
 			bool	Result = false;
 			try

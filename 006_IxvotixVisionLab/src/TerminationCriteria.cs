@@ -117,7 +117,7 @@ namespace Ixvotix.VisionLab
 					return ATemp1;
 				}
 
-				return (TerminationTypes)(object)(0);
+				return new TerminationTypes( 0 );
 
             }
             set
@@ -239,7 +239,7 @@ namespace Ixvotix.VisionLab
                 if(other.__VCL_TMP_Storage__ != null )
                 {
                     if( other.__VCL_TMP_Storage__.TerminationTypes.IsAssigned() )
-                        this.TerminationTypes.FromInt( other.__VCL_TMP_Storage__.TerminationTypes.Get() );
+                        TerminationTypes = new TerminationTypes( other.__VCL_TMP_Storage__.TerminationTypes.Get() );
 
                     if( other.__VCL_TMP_Storage__.MaxIteration.IsAssigned() )
                         MaxIteration = other.__VCL_TMP_Storage__.MaxIteration.Get();
@@ -302,7 +302,7 @@ namespace Ixvotix.VisionLab
                 if(other.__VCL_TMP_Storage__ != null )
                 {
                     if( other.__VCL_TMP_Storage__.TerminationTypes.IsAssigned() )
-                        this.TerminationTypes.FromInt( other.__VCL_TMP_Storage__.TerminationTypes.Get() );
+                        TerminationTypes = new TerminationTypes( other.__VCL_TMP_Storage__.TerminationTypes.Get() );
 
                     if( other.__VCL_TMP_Storage__.MaxIteration.IsAssigned() )
                         MaxIteration = other.__VCL_TMP_Storage__.MaxIteration.Get();

@@ -56,6 +56,8 @@ public class _MotionDetectEvent_ : _MotionDetectEventBase_
 		// The native registration is cleared only once no handlers remain.
 		if( aDelegate == null )
 			ClearReff( aHandle, aEventName );
+		else
+			mCallBack = aDelegate;
 	}
 
 	public void CheckReff( System.Int32 aHandle, System.String aEventName, Ixvotix.VisionLab.MotionDetectEvent aDelegate )

@@ -50,6 +50,8 @@ namespace Ixvotix.VisionLab.Native.VLFindContours
 			// The native link is cleared only when no delegate remains.
 			if(aDelegate == null)
 				ClearReff(aHandle, aEventName);
+			else
+				mCallBack = aDelegate;
 		}
 		
 		public void CheckReff(int aHandle, string aEventName, Ixvotix.VisionLab.ContoursEvent aDelegate)

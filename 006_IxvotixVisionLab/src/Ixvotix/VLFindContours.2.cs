@@ -347,7 +347,7 @@ namespace Ixvotix
 					// the full current subscriber list, not just the added one.
 					ContoursEvent tmp = (ContoursEvent)System.Delegate.Combine( __m_VCL_OnContours, value );
 					__m_VCL_OnContours = tmp;
-					__m_VCL_OnContoursDispatch.AddReff( Get_Own_Handle(), "OnContours", (System.Delegate)tmp );
+					__m_VCL_OnContoursDispatch.AddReff( Get_Own_Handle(), "OnContours", tmp );
 
 
 				}
@@ -357,7 +357,7 @@ namespace Ixvotix
 					// that null list.
 					ContoursEvent tmp = (ContoursEvent)System.Delegate.Remove( __m_VCL_OnContours, value );
 					__m_VCL_OnContours = tmp;
-					__m_VCL_OnContoursDispatch.RemoveReff( Get_Own_Handle(), "OnContours", (System.Delegate)tmp );
+					__m_VCL_OnContoursDispatch.RemoveReff( Get_Own_Handle(), "OnContours", tmp );
 
 
 				}

@@ -6,7 +6,7 @@ namespace Ixvotix
 		/// Signature used for contour notifications; the sender is the component that found the
 		/// contours.
 		/// </summary>
-		public delegate void ContoursEvent( System.Object sender, Contours Value );
+		public delegate void ContoursEvent( System.Object sender, ContoursEventArgs Args );
 	}
 }
 namespace Ixvotix

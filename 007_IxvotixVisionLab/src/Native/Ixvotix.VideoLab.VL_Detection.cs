@@ -5,6 +5,8 @@ namespace Ixvotix.VisionLab.Native
 {
 public class TVLAdaptiveThreshold
 {
+    public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
+
     public TVLAdaptiveThreshold() : base()
     {
     }
@@ -12,6 +14,8 @@ public class TVLAdaptiveThreshold
 
 public class TVLCanny
 {
+    public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
+
     public TVLCanny() : base()
     {
     }
@@ -31,6 +35,16 @@ public class TVLContour
     public static ContourType GetVC_ContourType(int Instance)
     {
         return (ContourType)Module1.oq(Instance);
+    }
+
+    public static System.Drawing.Rectangle GetBoundRect(int Instance)
+    {
+        return Module1.or(Instance);
+    }
+
+    public static System.Drawing.Point GetItem(int Instance, int Index)
+    {
+        return Module1.ou(Instance, Index);
     }
 
     public TVLContour() : base()
@@ -69,6 +83,8 @@ public class TVLContourAproximation
 
 public class TVLFindContours
 {
+    public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
+
     public TVLFindContours() : base()
     {
     }
@@ -90,6 +106,8 @@ public class TVLHoughSmooth
 
 public class TVLHoughCircles
 {
+    public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
+
     public TVLHoughCircles() : base()
     {
     }
@@ -101,6 +119,11 @@ public class TVLCircle
     public static float GetVC_Radius(int Instance)
     {
         return Module1.ow(Instance);
+    }
+
+    public static Ixvotix.VideoLab.FloatPoint GetVC_Center(int Instance)
+    {
+        return Module1.ox(Instance);
     }
 
     public TVLCircle() : base()
@@ -163,6 +186,8 @@ public class TVLLines
 
 public class TVLHoughLines
 {
+    public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
+
     public TVLHoughLines() : base()
     {
     }
@@ -170,6 +195,17 @@ public class TVLHoughLines
 
 public class TVLLineSegment
 {
+
+    public static System.Drawing.Point GetVC_Point1(int Instance)
+    {
+        return Module1.ph(Instance);
+    }
+
+    public static System.Drawing.Point GetVC_Point2(int Instance)
+    {
+        return Module1.pi(Instance);
+    }
+
     public TVLLineSegment() : base()
     {
     }

@@ -4,6 +4,12 @@ namespace Ixvotix.VisionLab.Native
 {
 public class TVLFindTargetList
 {
+
+    public static Ixvotix.VideoLab.FloatPoint GetItem(int Instance, int Index)
+    {
+        return Module1.pp(Instance, Index);
+    }
+
     public TVLFindTargetList() : base()
     {
     }
@@ -28,6 +34,8 @@ public class TVLRefineCorners
 /// </summary>
 public class TVLFindTargets
 {
+    public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
+
     public TVLFindTargets() : base()
     {
     }

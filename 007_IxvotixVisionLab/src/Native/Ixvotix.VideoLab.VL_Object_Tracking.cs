@@ -19,6 +19,11 @@ public class TVLTargetList
         Module1.pn(Instance, Index);
     }
 
+    public static void Add(int Instance, Ixvotix.VideoLab.FloatPoint Value)
+    {
+        Module1.po(Instance, Value);
+    }
+
     public TVLTargetList() : base()
     {
     }
@@ -30,6 +35,11 @@ public class TVLTrackTargetList
     public static int GetVC_Count(int Instance)
     {
         return Module1.pr(Instance);
+    }
+
+    public static TrackTargetItem GetItem(int Instance, int Index)
+    {
+        return Module1.pq(Instance, Index);
     }
 
     public TVLTrackTargetList() : base()
@@ -60,6 +70,8 @@ public class TVLTrackTargets
     {
         return Module1.pu(Instance);
     }
+
+    public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
 
     public TVLTrackTargets() : base()
     {

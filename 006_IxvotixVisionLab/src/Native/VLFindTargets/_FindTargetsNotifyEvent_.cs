@@ -36,6 +36,8 @@ namespace Ixvotix.VisionLab.Native.VLFindTargets
 			// The registration is cleared only when no handler remains.
 			if(aDelegate == null)
 				ClearReff(aHandle, aEventName);
+			else
+				mCallBack = aDelegate;
 		}
 
 		public void CheckReff( int aHandle, string aEventName, FindTargetsNotifyEvent aDelegate  )

@@ -35,6 +35,8 @@ namespace Ixvotix.VisionLab.Native.VLHoughLines
 			{
 				this.ClearReff(aHandle, aEventName);
 			}
+			else
+				mCallBack = aDelegate;
 		}
 
 		public void CheckReff(int aHandle, string aEventName, Ixvotix.VisionLab.HoughNotifyEvent aDelegate)

@@ -14,6 +14,23 @@ namespace Ixvotix.VisionLab.Native.VLHoughCircles
 			mOwner = aOwner;
 		}
 
+		// The code that the engine calls when the event fires (see Module1.InvokeHoughCirclesNotifyEvent).
+		static readonly unsafe int s_Code = Vcl.Native.NativeObject.Code( new System.Action<int, int, int>( ( p, P1, P2 ) =>
+			Module1.InvokeHoughCirclesNotifyEvent( (_CALLBACK_HoughCirclesNotifyEvent_*)p, P1, P2 ) ) );
+
+		/// <summary>
+		/// Allocates the callback block that holds this dispatcher and hands it to the named event of
+		/// the native object; without a handle the block waits for CheckReff.
+		/// </summary>
+		protected unsafe void AddReffInt( int aHandle, string aEventName )
+		{
+			ReleaseDispatcher();
+			_m_Dispatcher = (_CALLBACK_HoughCirclesNotifyEvent_*)Module1.@new( 4 );
+			Module1.CreateDispatcherSlot( _m_Dispatcher, this );
+			if( aHandle != 0 )
+				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, s_Code, (int)_m_Dispatcher );
+		}
+
 		private unsafe void ReleaseDispatcher()
 		{
 			_CALLBACK_HoughCirclesNotifyEvent_* p = _m_Dispatcher;

@@ -14,6 +14,23 @@ namespace Ixvotix.VisionLab.Native.VLMotionDetect
 			mOwner = aOwner;
 		}
 
+		// The code that the engine calls when the event fires (see Module1.InvokeMotionDetectEvent).
+		static readonly unsafe int s_Code = Vcl.Native.NativeObject.Code( new System.Action<int, int, int, System.Drawing.Point>( ( p, P1, P2, P3 ) =>
+			Module1.InvokeMotionDetectEvent( (_CALLBACK_MotionDetectEvent_*)p, P1, P2, P3 ) ) );
+
+		/// <summary>
+		/// Allocates the callback block that holds this dispatcher and hands it to the named event of
+		/// the native object; without a handle the block waits for CheckReff.
+		/// </summary>
+		protected unsafe void AddReffInt( int aHandle, string aEventName )
+		{
+			ReleaseDispatcher();
+			_m_Dispatcher = (_CALLBACK_MotionDetectEvent_*)Module1.@new( 4 );
+			Module1.CreateDispatcherSlot( _m_Dispatcher, this );
+			if( aHandle != 0 )
+				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, s_Code, (int)_m_Dispatcher );
+		}
+
 		private unsafe void ReleaseDispatcher()
 		{
 			_CALLBACK_MotionDetectEvent_* p = _m_Dispatcher;

@@ -1,0 +1,114 @@
+using System;
+using System.Drawing;
+using Point = System.Drawing.Point;
+using System.Runtime.InteropServices;
+using Ixvotix.VideoLab;
+using Ixvotix.VisionLab;
+using Vcl.Engine;
+using Native = Ixvotix.VisionLab.Native;
+
+/// <summary>
+/// VisionLab's native entry points as managed calls into the engine stand-in: the library loader,
+/// the accessors of the result objects that the glue reads, the teardowns of the event callback
+/// blocks and the invokers that the engine calls when an event fires. An instance is a handle.
+/// </summary>
+internal partial class Module1
+{
+	static bool s_LibraryLoaded;
+
+	/// <summary>Loads the engine library of VisionLab's native classes, once.</summary>
+	internal static void LoadVCLLibrary()
+	{
+		if( !s_LibraryLoaded )
+			Vcl.Native.Access.VCL_LoadLibrary( "VisionLabBasicW.dll" );
+
+		s_LibraryLoaded = true;
+	}
+
+	static T Of<T>( int p0 ) where T : Vcl.Native.NativeObject => (T)Vcl.Native.NativeObject.FromHandle( p0 );
+
+	// Contours and contour (TVLContours, TVLContour).
+	internal static int op( int p0 ) => Of<TVLContour>( p0 ).Points.Length;
+	internal static int oq( int p0 ) => Of<TVLContour>( p0 ).GetInteger( "ContourType" );
+	internal static Rectangle or( int p0 ) => Of<TVLContour>( p0 ).BoundRect;
+	internal static int os( int p0, int p1 ) => Of<TVLObjectList>( p0 ).Items[ p1 ].Handle;
+	internal static int ot( int p0 ) => Of<TVLObjectList>( p0 ).Items.Count;
+	internal static Point ou( int p0, int p1 ) => Of<TVLContour>( p0 ).Points[ p1 ];
+
+	// Circles and lines (TVLCircle, TVLCircles, TVLLine, TVLLines, TVLLineSegment, TVLLineSegments).
+	internal static float ow( int p0 ) => (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "Radius" );
+	internal static FloatPoint ox( int p0 ) => new FloatPoint { X = (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "X" ), Y = (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "Y" ) };
+	internal static int oy( int p0, int p1 ) => os( p0, p1 );
+	internal static float pa( int p0 ) => (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "Angle" );
+	internal static float pb( int p0 ) => (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "Distance" );
+	internal static int pc( int p0, int p1 ) => os( p0, p1 );
+	internal static Point ph( int p0 ) => new Point( Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "X1" ), Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Y1" ) );
+	internal static Point pi( int p0 ) => new Point( Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "X2" ), Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Y2" ) );
+	internal static int pj( int p0, int p1 ) => os( p0, p1 );
+	internal static int pw( int p0 ) => ot( p0 );
+
+	// Motion grid cells and motion amounts, held by the native object under "Items[X,Y]". The stand-in
+	// has no grid editor dialog: it reports the dialog as not confirmed.
+	[return: MarshalAs( UnmanagedType.U1 )]
+	internal static bool pd( int p0 ) => false;
+	internal static byte pe( int p0, uint p1, uint p2 ) => (byte)Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Items[" + p1 + "," + p2 + "]" );
+	internal static void pf( int p0, uint p1, uint p2, byte p3 ) => Of<Vcl.Native.NativeObject>( p0 ).Set( "Items[" + p1 + "," + p2 + "]", (int)p3 );
+	internal static int pg( int p0, uint p1, uint p2 ) => Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Items[" + p1 + "," + p2 + "]" );
+
+	// Target lists (TVLBaseTargetList, TVLTargetList, TVLFindTargetList, TVLTrackTargetList) and the
+	// tracker (TVLTrackTargets).
+	internal static void pm( int p0 ) => Of<TVLTargetList>( p0 ).Points.Clear();
+	internal static void pn( int p0, int p1 ) => Of<TVLTargetList>( p0 ).Points.RemoveAt( p1 );
+	internal static void po( int p0, FloatPoint p1 ) => Of<TVLTargetList>( p0 ).Points.Add( new PointF( p1.X, p1.Y ) );
+	internal static FloatPoint pp( int p0, int p1 ) => new FloatPoint { X = Of<TVLTargetList>( p0 ).Points[ p1 ].X, Y = Of<TVLTargetList>( p0 ).Points[ p1 ].Y };
+	internal static int pr( int p0 ) => Of<TVLTrackTargetList>( p0 ).Items.Count;
+	internal static void ps( int p0 ) => Of<TVLTrackTargets>( p0 ).RestartTracking();
+	internal static void pt( int p0, int p1 ) => Of<TVLTrackTargets>( p0 ).SetTargets( Of<TVLTargetList>( p1 ) );
+	internal static int pu( int p0 ) => Of<TVLTrackTargets>( p0 ).Targets.Handle;
+	internal static int pv( int p0 ) => Of<TVLTargetList>( p0 ).Points.Count;
+
+	internal static TrackTargetItem pq( int p0, int p1 )
+	{
+		TVLTrackTargetList.Item item = Of<TVLTrackTargetList>( p0 ).Items[ p1 ];
+		return new TrackTargetItem
+		{
+			CurrentPos = new FloatPoint { X = item.Current.X, Y = item.Current.Y },
+			PreviousPos = new FloatPoint { X = item.Previous.X, Y = item.Previous.Y },
+			Found = item.Found,
+			Error = item.Error
+		};
+	}
+
+	// The native heap, where the callback blocks live.
+	internal static unsafe void* @new( uint p0 ) => Vcl.Native.Memory.Alloc( p0 );
+	internal static unsafe void delete( void* p0 ) => Vcl.Native.Memory.Free( p0 );
+
+	/// <summary>Fills a callback block with a GC handle of its dispatcher, at offset 0.</summary>
+	internal static unsafe void CreateDispatcherSlot( void* p0, object p1 ) => *(int*)p0 = (int)GCHandle.ToIntPtr( GCHandle.Alloc( p1 ) );
+
+	static unsafe object GetDispatcher( void* p0 ) => GCHandle.FromIntPtr( (IntPtr)( *(int*)p0 ) ).Target;
+
+	static unsafe void FreeDispatcherSlot( void* p0 )
+	{
+		GCHandle.FromIntPtr( (IntPtr)( *(int*)p0 ) ).Free();
+		*(int*)p0 = 0;
+	}
+
+	// Teardowns of the callback blocks: each frees the GC handle that the block holds.
+	internal static unsafe void lf( Native.VLFindContours._CALLBACK_ContoursEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void ls( Native.VLFindTargets._CALLBACK_FindTargetsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void me( Native.VLHoughCircles._CALLBACK_HoughCirclesNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void mo( Native.VLHoughLines._CALLBACK_HoughNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void my( Native.VLMotionDetect._CALLBACK_MotionDetectEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void ni( Native.VLProbableLines._CALLBACK_HoughSegmentsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void ns( Native.VLTrackTargets._CALLBACK_TrackTargetsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+
+	// The invokers: the engine fires an event by calling its code with the block and the arguments;
+	// P2 is the handle of the result object.
+	internal static unsafe void InvokeContoursEvent( Native.VLFindContours._CALLBACK_ContoursEvent_* p, int P1, int P2 ) => ( (Native.VLFindContours._ContoursEventBase_)GetDispatcher( p ) ).Delegate( P1, P2 );
+	internal static unsafe void InvokeFindTargetsNotifyEvent( Native.VLFindTargets._CALLBACK_FindTargetsNotifyEvent_* p, int P1, int P2 ) => ( (Native.VLFindTargets._FindTargetsNotifyEventBase_)GetDispatcher( p ) ).Delegate( P1, P2 );
+	internal static unsafe void InvokeHoughCirclesNotifyEvent( Native.VLHoughCircles._CALLBACK_HoughCirclesNotifyEvent_* p, int P1, int P2 ) => ( (Native.VLHoughCircles._HoughCirclesNotifyEventBase_)GetDispatcher( p ) ).Delegate( P1, P2 );
+	internal static unsafe void InvokeHoughNotifyEvent( Native.VLHoughLines._CALLBACK_HoughNotifyEvent_* p, int P1, int P2 ) => ( (Native.VLHoughLines._HoughNotifyEventBase_)GetDispatcher( p ) ).Delegate( P1, P2 );
+	internal static unsafe void InvokeMotionDetectEvent( Native.VLMotionDetect._CALLBACK_MotionDetectEvent_* p, int P1, int P2, Point P3 ) => ( (Native.VLMotionDetect._MotionDetectEventBase_)GetDispatcher( p ) ).Delegate( P1, P2, P3 );
+	internal static unsafe void InvokeTrackTargetsNotifyEvent( Native.VLTrackTargets._CALLBACK_TrackTargetsNotifyEvent_* p, int P1, int P2 ) => ( (Native.VLTrackTargets._TrackTargetsNotifyEventBase_)GetDispatcher( p ) ).Delegate( P1, P2 );
+}
