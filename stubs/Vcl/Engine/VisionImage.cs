@@ -154,17 +154,6 @@ namespace Vcl.Engine
 			System.Runtime.InteropServices.Marshal.Copy( levels, 0, (IntPtr)frame.Data, levels.Length );
 			return frame;
 		}
-
-		/// <summary>
-		/// The iterations and the accuracy that stop a search, from a TerminationCriteria object:
-		/// TerminationTypes bit 0 enables MaxIteration (else 30 iterations), bit 1 Epsilon.
-		/// </summary>
-		public static void Criteria( NativeObject criteria, out int iterations, out double epsilon )
-		{
-			int types = criteria.GetInteger( "TerminationTypes" );
-			iterations = ( types & 1 ) != 0 ? criteria.GetInteger( "MaxIteration" ) : 30;
-			epsilon = ( types & 2 ) != 0 ? criteria.GetDouble( "Epsilon" ) : 0;
-		}
 	}
 
 	/// <summary>
@@ -194,6 +183,17 @@ namespace Vcl.Engine
 		{
 			base.Close();
 			m_Result?.Close();
+		}
+
+		/// <summary>
+		/// The iterations and the accuracy that stop a search, from a TerminationCriteria object:
+		/// TerminationTypes bit 0 enables MaxIteration (else 30 iterations), bit 1 Epsilon.
+		/// </summary>
+		protected static void Criteria( NativeObject criteria, out int iterations, out double epsilon )
+		{
+			int types = criteria.GetInteger( "TerminationTypes" );
+			iterations = ( types & 1 ) != 0 ? criteria.GetInteger( "MaxIteration" ) : 30;
+			epsilon = ( types & 2 ) != 0 ? criteria.GetDouble( "Epsilon" ) : 0;
 		}
 	}
 

@@ -118,7 +118,7 @@ namespace Vcl.Engine
 			NativeObject window = refine.SubObject( "WindowSize" ), zero = refine.SubObject( "ZeroZone" );
 			int wx = Math.Max( 1, window.GetInteger( "Width" ) ), wy = Math.Max( 1, window.GetInteger( "Height" ) );
 			int zx = zero.GetInteger( "Width" ), zy = zero.GetInteger( "Height" );
-			GrayImage.Criteria( refine.SubObject( "TerminationCriteria" ), out int iterations, out double epsilon );
+			Criteria( refine.SubObject( "TerminationCriteria" ), out int iterations, out double epsilon );
 			PointF place = corner;
 			for( int iteration = 0; iteration < iterations; iteration++ )
 			{
@@ -196,7 +196,7 @@ namespace Vcl.Engine
 			if( m_Previous == null )
 				m_Places = Targets.Points.ToArray();
 
-			GrayImage.Criteria( SubObject( "TerminationCriteria" ), out int iterations, out double epsilon );
+			Criteria( SubObject( "TerminationCriteria" ), out int iterations, out double epsilon );
 			for( int i = 0; i < m_Places.Length; i++ )
 			{
 				TVLTrackTargetList.Item item = new TVLTrackTargetList.Item { Previous = m_Places[ i ], Current = m_Places[ i ], Found = true };
