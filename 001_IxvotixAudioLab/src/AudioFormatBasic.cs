@@ -272,6 +272,7 @@ public class AudioFormatBasic : Vcl.VclProperty
                 {
                 Speakers Temp = ChannelMask;
                 Temp.FromInt( other.__VCL_TMP_Storage__.ChannelMask.Get() );
+                ChannelMask = Temp;
                 }
                 
                 return;
@@ -342,6 +343,7 @@ public class AudioFormatBasic : Vcl.VclProperty
                 {
                 Speakers Temp = ChannelMask;
                 Temp.FromInt( other.__VCL_TMP_Storage__.ChannelMask.Get() );
+                ChannelMask = Temp;
                 }
                 
                 return;

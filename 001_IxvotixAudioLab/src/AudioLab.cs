@@ -64,6 +64,8 @@ public _ASFProfileLoadEvent_(object aOwner)
 		// handlers keeps it in place.
 		if( aDelegate == null )
 			ClearReff( aHandle, aEventName );
+		else
+			mCallBack = aDelegate;
 	}
 
 	public void CheckReff( int aHandle, string aEventName, Ixvotix.AudioLab.ASFProfileLoadEvent aDelegate)

@@ -243,7 +243,7 @@ public class DSAudioCompressionItem : DSCompressionItem
 			// the other three values.
 			if(!tmpStorage.ChannelMask.IsAssigned())
             { contructor_ok = true; return; }
-			((Speakers)ChannelMask).FromInt(other.__VCL_TMP_Storage__.ChannelMask.Get());
+			ChannelMask = new Speakers(other.__VCL_TMP_Storage__.ChannelMask.Get());
             contructor_ok = true; return;
         }
         // An item with neither storage nor a handle has nothing to read; its getters would return
@@ -287,7 +287,7 @@ public class DSAudioCompressionItem : DSCompressionItem
 			if(tmpStorage.SamplesPerSec.IsAssigned()) SamplesPerSec = other.__VCL_TMP_Storage__.SamplesPerSec.Get();
 			if(!tmpStorage.ChannelMask.IsAssigned())
             { contructor_ok = true; return; }
-			((Speakers)ChannelMask).FromInt(other.__VCL_TMP_Storage__.ChannelMask.Get());
+			ChannelMask = new Speakers(other.__VCL_TMP_Storage__.ChannelMask.Get());
             contructor_ok = true; return;
         }
         if(!other.Get_Has_Storage() && (other.Get_Own_Handle() == 0))
@@ -739,6 +739,8 @@ public class _ASFPlayerStatusEvent_ : _ASFPlayerStatusEventBase_
         // removed; while handlers remain the native hook stays in place.
         if(aDelegate == null)
             ClearReff(aHandle, aEventName);
+        else
+            mCallBack = aDelegate;
     }
 
     public void CheckReff(Int32 aHandle, String aEventName, AudioLab.ASFPlayerStatusEvent aDelegate)
@@ -788,6 +790,8 @@ public class _DSErrorEvent_ : _DSErrorEventBase_
     {
         if(aDelegate == null)
             ClearReff(aHandle, aEventName);
+        else
+            mCallBack = aDelegate;
     }
 
     public void CheckReff(Int32 aHandle, String aEventName, AudioLab.DSErrorEvent aDelegate)
