@@ -2,7 +2,7 @@
 // name; ConnectionData names the pins it is joined to as "<owner name>.<pin name>", where the
 // owner's name is its control or site name, or the name of the form field that holds it. Data sent
 // on a source pin reaches every registered pin joined to it, and from there the native object of
-// that pin's owner.
+// that pin's owner and the pin's Received handlers.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -52,6 +52,9 @@ namespace OpenWire.Proxy
 		internal readonly IVclContainer m_Owner;
 		internal readonly string m_Name;
 		string[] m_Connections = new string[0];
+
+		/// <summary>Raised with the data that reaches this pin, for code that listens to a pin itself.</summary>
+		public event Action<object> Received;
 
 		public Pin()
 		{
@@ -113,14 +116,13 @@ namespace OpenWire.Proxy
 
 		string FullName => OwnerName(m_Owner) + "." + m_Name;
 
-		/// <summary>Registered pins joined to this one: named by it, or naming it.</summary>
-		List<Pin> Joined()
+		/// <summary>Registered pins joined to this one (or to its pin named name): named by it, or naming it.</summary>
+		List<Pin> Joined(string name)
 		{
 			Pin[] registered;
 			lock (s_Registered)
 				registered = s_Registered.ToArray();
 
-			string name = FullName;
 			List<Pin> joined = new List<Pin>();
 			foreach (Pin pin in registered)
 				if (pin != this && (Array.IndexOf(m_Connections, pin.FullName) >= 0 || Array.IndexOf(pin.m_Connections, name) >= 0))
@@ -129,19 +131,22 @@ namespace OpenWire.Proxy
 			return joined;
 		}
 
-		/// <summary>Sends data from owner's registered pin named name.</summary>
+		/// <summary>Sends data from owner's registered pin named name, or from pin name = "list[i]" of its PinList.</summary>
 		internal static void Send(object owner, string name, object data)
 		{
 			Pin source;
 			lock (s_Registered)
-				source = s_Registered.Find(p => p.m_Owner == owner && p.m_Name == name);
+				source = s_Registered.Find(p => p.m_Owner == owner && (p.m_Name == name || p is PinList && name.StartsWith(p.m_Name + "[")));
 
 			if (source == null)
 				return;
 
-			foreach (Pin sink in source.Joined())
+			foreach (Pin sink in source.Joined(OwnerName(owner) + "." + name))
 				if (!(sink is SourcePin))
+				{
 					Vcl.Native.NativeObject.Of(sink.m_Owner)?.Receive(sink.m_Name, data);
+					sink.Received?.Invoke(data);
+				}
 		}
 	}
 
