@@ -247,56 +247,44 @@ internal partial class Module1
 	public static extern void CloseNativeHandle(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern int GetNativeStatus(int p0);
+	public static int GetNativeStatus(int p0) => Vcl.Native.NativeObject.FromHandle(p0)?.SubObject("AudioTargets").Handle ?? 0;
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativeStatus(int p0, int p1);
+	public static void SetNativeStatus(int p0, int p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "ChannelMask", p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern uint GetNativeFlags(int p0);
+	public static uint GetNativeFlags(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "SampleRate");
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativeFlags(int p0, uint p1);
+	public static void SetNativeFlags(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "SampleRate", (int)p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern uint GetNativeLength(int p0);
+	public static uint GetNativeLength(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "Bits");
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativeLength(int p0, uint p1);
+	public static void SetNativeLength(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Bits", (int)p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern uint GetNativeOffset(int p0);
+	public static uint GetNativeOffset(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "Channels");
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativeOffset(int p0, uint p1);
+	public static void SetNativeOffset(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Channels", (int)p1);
+
+	// TALCommonGen's Pump, Start and Stop, in this order (the names pair entries by signature only).
+	[SuppressUnmanagedCodeSecurity]
+	public static void StartNativeOperation(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Pump();
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void StartNativeOperation(int p0);
+	public static void StopNativeOperation(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Start();
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void StopNativeOperation(int p0);
+	public static void PauseNativeOperation(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Stop();
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void PauseNativeOperation(int p0);
+	public static int GetNativeProgress(int p0) => Vcl.Native.Access.VCL_GetIntegerProperty(p0, "CountChannels");
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern int GetNativeProgress(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativeProgress(int p0, int p1);
+	public static void SetNativeProgress(int p0, int p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "CountChannels", p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
