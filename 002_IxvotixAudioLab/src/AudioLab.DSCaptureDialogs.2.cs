@@ -6,14 +6,14 @@ namespace Ixvotix.AudioLab
 	{
 		public Int32 AsInt()
 		{
-			m_Value = Module1.ReadFlags( m_Handle, m_Name, m_Getter, m_Value );
+			m_Value = Vcl.Native.Access.VCL_GetSetProperty( m_Handle, m_Name, m_Getter, m_Value );
 			return m_Value;
 		}
 
 		public void FromInt( Int32 value )
 		{
 			m_Value = value;
-			Module1.WriteFlags( m_Handle, m_Name, m_Setter, value );
+			Vcl.Native.Access.VCL_SetSetProperty( m_Handle, m_Name, m_Setter, value );
 		}
 	}
 }

@@ -12,8 +12,8 @@ using ALGenericGen = Ixvotix.AudioLab.Native.ALGenericGen;
 
 /// <summary>
 /// The members of Module1 that its glue calls and that Module1.cs does not hold: the library
-/// loader, the callback teardowns, the invokers that Module1.cs lacks, the flag-set access and the
-/// method codes handed to the engine.
+/// loader, the channel mask's accessor codes, the callback teardowns and the invokers that
+/// Module1.cs lacks.
 /// </summary>
 internal partial class Module1
 {
@@ -31,49 +31,9 @@ internal partial class Module1
 		s_LibraryLoaded = true;
 	}
 
-	/// <summary>
-	/// The code the engine calls when a native event fires, standing for the address of a native
-	/// thunk: a GC handle of the invoker, kept for the life of the process.
-	/// </summary>
-	internal static int GetMethodCode( Delegate code )
-	{
-		return (int)GCHandle.ToIntPtr( GCHandle.Alloc( code ) );
-	}
-
-	static object CallMethodCode( int code, params object[] args )
-	{
-		return ( (Delegate)GCHandle.FromIntPtr( (IntPtr)code ).Target ).DynamicInvoke( args );
-	}
-
-	/// <summary>
-	/// A flag set bound to a native object reads its value by property name or through its getter
-	/// code; an unbound one keeps its own value.
-	/// </summary>
-	internal static int ReadFlags( int handle, string name, int getter, int value )
-	{
-		if( handle == 0 )
-			return value;
-
-		if( !string.IsNullOrEmpty( name ) )
-			return Vcl.Native.Access.VCL_GetIntegerProperty( handle, name );
-
-		return getter != 0 ? (int)CallMethodCode( getter, handle ) : value;
-	}
-
-	internal static void WriteFlags( int handle, string name, int setter, int value )
-	{
-		if( handle == 0 )
-			return;
-
-		if( !string.IsNullOrEmpty( name ) )
-			Vcl.Native.Access.VCL_SetIntegerProperty( handle, name, value );
-		else if( setter != 0 )
-			CallMethodCode( setter, handle, value );
-	}
-
 	/// <summary>Getter and setter codes of an audio format's channel mask.</summary>
-	internal static readonly int ajg = GetMethodCode( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "ChannelMask" ) ) );
-	internal static readonly int ajf = GetMethodCode( new Action<int, int>( ( h, v ) => Vcl.Native.Access.VCL_SetIntegerProperty( h, "ChannelMask", v ) ) );
+	internal static readonly int ajg = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "ChannelMask" ) ) );
+	internal static readonly int ajf = Vcl.Native.NativeObject.Code( new Action<int, int>( ( h, v ) => Vcl.Native.Access.VCL_SetIntegerProperty( h, "ChannelMask", v ) ) );
 
 	// Teardowns of the callback blocks: each frees the GC handles that the block holds.
 	internal unsafe static void ayk( SLGenericFilter._CALLBACK_StopEvent_* p ) { FreeEventHandlerRef( (EventHandlerRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }

@@ -97,92 +97,40 @@ namespace Vcl
 		}
 	}
 
-	public class VclCollectionItem : IVclContainer, IDisposable
+	/// <summary>An item of a collection property: a property that is told when it changed.</summary>
+	public class VclCollectionItem : VclProperty
 	{
-		protected VclBinaryData fBinaryData;
-		readonly VclTree.Link m_Link;
-
 		public VclCollectionItem()
 		{
-			m_Link = new VclTree.Link(this, null, null, 0);
 		}
 
-		public VclCollectionItem(int handle)
-		{
-			m_Link = new VclTree.Link(this, null, null, handle);
-		}
-
-		public VclCollectionItem(IVclContainer container)
-		{
-			m_Link = new VclTree.Link(this, container, null, 0);
-		}
-
-		public VclCollectionItem(IVclContainer container, string property_name)
-		{
-			m_Link = new VclTree.Link(this, container, property_name, 0);
-		}
-
-		public VclCollectionItem(IVclContainer container, string property_name, VclCollectionItem other)
-			: this(container, property_name)
+		public VclCollectionItem(int handle) : base(handle)
 		{
 		}
 
-		public VclCollectionItem(IVclContainer container, int handle)
-		{
-			m_Link = new VclTree.Link(this, container, null, handle);
-		}
-
-		public VclCollectionItem(IVclContainer container, int handle, VclCollectionItem other)
-			: this(container, handle)
+		public VclCollectionItem(IVclContainer container) : base(container)
 		{
 		}
 
-		protected internal int Get_Own_Handle()
+		public VclCollectionItem(IVclContainer container, string property_name) : base(container, property_name)
 		{
-			return m_Link.Handle();
 		}
 
-		protected int Get_VCL_Handle()
+		public VclCollectionItem(IVclContainer container, string property_name, VclCollectionItem other) : base(container, property_name, other)
 		{
-			return m_Link.Handle();
 		}
 
-		public virtual bool Get_Has_Storage()
+		public VclCollectionItem(IVclContainer container, int handle) : base(container, handle)
 		{
-			return false;
 		}
 
-		public virtual VclBinaryData InternalData
+		public VclCollectionItem(IVclContainer container, int handle, VclCollectionItem other) : base(container, handle, other)
 		{
-			get { return fBinaryData; }
-			set { fBinaryData = value; }
 		}
 
 		/// <summary>Called after a change of the item's settings; nothing to do in this runtime.</summary>
 		public virtual void VCLUpdate()
 		{
-		}
-
-		public virtual void VCL_PopulateStorage(bool InvalidateHandle)
-		{
-			VclTree.PopulateStorage(this, InvalidateHandle);
-		}
-
-		public virtual void VCL_PopulateFromStorage()
-		{
-			VclTree.PopulateFromStorage(this);
-		}
-
-		public void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
-
-		protected virtual void Dispose(bool disposing)
-		{
-			if (disposing)
-				m_Link.Unlink();
 		}
 	}
 
@@ -196,12 +144,12 @@ namespace Vcl
 
 		internal sealed class Link
 		{
-			internal readonly IVclContainer Wrapper;
+			internal readonly VclProperty Wrapper;
 			readonly IVclContainer m_Container;
 			internal readonly string Name;
 			readonly int m_Handle;
 
-			internal Link(IVclContainer wrapper, IVclContainer container, string name, int handle)
+			internal Link(VclProperty wrapper, IVclContainer container, string name, int handle)
 			{
 				Wrapper = wrapper;
 				m_Container = container;
@@ -251,7 +199,6 @@ namespace Vcl
 			{
 				case VclComponent component: return component.Get_Own_Handle();
 				case VclProperty property: return property.Get_Own_Handle();
-				case VclCollectionItem item: return item.Get_Own_Handle();
 				default: return Native.NativeObject.Of(container)?.Handle ?? 0;
 			}
 		}
@@ -268,23 +215,13 @@ namespace Vcl
 		internal static void PopulateStorage(IVclContainer container, bool InvalidateHandle)
 		{
 			foreach (Link child in Children(container))
-			{
-				if (child.Wrapper is VclProperty property)
-					property.VCL_PopulateStorage(InvalidateHandle);
-				else
-					((VclCollectionItem)child.Wrapper).VCL_PopulateStorage(InvalidateHandle);
-			}
+				((VclProperty)child.Wrapper).VCL_PopulateStorage(InvalidateHandle);
 		}
 
 		internal static void PopulateFromStorage(IVclContainer container)
 		{
 			foreach (Link child in Children(container))
-			{
-				if (child.Wrapper is VclProperty property)
-					property.VCL_PopulateFromStorage();
-				else
-					((VclCollectionItem)child.Wrapper).VCL_PopulateFromStorage();
-			}
+				((VclProperty)child.Wrapper).VCL_PopulateFromStorage();
 		}
 	}
 }

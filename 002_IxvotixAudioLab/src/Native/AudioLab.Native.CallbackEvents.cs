@@ -87,7 +87,7 @@ namespace Ixvotix.AudioLab.Native.SLGenericFilter
 
 	public unsafe class _StopEvent_ : _CallbackEventBase_
 	{
-		static readonly int s_Code = Module1.GetMethodCode( new Action<int, int>( ( p, Sender ) => Module1.InvokeStopEvent( (_CALLBACK_StopEvent_*)p, Sender ) ) );
+		static readonly int s_Code = Vcl.Native.NativeObject.Code( new Action<int, int>( ( p, Sender ) => Module1.InvokeStopEvent( (_CALLBACK_StopEvent_*)p, Sender ) ) );
 
 		protected override int Code => s_Code;
 		protected override void AllocateCallBack( byte* block ) { Module1.AllocateEventHandlerRef( (EventHandlerRef*)block, (EventHandler)mCallBack ); }
@@ -100,7 +100,7 @@ namespace Ixvotix.AudioLab.Native.SLGenericFilter
 
 	public unsafe class _StartEvent_ : _CallbackEventBase_
 	{
-		static readonly int s_Code = Module1.GetMethodCode( new Action<int, int, float>( ( p, Sender, SampleRate ) => Module1.InvokeStartEvent( (_CALLBACK_StartEvent_*)p, Sender, SampleRate ) ) );
+		static readonly int s_Code = Vcl.Native.NativeObject.Code( new Action<int, int, float>( ( p, Sender, SampleRate ) => Module1.InvokeStartEvent( (_CALLBACK_StartEvent_*)p, Sender, SampleRate ) ) );
 
 		protected override int Code => s_Code;
 		protected override void AllocateCallBack( byte* block ) { Module1.AllocateAudioStartEventRef( (AudioStartEventRef*)block, (AudioStartEvent)mCallBack ); }
@@ -113,7 +113,7 @@ namespace Ixvotix.AudioLab.Native.SLGenericFilter
 
 	public unsafe class _ProcessDataEvent_ : _CallbackEventBase_
 	{
-		static readonly int s_Code = Module1.GetMethodCode( new Action<int, int, IntPtr, IntPtr, IntPtr>( ( p, Sender, BufferIn, BufferOut, SendOutputData ) =>
+		static readonly int s_Code = Vcl.Native.NativeObject.Code( new Action<int, int, IntPtr, IntPtr, IntPtr>( ( p, Sender, BufferIn, BufferOut, SendOutputData ) =>
 			Module1.InvokeProcessDataEvent( (_CALLBACK_ProcessDataEvent_*)p, Sender, (TSLUniVCBufferProxy*)BufferIn, (TSLUniVCBufferProxy*)BufferOut, (int*)SendOutputData ) ) );
 
 		protected override int Code => s_Code;
@@ -133,7 +133,7 @@ namespace Ixvotix.AudioLab.Native.ALGenericGen
 
 	public unsafe class _GenerateEvent_ : _CallbackEventBase_
 	{
-		static readonly int s_Code = Module1.GetMethodCode( new Action<int, int, IntPtr, IntPtr, IntPtr>( ( p, Sender, BufferOut, Populated, Finished ) =>
+		static readonly int s_Code = Vcl.Native.NativeObject.Code( new Action<int, int, IntPtr, IntPtr, IntPtr>( ( p, Sender, BufferOut, Populated, Finished ) =>
 			Module1.InvokeGenerateEvent( (_CALLBACK_GenerateEvent_*)p, Sender, (TSLUniVCBufferProxy*)BufferOut, (int*)Populated, (int*)Finished ) ) );
 
 		protected override int Code => s_Code;

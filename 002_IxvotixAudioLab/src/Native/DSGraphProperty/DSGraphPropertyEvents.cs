@@ -19,7 +19,7 @@ namespace Ixvotix.AudioLab.Native.DSGraphProperty
 	/// </summary>
 	public unsafe abstract class _DSErrorEventBase_ : IDisposable
 	{
-		static readonly int s_Code = Module1.GetMethodCode( new Action<int, int, IntPtr, int, IntPtr>( ( p, P1, P2, P3, P4 ) =>
+		static readonly int s_Code = Vcl.Native.NativeObject.Code( new Action<int, int, IntPtr, int, IntPtr>( ( p, P1, P2, P3, P4 ) =>
 			Module1.InvokeDSErrorEvent( (_CALLBACK_DSErrorEvent_*)p, P1, (sbyte*)P2, P3, (int*)P4 ) ) );
 
 		protected object mOwner;
@@ -69,7 +69,7 @@ namespace Ixvotix.AudioLab.Native.DSGraphProperty
 	/// </summary>
 	public unsafe abstract class _DSWarningEventBase_ : IDisposable
 	{
-		static readonly int s_Code = Module1.GetMethodCode( new Action<int, int, IntPtr, int>( ( p, P1, P2, P3 ) =>
+		static readonly int s_Code = Vcl.Native.NativeObject.Code( new Action<int, int, IntPtr, int>( ( p, P1, P2, P3 ) =>
 			Module1.InvokeDSWarningEvent( (_CALLBACK_DSWarningEvent_*)p, P1, (sbyte*)P2, P3 ) ) );
 
 		protected object mOwner;
@@ -120,7 +120,7 @@ namespace Ixvotix.AudioLab.Native.DSGraphProperty
 	/// </summary>
 	public unsafe abstract class _EventHandlerBase_ : IDisposable
 	{
-		static readonly int s_Code = Module1.GetMethodCode( new Action<int, int>( ( p, P1 ) =>
+		static readonly int s_Code = Vcl.Native.NativeObject.Code( new Action<int, int>( ( p, P1 ) =>
 			Module1.InvokeDSEventHandler( (_CALLBACK_EventHandler_*)p, P1 ) ) );
 
 		protected object mOwner;

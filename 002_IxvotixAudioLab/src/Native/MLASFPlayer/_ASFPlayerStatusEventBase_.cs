@@ -32,7 +32,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
         /// </summary>
         public abstract void Delegate(int P1, ASFPlayerStatus P2);
 
-        static readonly int s_Code = Module1.GetMethodCode(new Action<int, int, int>((p, P1, P2) =>
+        static readonly int s_Code = Vcl.Native.NativeObject.Code(new Action<int, int, int>((p, P1, P2) =>
             Module1.InvokeASFPlayerStatusEvent((_CALLBACK_ASFPlayerStatusEvent_*)p, P1, P2)));
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
         /// </summary>
         public abstract void Delegate(int P1, string P2, int P3, ref bool P4);
 
-        static readonly int s_Code = Module1.GetMethodCode(new Action<int, int, IntPtr, int, IntPtr>((p, P1, P2, P3, P4) =>
+        static readonly int s_Code = Vcl.Native.NativeObject.Code(new Action<int, int, IntPtr, int, IntPtr>((p, P1, P2, P3, P4) =>
             Module1.InvokeASFPlayerDSErrorEvent((_CALLBACK_DSErrorEvent_*)p, P1, (sbyte*)P2, P3, (int*)P4)));
 
         /// <summary>

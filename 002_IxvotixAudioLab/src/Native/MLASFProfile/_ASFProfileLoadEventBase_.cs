@@ -23,7 +23,7 @@ namespace Ixvotix.AudioLab.Native.MLASFProfile
         /// </summary>
         public abstract void Delegate(ref int P1, ref bool P2);
 
-        static readonly int s_Code = Module1.GetMethodCode(new Action<int, IntPtr, IntPtr>((p, P1, P2) =>
+        static readonly int s_Code = Vcl.Native.NativeObject.Code(new Action<int, IntPtr, IntPtr>((p, P1, P2) =>
             Module1.InvokeASFProfileLoadEvent((_CALLBACK_ASFProfileLoadEvent_*)p, (int*)P1, (int*)P2)));
 
         /// <summary>
