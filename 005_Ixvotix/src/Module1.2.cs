@@ -8,6 +8,20 @@ using Native = Ixvotix.VideoLab.Native;
 /// </summary>
 internal partial class Module1
 {
+	static bool s_LibraryLoaded;
+
+	/// <summary>Loads the engine library of VideoLab's native classes, once.</summary>
+	internal unsafe static void LoadVCLLibrary()
+	{
+		if( s_LibraryLoaded )
+			return;
+
+		IntPtr name = Marshal.StringToHGlobalAnsi( "VideoLabBasicW.dll" );
+		VCL_LoadLibrary( (sbyte*)name );
+		Marshal.FreeHGlobal( name );
+		s_LibraryLoaded = true;
+	}
+
 	// Getter codes of the native flag-set properties that the glue reads.
 	internal static readonly int ddfp = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "AvailableAudioDialogs" ) ) );
 	internal static readonly int ddfq = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "AvailableVideoDialogs" ) ) );

@@ -612,13 +612,11 @@ internal partial class Module1 {
     [SuppressUnmanagedCodeSecurity]
     public static extern void bfw(int p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bfx(int p0);
+    public static void bfx(int p0) => ((Vcl.Engine.TVLDSVideoPlayer)Vcl.Native.NativeObject.FromHandle(p0))?.Start();
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bfy(int p0);
+    public static void bfy(int p0) => ((Vcl.Engine.TVLDSVideoPlayer)Vcl.Native.NativeObject.FromHandle(p0))?.Stop();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -672,9 +670,8 @@ internal partial class Module1 {
     [SuppressUnmanagedCodeSecurity]
     public static extern void bgl(int p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void bgm(int p0, byte* p1, int p2);
+    public static unsafe void bgm(int p0, byte* p1, int p2) => ((Vcl.Engine.TVLBitmap)Vcl.Native.NativeObject.FromHandle(p0)).FromBuffer(p1, p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -688,13 +685,11 @@ internal partial class Module1 {
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe HDC__* bgp(int p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bgq(int p0, int p1);
+    public static void bgq(int p0, int p1) => ((Vcl.Engine.TVLBitmap)Vcl.Native.NativeObject.FromHandle(p0)).SetHeight(p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bgr(int p0, int p1);
+    public static void bgr(int p0, int p1) => ((Vcl.Engine.TVLBitmap)Vcl.Native.NativeObject.FromHandle(p0)).SetWidth(p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -722,9 +717,8 @@ internal partial class Module1 {
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void bgx(int p0, HBITMAP__** p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bgx(int p0, int p1);
+    public static void bgx(int p0, int p1) => ((Vcl.Engine.TVLImageDisplay)Vcl.Native.NativeObject.FromHandle(p0)).DisplayBitmap(p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

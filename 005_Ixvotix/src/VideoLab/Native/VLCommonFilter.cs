@@ -38,6 +38,11 @@ public class TVLCommonFilter
 {
 }
 
+public class TVLGenericFilter
+{
+	public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
+}
+
 public class TVLCommonROIFilter
 {
 }

@@ -190,6 +190,7 @@ namespace Ixvotix.VideoLab.Native
 
 	public class TVLDSVideoPlayer
 	{
+		public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
 		public static void Pause(int Instance) { Module1.bfv(Instance); }
 		public static void Resume(int Instance) { Module1.bfw(Instance); }
 		public static void Start(int Instance) { Module1.bfx(Instance); }
@@ -290,6 +291,8 @@ namespace Ixvotix.VideoLab.Native
 		/// </summary>
 		public abstract class _EventHandlerBase_ : IDisposable
 		{
+			static readonly unsafe int s_Code = Vcl.Native.NativeObject.Code(new Action<int, int>((p, P1) => Module1.InvokePlayerEvent((_CALLBACK_EventHandler_*)p, P1)));
+
 			protected object mOwner;
 			protected unsafe _CALLBACK_EventHandler_* _m_Dispatcher;
 			public abstract void Delegate(int P1);
@@ -297,6 +300,18 @@ namespace Ixvotix.VideoLab.Native
 			public _EventHandlerBase_(object aOwner)
 			{
 				mOwner = aOwner;
+			}
+			/// <summary>
+			/// Replaces the dispatcher with a new native callback that holds a GC handle of this
+			/// object, and hands it to the native event when there is a handle.
+			/// </summary>
+			protected unsafe void AddReffInt(int aHandle, string aEventName)
+			{
+				ClearReff(0, aEventName);
+				_m_Dispatcher = (_CALLBACK_EventHandler_*)Module1.@new(4);
+				Module1.CreatePlayerEventSlot((GcHandleValueD*)_m_Dispatcher, this);
+				if (aHandle != 0)
+					Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, s_Code, (int)_m_Dispatcher);
 			}
 			/// <summary>
 			/// Same order as the other event bases: detach the native event, then clean up and
@@ -386,6 +401,7 @@ namespace Ixvotix.VideoLab.Native
 
 	public class TVLImageDisplay
 	{
+		public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
 		public static void Clear(int Instance) { Module1.bgl(Instance); }
 	}
 
