@@ -1,8 +1,8 @@
 // Stand-in for OpenWire's pins. A pin belongs to an owner (a wrapper component or control) under a
 // name; ConnectionData names the pins it is joined to as "<owner name>.<pin name>", where the
-// owner's name is its control or site name, or the name of the form field that holds it. Data sent
-// on a source pin reaches every registered pin joined to it, and from there the native object of
-// that pin's owner and the pin's Received handlers.
+// owner's name is its control or site name, or the name of the form field that holds it, within
+// the same form or container. Data sent on a source pin reaches every registered pin joined to it,
+// and from there the native object of that pin's owner and the pin's Received handlers.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -116,6 +116,24 @@ namespace OpenWire.Proxy
 
 		string FullName => OwnerName(m_Owner) + "." + m_Name;
 
+		/// <summary>Where the owner's name is known: its form, container or form root.</summary>
+		static object Scope(object owner)
+		{
+			if (owner is System.Windows.Forms.Control control)
+				return control.TopLevelControl ?? control;
+
+			if (owner is IComponent component && component.Site != null)
+				return component.Site.Container;
+
+			return (owner as VclComponent)?.m_Root;
+		}
+
+		/// <summary>Names join pins within one form or container; a pin with no owner joins by name alone.</summary>
+		bool SameScope(Pin pin)
+		{
+			return m_Owner == null || pin.m_Owner == null || Scope(m_Owner) == Scope(pin.m_Owner);
+		}
+
 		/// <summary>Registered pins joined to this one (or to its pin named name): named by it, or naming it.</summary>
 		List<Pin> Joined(string name)
 		{
@@ -125,7 +143,7 @@ namespace OpenWire.Proxy
 
 			List<Pin> joined = new List<Pin>();
 			foreach (Pin pin in registered)
-				if (pin != this && (Array.IndexOf(m_Connections, pin.FullName) >= 0 || Array.IndexOf(pin.m_Connections, name) >= 0))
+				if (pin != this && SameScope(pin) && (Array.IndexOf(m_Connections, pin.FullName) >= 0 || Array.IndexOf(pin.m_Connections, name) >= 0))
 					joined.Add(pin);
 
 			return joined;
