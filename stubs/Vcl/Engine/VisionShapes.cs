@@ -156,7 +156,7 @@ namespace Vcl.Engine
 	/// <summary>
 	/// Sends each frame thresholded against its neighbourhood as a GrayScale frame: 255 where a pixel
 	/// is above the mean (ThresholdType 0) or Gaussian-weighted mean (1) of the BlockSize x BlockSize
-	/// block around it minus Subtract, else 0; the other way round when Inversed.
+	/// block around it, as a whole level, minus Subtract, else 0; the other way round when Inversed.
 	/// </summary>
 	public class TVLAdaptiveThreshold : VisionComponent
 	{
@@ -181,7 +181,7 @@ namespace Vcl.Engine
 			bool inversed = GetInteger( "Inversed" ) != 0;
 			byte[] levels = new byte[ image.Pixels.Length ];
 			for( int i = 0; i < levels.Length; i++ )
-				levels[ i ] = ( image.Pixels[ i ] > mean.Pixels[ i ] - subtract ) != inversed ? (byte)255 : (byte)0;
+				levels[ i ] = ( image.Pixels[ i ] > Math.Round( mean.Pixels[ i ] ) - subtract ) != inversed ? (byte)255 : (byte)0;
 
 			Send( "OutputPin", GrayImage.Frame( frame.Width, frame.Height, levels ) );
 		}
