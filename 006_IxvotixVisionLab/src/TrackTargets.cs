@@ -196,9 +196,10 @@ namespace Ixvotix.VisionLab
 			{
 				try 
 				{
-					m_VCL_OnTargetsTrackedDispatch.ClearReff(this.Get_Own_Handle(), "OnTargetsTracked");
-					m_VCL_TerminationCriteria.Dispose();
-					m_VCL_WindowSize.Dispose();
+					// Null when a base constructor failed before this class's initialisation ran.
+					m_VCL_OnTargetsTrackedDispatch?.ClearReff(this.Get_Own_Handle(), "OnTargetsTracked");
+					m_VCL_TerminationCriteria?.Dispose();
+					m_VCL_WindowSize?.Dispose();
 				} 
 				finally 
 				{
