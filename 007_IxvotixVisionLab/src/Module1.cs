@@ -47,10 +47,11 @@ internal partial class Module1
 	internal static int pj( int p0, int p1 ) => os( p0, p1 );
 	internal static int pw( int p0 ) => ot( p0 );
 
-	// Motion grid cells and motion amounts, held by the native object under "Items[X,Y]". The stand-in
-	// has no grid editor dialog: it reports the dialog as not confirmed.
+	// Motion grid cells and motion amounts, held by the native object under "Items[X,Y]". The grid's
+	// editor dialog is native user interface that the engine stand-in does not have.
+	[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged )]
 	[return: MarshalAs( UnmanagedType.U1 )]
-	internal static bool pd( int p0 ) => false;
+	internal static extern bool pd( int p0 );
 	internal static byte pe( int p0, uint p1, uint p2 ) => (byte)Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Items[" + p1 + "," + p2 + "]" );
 	internal static void pf( int p0, uint p1, uint p2, byte p3 ) => Of<Vcl.Native.NativeObject>( p0 ).Set( "Items[" + p1 + "," + p2 + "]", (int)p3 );
 	internal static int pg( int p0, uint p1, uint p2 ) => Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Items[" + p1 + "," + p2 + "]" );
