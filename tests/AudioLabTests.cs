@@ -206,6 +206,52 @@ namespace Ixvotix.Tests
 		}
 
 		[Fact]
+		public void TheFilterSendsTheBuffersGivenToItAsAStreamOfTheFormatThatItStarted()
+		{
+			string path = Path.GetTempFileName();
+			Environment.SetEnvironmentVariable(Variable, path);
+			List<AudioBuffer> held = new List<AudioBuffer>();
+			GenericGen gen = Gen(1, 2, 0, (channel, i) => 10 * held.Count + i);
+			gen.Generate += (sender, e) => held.Add(e.OutBuffer);
+			GenericFilter filter = Add(new GenericFilter(), "filter");
+			Add(new AudioOut(), "out").InputPin = From("filter.OutputPin");
+
+			gen.Pump();
+			gen.Pump();
+			filter.SendStartCommand(16, 2, 1, 8000);
+			filter.SendData(held[0]);
+			filter.SendData(held[1]);
+			filter.SendStopCommand();
+			using (BinaryReader wav = new BinaryReader(File.OpenRead(path)))
+			{
+				wav.ReadBytes(20);
+				Assert.Equal(new[] { 0x20001, 8000 }, new[] { wav.ReadInt32(), wav.ReadInt32() });
+				wav.ReadBytes(16);
+				Assert.Equal(new short[] { 0, 1, 10, 11 }, new[] { wav.ReadInt16(), wav.ReadInt16(), wav.ReadInt16(), wav.ReadInt16() });
+				Assert.Equal(wav.BaseStream.Length, wav.BaseStream.Position);
+			}
+			File.Delete(path);
+		}
+
+		[Fact]
+		public void AnOpenedOutputNamesTheDeviceThatItsSettingsSelectUntilItCloses()
+		{
+			DSAudioOut output = Add(new DSAudioOut(), "out");
+			DSAudioOutputDevice device = output.AudioOutputDevice;
+
+			output.Open();
+			Assert.Equal(new[] { "WAV File", "wavfile" }, new[] { device.OpenedDeviceName, device.OpenedDriverName });
+			output.Close();
+			Assert.Equal(new[] { "", "" }, new[] { device.OpenedDeviceName, device.OpenedDriverName });
+
+			device.DeviceName = "no such device";
+			output.Open();
+			Assert.True(device.IsSelectedNone());
+			Assert.Equal(new[] { "", "" }, new[] { device.OpenedDeviceName, device.OpenedDriverName });
+			output.Close();
+		}
+
+		[Fact]
 		public void TheGraphReportsAnUnwritableDeviceAndItsStartToItsHandlers()
 		{
 			Environment.SetEnvironmentVariable(Variable, Path.Combine(Path.GetTempPath(), "no such folder", "out.wav"));

@@ -105,10 +105,18 @@ internal partial class Module1
 	// Native getters of string properties: each returns an AnsiString handle, 0 for none.
 	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int bae( int p0 );
 	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int baj( int p0 );
-	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int bas( int p0 );
-	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int bat( int p0 );
-	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int bau( int p0 );
-	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int baw( int p0 );
+	// TDSDevice's OpenedDriverName, OpenedDeviceName and DriverName, and TDSDeviceItem's DriverName.
+	internal static int bas( int p0 ) => AnsiString( p0, o => o.GetString( "OpenedDriverName" ) );
+	internal static int bat( int p0 ) => AnsiString( p0, o => o.GetString( "OpenedDeviceName" ) );
+	internal static int bau( int p0 ) => AnsiString( p0, o => Vcl.Engine.AudioDevice.Driver( o.GetString( "DeviceName" ) ) );
+	internal static int baw( int p0 ) => bau( p0 );
+
+	/// <summary>A string of the native object of a handle, as an AnsiString; 0 where there is no object.</summary>
+	static int AnsiString( int handle, Func<Vcl.Native.NativeObject, string> value )
+	{
+		Vcl.Native.NativeObject found = Vcl.Native.NativeObject.FromHandle( handle );
+		return found == null ? 0 : Vcl.Native.Access.VCL_CreateAnsiString( value( found ) );
+	}
 }
 
 /// <summary>The module whose handle the C++ start-up code resolves its method tokens in.</summary>

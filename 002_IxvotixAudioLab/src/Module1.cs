@@ -202,49 +202,38 @@ internal partial class Module1
 	public unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativeRegion(int p0, int p1, int p2, int p3, float p4);
+	public static void SetNativeRegion(int p0, int p1, int p2, int p3, float p4) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.StartCommand(p1, p2, p4);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativeState(int p0);
+	public static void SetNativeState(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.ResumeCommand();
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void ClearNativeState(int p0);
+	public static void ClearNativeState(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.StopCommand();
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public unsafe static extern void SetNativeBufferState(int p0, TSLUniVCBufferProxy* p1);
+	public unsafe static void SetNativeBufferState(int p0, TSLUniVCBufferProxy* p1) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.SendData((Vcl.Engine.AudioData)Vcl.Native.NativeObject.FromProxy(p1));
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	public static extern void SetNativePair(int p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern uint GetNativeCount(int p0);
+	public static uint GetNativeCount(int p0) => (uint)Vcl.Engine.AudioDevice.Find(Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName"));
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeReady(int p0);
+	public static bool IsNativeReady(int p0) => Vcl.Engine.DeviceDialog.Select(p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void ResetNativeHandle(int p0);
+	public static void ResetNativeHandle(int p0) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Enabled", 0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void ReleaseNativeHandle(int p0);
+	public static void ReleaseNativeHandle(int p0) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Enabled", 1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void DisposeNativeHandle(int p0);
+	public static void DisposeNativeHandle(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALAudioOut)?.OpenDevice();
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void CloseNativeHandle(int p0);
+	public static void CloseNativeHandle(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALAudioOut)?.CloseDevice();
 
 	[SuppressUnmanagedCodeSecurity]
 	public static int GetNativeStatus(int p0) => Vcl.Native.NativeObject.FromHandle(p0)?.SubObject("AudioTargets").Handle ?? 0;
@@ -301,14 +290,10 @@ internal partial class Module1
 	public static extern int VCL_CallAnsiStringGetMember(int p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern void VCL_DestroyAnsiString(int p0);
+	public static void VCL_DestroyAnsiString(int p0) => Vcl.Native.Access.VCL_DestroyAnsiString(p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern sbyte* VCL_GetCString(int p0);
+	public unsafe static sbyte* VCL_GetCString(int p0) => Vcl.Native.Access.VCL_GetCString(p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -348,14 +333,10 @@ internal partial class Module1
 	public static extern bool CompareNativeHandles(int p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeClosed(int p0);
+	public static bool IsNativeClosed(int p0) => Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName") == "";
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeOpen(int p0);
+	public static bool IsNativeOpen(int p0) => Vcl.Engine.AudioDevice.Find(Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName")) < 0;
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -368,9 +349,7 @@ internal partial class Module1
 	public static extern bool TestNativeFlagTriple(int p0, int p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeBusy(int p0);
+	public static bool IsNativeBusy(int p0) => Vcl.Engine.DeviceDialog.Select(p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -390,14 +369,10 @@ internal partial class Module1
 	public static extern bool IsNativeInRange(int p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeEmpty(int p0);
+	public static bool IsNativeEmpty(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TDSGraph)?.CreateGraphBuilder() ?? false;
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool SetNativeName(int p0, sbyte* p1);
+	public unsafe static bool SetNativeName(int p0, sbyte* p1) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TDSGraph)?.SaveToFile(new string(p1)) ?? false;
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, SetLastError = true)]

@@ -74,9 +74,10 @@ namespace Vcl
 			List[index] = value;
 		}
 
+		/// <summary>Adds an item on a native item object of its own, which holds its settings.</summary>
 		protected T IntAdd()
 		{
-			T item = CreateInstance();
+			T item = CreateInstance(new Native.NativeObject().Handle);
 			List.Add(item);
 			return item;
 		}

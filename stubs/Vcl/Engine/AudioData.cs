@@ -42,6 +42,22 @@ namespace Vcl.Engine
 	{
 		public const string Variable = "IXVOTIX_AUDIO_OUT";
 
+		/// <summary>The devices that an output can select, and their drivers: this one alone.</summary>
+		public static readonly string[] Names = { "WAV File" }, Drivers = { "wavfile" };
+
+		/// <summary>The index of the device that a DeviceName selects: "" the default (the first), -1 none.</summary>
+		public static int Find(string name)
+		{
+			return name == "" ? 0 : Array.IndexOf(Names, name);
+		}
+
+		/// <summary>The driver of the device that a DeviceName selects; "" for none.</summary>
+		public static string Driver(string name)
+		{
+			int index = Find(name);
+			return index < 0 ? "" : Drivers[index];
+		}
+
 		readonly BinaryWriter m_File;
 		AudioData m_Format;
 

@@ -9,10 +9,44 @@ namespace Vcl.Engine
 	/// Each buffer that reaches InputPin goes to the ProcessData handler with a copy to change; the
 	/// copy goes on OutputPin unless the handler says not to. A disabled filter passes buffers on
 	/// unchanged. Started comes before the first buffer of a stream, Stopped after its end.
+	/// The commands drive a stream of the filter's own on OutputPin: its format, the buffers sent
+	/// while it runs (their samples in that format), its end, and again in the same format.
 	/// </summary>
 	public class TALGenericVCFilter : NativeObject
 	{
 		bool m_Started;
+		AudioData m_Format;
+		bool m_Sending;
+
+		public void StartCommand(int bits, int channels, float rate)
+		{
+			StopCommand();
+			m_Format = new AudioData(channels, bits, (int)rate, 0);
+			m_Sending = true;
+		}
+
+		public void ResumeCommand()
+		{
+			m_Sending = m_Format != null;
+		}
+
+		public void StopCommand()
+		{
+			if (m_Sending)
+				Send("OutputPin", AudioData.End);
+
+			m_Sending = false;
+		}
+
+		public void SendData(AudioData buffer)
+		{
+			if (!m_Sending)
+				return;
+
+			AudioData data = new AudioData(m_Format.Channels, m_Format.Bits, m_Format.SampleRate, buffer.Samples.Length / m_Format.Channels);
+			Array.Copy(buffer.Samples, data.Samples, data.Samples.Length);
+			Send("OutputPin", data);
+		}
 
 		public TALGenericVCFilter()
 		{

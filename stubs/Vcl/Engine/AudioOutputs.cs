@@ -2,23 +2,30 @@
 // one (TALDSAudioOut), whose graph reports through its events. Both play on the stand-in device.
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using Vcl.Native;
 
 namespace Vcl.Engine
 {
 	/// <summary>
 	/// Plays each buffer that reaches InputPin while enabled: the device opens with the first buffer
-	/// of a stream and closes at its end.
+	/// of a stream (or OpenDevice) and closes at its end (or CloseDevice). The device settings
+	/// (sub-object Device, or AudioOutputDevice) select the device by DeviceName and show the
+	/// names of the one open now.
 	/// </summary>
 	public class TALAudioOut : NativeObject
 	{
 		AudioDevice m_Device;
+		readonly string m_Settings;
 		/// <summary>The graph that reports what happens to the output; none for wave-out.</summary>
-		protected AudioGraph m_Graph;
+		protected TDSGraph m_Graph;
 
-		public TALAudioOut()
+		public TALAudioOut() : this("Device")
 		{
+		}
+
+		protected TALAudioOut(string settings)
+		{
+			m_Settings = settings;
 			Set("Enabled", 1);
 			Set("PreFillEnabled", 1);
 			Set("EnableMasterPumping", 1);
@@ -30,7 +37,7 @@ namespace Vcl.Engine
 				return;
 
 			if (!(data is AudioData buffer))
-				Stop();
+				CloseDevice();
 			else if (GetInteger("Enabled") != 0 && !(m_Device ?? (m_Device = Open())).Play(buffer))
 				m_Graph?.Warning("buffer dropped: its format is not the one the output started with", 1);
 		}
@@ -41,9 +48,12 @@ namespace Vcl.Engine
 		/// </summary>
 		AudioDevice Open()
 		{
+			int selected = Selected();
 			try
 			{
-				AudioDevice device = new AudioDevice(Environment.GetEnvironmentVariable(AudioDevice.Variable));
+				AudioDevice device = new AudioDevice(selected < 0 ? null : Environment.GetEnvironmentVariable(AudioDevice.Variable));
+				Opened(selected);
+				m_Graph?.CreateGraphBuilder();
 				m_Graph?.Notify("OnGraphBuilt");
 				return device;
 			}
@@ -56,63 +66,45 @@ namespace Vcl.Engine
 			}
 		}
 
-		void Stop()
+		/// <summary>The index of the device that the settings select; -1 none.</summary>
+		protected int Selected()
+		{
+			return AudioDevice.Find(SubObject(m_Settings).GetString("DeviceName"));
+		}
+
+		/// <summary>Shows the device of index (-1 none) as the open one in the settings.</summary>
+		void Opened(int index)
+		{
+			SubObject(m_Settings).Set("OpenedDeviceName", index < 0 ? "" : AudioDevice.Names[index]);
+			SubObject(m_Settings).Set("OpenedDriverName", index < 0 ? "" : AudioDevice.Drivers[index]);
+		}
+
+		public void OpenDevice()
+		{
+			if (m_Device == null)
+				m_Device = Open();
+		}
+
+		public void CloseDevice()
 		{
 			m_Device?.Dispose();
 			m_Device = null;
+			Opened(-1);
 		}
 
 		public override void Close()
 		{
-			Stop();
+			CloseDevice();
 			base.Close();
 		}
 	}
 
 	public class TALDSAudioOut : TALAudioOut
 	{
-		public TALDSAudioOut()
+		public TALDSAudioOut() : base("AudioOutputDevice")
 		{
 			Set("EnableMasterPumping", 0);
-			Set("Graph", m_Graph = new AudioGraph());
-		}
-	}
-
-	/// <summary>The DirectShow graph of an output (sub-object "Graph"): it fires the graph's events.</summary>
-	public class AudioGraph : NativeObject
-	{
-		internal void Notify(string name)
-		{
-			Post(name, Handle);
-		}
-
-		/// <summary>Reports an error and returns whether a handler handled it.</summary>
-		internal unsafe bool Error(string text, int code)
-		{
-			int handled = 0;
-			IntPtr message = Marshal.StringToHGlobalAnsi(text);
-			try
-			{
-				Fire("OnError", Handle, message, code, (IntPtr)(&handled));
-			}
-			finally
-			{
-				Marshal.FreeHGlobal(message);
-			}
-			return handled != 0;
-		}
-
-		internal void Warning(string text, int code)
-		{
-			IntPtr message = Marshal.StringToHGlobalAnsi(text);
-			try
-			{
-				Fire("OnWarning", Handle, message, code);
-			}
-			finally
-			{
-				Marshal.FreeHGlobal(message);
-			}
+			Set("Graph", m_Graph = new TDSGraph(() => new[] { "Push source (InputPin)", "Audio renderer (" + (Selected() < 0 ? "none" : AudioDevice.Names[Selected()]) + ")" }));
 		}
 	}
 }

@@ -24,6 +24,7 @@ namespace Vcl.Engine
 		public TVLDSVideoPlayer()
 		{
 			Set("PumpPriority", 3);
+			Set("Graph", new TDSGraph(() => new[] { "File source (" + GetString("FileName") + ")", "Frame output (OutputPin)" }));
 		}
 
 		protected override void Changed(string name)

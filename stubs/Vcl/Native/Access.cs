@@ -92,6 +92,29 @@ namespace Vcl.Native
 				NativeObject.Call(setter, handle, value);
 		}
 
+		/// <summary>
+		/// An AnsiString of the runtime, as a native string getter returns it: the handle (an int,
+		/// below 2 GB) of a zero-ended ANSI copy of value, which VCL_DestroyAnsiString frees.
+		/// </summary>
+		public static unsafe int VCL_CreateAnsiString(string value)
+		{
+			byte[] bytes = System.Text.Encoding.Default.GetBytes(value);
+			byte* block = (byte*)Memory.Alloc((uint)bytes.Length + 1);
+			System.Runtime.InteropServices.Marshal.Copy(bytes, 0, (System.IntPtr)block, bytes.Length);
+			block[bytes.Length] = 0;
+			return (int)(long)block;
+		}
+
+		public static unsafe sbyte* VCL_GetCString(int handle)
+		{
+			return (sbyte*)handle;
+		}
+
+		public static unsafe void VCL_DestroyAnsiString(int handle)
+		{
+			Memory.Free((void*)handle);
+		}
+
 		/// <summary>Sets an event: code to call with data when it fires; (0, 0) clears it.</summary>
 		public static void VCL_SetMethodProperty(int handle, string name, int code, int data)
 		{
