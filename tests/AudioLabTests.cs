@@ -95,6 +95,20 @@ namespace Ixvotix.Tests
 			gen.Enabled = true;
 			gen.Pump();
 			Assert.Equal(new[] { 1, 5 }, format);
+
+			// A setting parked before the handle leaves the others at their defaults.
+			DSAudioOut output = Add(new DSAudioOut(true), "out");
+			output.EnableMasterPumping = true;
+			Assert.True(output.Enabled);
+		}
+
+		[Fact]
+		public void ACopyOfNoSourceKeepsItsDefaults()
+		{
+			Assert.NotNull(new DSAudioCompression(Add(new DSAudioOut(), "out"), "Compression", null).Compressions);
+			AudioCompressionItem item = new AudioCompressionItem();
+			item.Format = null;
+			Assert.NotNull(item.Format);
 		}
 
 		[Fact]

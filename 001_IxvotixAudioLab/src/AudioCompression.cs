@@ -40,8 +40,14 @@ public class AudioCompression : VclProperty
     public AudioCompressionItems Compressions 
     {
         // The setter builds a new collection owned by this object from the given value rather than
-        // keeping the caller's instance.
-        set { __m_VCL_Compressions = new AudioCompressionItems( this, "Compressions", value ); }
+        // keeping the caller's instance, and then disposes the one it replaces.
+        set
+        {
+            AudioCompressionItems previous = __m_VCL_Compressions;
+            __m_VCL_Compressions = new AudioCompressionItems( this, "Compressions", value );
+            if( previous != null )
+                previous.Dispose();
+        }
         get { return __m_VCL_Compressions; }
     }
 

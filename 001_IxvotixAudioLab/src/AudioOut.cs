@@ -179,7 +179,7 @@ namespace Ixvotix.AudioLab
 			get 
 			{ 
         var tmpStorage = __VCL_TMP_Storage__;
-        if( tmpStorage != null )
+        if( tmpStorage != null && tmpStorage.Enabled.IsAssigned() )
              return tmpStorage.Enabled.Get(); 
 
         // Native booleans are integers; any nonzero value is read as true.
@@ -245,7 +245,7 @@ namespace Ixvotix.AudioLab
 			get 
 			{ 
         var tmpStorage = __VCL_TMP_Storage__;
-        if( tmpStorage != null )
+        if( tmpStorage != null && tmpStorage.PreFillEnabled.IsAssigned() )
              return tmpStorage.PreFillEnabled.Get(); 
 
         if( Get_Own_Handle() != 0 ) return Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "PreFillEnabled" ) != 0; 
@@ -276,7 +276,7 @@ namespace Ixvotix.AudioLab
 			get 
 			{ 
         var tmpStorage = __VCL_TMP_Storage__;
-        if( tmpStorage != null )
+        if( tmpStorage != null && tmpStorage.EnableMasterPumping.IsAssigned() )
              return tmpStorage.EnableMasterPumping.Get(); 
 
         if( Get_Own_Handle() != 0 ) return Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "EnableMasterPumping" ) != 0; 

@@ -113,7 +113,7 @@ namespace Ixvotix.AudioLab
 			get
 			{
 				__T_VCL_TMP_STORAGE__ VCL_Storage = __VCL_TMP_Storage__;
-				if( VCL_Storage != null )
+				if( VCL_Storage != null && VCL_Storage.CountChannels.IsAssigned() )
 				{
 					return VCL_Storage.CountChannels.Get();
 				}

@@ -180,10 +180,10 @@ namespace Ixvotix.AudioLab
 		public bool Enabled { 
 			get
 			{
-				// Parked storage takes precedence over the native object. While storage exists,
-				// the value last set in C# is returned even if a handle is already present.
+				// A value parked in storage takes precedence over the native object. While it is
+				// parked, the value last set in C# is returned even if a handle is already present.
 				__T_VCL_TMP_STORAGE__ T = __VCL_TMP_Storage__;
-				if( T != null )
+				if( T != null && T.Enabled.IsAssigned() )
 					return T.Enabled.Get();
 				
 				if( Get_Own_Handle() != 0 )
@@ -517,8 +517,8 @@ namespace Ixvotix.AudioLab
 			try
 			{
 				 // The source's binary data is shared through the InternalData setter, which makes
-				 // this instance its owner.
-				 InternalData = Source.InternalData; 
+				 // this instance its owner; a null source leaves the data empty.
+				 if( Source != null ) InternalData = Source.InternalData; 
 				
 				__VCL_ConstructionSuccceded = true;
 			}
@@ -553,7 +553,7 @@ namespace Ixvotix.AudioLab
 			
 			try
 			{
-				 InternalData = Source.InternalData; 
+				 if( Source != null ) InternalData = Source.InternalData; 
 				
 				__VCL_ConstructionSuccceded = true;
 			}
@@ -680,10 +680,11 @@ namespace Ixvotix.AudioLab
 			
 			try
 			{
-				// With no source, construction counts as successful but no format is created, so
-				// Format returns null until VCLUpdate or an assignment.
+				// With no source, construction counts as successful and the format keeps its
+				// defaults.
 				if( Source == null )
 				{
+					__m_VCL_Format = new CompressionFormat((Vcl.IVclContainer)this, "Format");
 				
 					__VCL_ConstructionSuccceded = true;
 					return;
@@ -740,6 +741,7 @@ namespace Ixvotix.AudioLab
 			{
 				if( Source == null )
 				{
+					__m_VCL_Format = new CompressionFormat((Vcl.IVclContainer)this, "Format");
 				
 					__VCL_ConstructionSuccceded = true;
 					return;

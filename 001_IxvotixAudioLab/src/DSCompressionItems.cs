@@ -117,7 +117,7 @@ public class DSCompressionItemParams : VclProperty
 
 	/// <summary>
 	/// Shares the source's binary data instead of copying it, and the setter makes this object its
-	/// owner; a null source throws here and the finally block disposes.
+	/// owner; a null source leaves the data empty.
 	/// </summary>
 	public DSCompressionItemParams( IVclContainer container, string property_name, DSCompressionItemParams other ) : base(container,property_name,other)
     {
@@ -125,7 +125,7 @@ public class DSCompressionItemParams : VclProperty
         try
         {
 
-		InternalData = other.InternalData;
+		if( other != null ) InternalData = other.InternalData;
 		FullyConstructed = true;
         }
         finally
@@ -156,7 +156,7 @@ public class DSCompressionItemParams : VclProperty
         try
         {
 
-		InternalData = other.InternalData;
+		if( other != null ) InternalData = other.InternalData;
 		FullyConstructed = true;
         }
         finally
@@ -189,7 +189,7 @@ public class DSCompressionItemParams : VclProperty
 public class DSCompressionItem : VclCollectionItem
 {
 	/// <summary>
-	/// Created in every constructor except a copy from a null source, and rebuilt by VCLUpdate.
+	/// Created in every constructor, and rebuilt by VCLUpdate.
 	/// </summary>
 	DSCompressionItemParams __m_VCL_Params;
 	private class __T_VCL_TMP_STORAGE__
@@ -412,8 +412,8 @@ public class DSCompressionItem : VclCollectionItem
 	}
 
 	/// <summary>
-	/// Copies Params, the name and the binary data from the source; a null source leaves Params
-	/// unset.
+	/// Copies Params, the name and the binary data from the source; a null source leaves the
+	/// defaults.
 	/// </summary>
 	public DSCompressionItem( IVclContainer container, string property_name, DSCompressionItem other ) : base(container,property_name,other)
     {
@@ -428,6 +428,7 @@ public class DSCompressionItem : VclCollectionItem
 
 		if( null == other )
         {
+            __m_VCL_Params = new DSCompressionItemParams( this, "Params" );
             FullyConstructed = true;
             return;
 		}
@@ -489,6 +490,7 @@ public class DSCompressionItem : VclCollectionItem
 
 		if( null == other )
         {
+            __m_VCL_Params = new DSCompressionItemParams( this, "Params" );
             FullyConstructed = true;
             return;
 		}

@@ -565,10 +565,10 @@ public class DSAudioCompression : Vcl.VclProperty
         }
         if(other == null)
         {
+            __m_VCL_Compressions = new DSAudioCompressionItems(this, "Compressions");
             contructor_ok = true; return;
         }
-        // The collection is only created once other is known not to be null; the early return
-        // above leaves Compressions null in that case.
+        // With a source, the collection is created as a copy of its compressions.
         __m_VCL_Compressions = new DSAudioCompressionItems(this, "Compressions", other.Compressions);
         __T_VCL_TMP_STORAGE__ tmpStorage = other.__VCL_TMP_Storage__;
         if (tmpStorage != null)
@@ -605,6 +605,7 @@ public class DSAudioCompression : Vcl.VclProperty
         }
         if(other == null)
         {
+            __m_VCL_Compressions = new DSAudioCompressionItems(this, "Compressions");
             contructor_ok = true; return;
         }
         __m_VCL_Compressions = new DSAudioCompressionItems(this, "Compressions", other.Compressions);

@@ -309,7 +309,10 @@ public class CommonGen : Vcl.VclComponent {
 	{
 		try
 		{
-			this._VCL_InitializeDefaults( FormInitSection );
+			// A derived generator runs these defaults from its own, once its native object is
+			// open, so they run here only for a CommonGen itself.
+			if( this.GetType() == typeof( CommonGen ) )
+				this._VCL_InitializeDefaults( FormInitSection );
 		}
 		catch
 		{
@@ -325,7 +328,8 @@ public class CommonGen : Vcl.VclComponent {
 		try
 		{
 			// A non-null designer root is treated as form-initialization mode.
-			this._VCL_InitializeDefaults( root != null );
+			if( this.GetType() == typeof( CommonGen ) )
+				this._VCL_InitializeDefaults( root != null );
 		}
 		catch
 		{
@@ -338,7 +342,8 @@ public class CommonGen : Vcl.VclComponent {
 	{
 		try
 		{
-			this._VCL_InitializeDefaults( false );
+			if( this.GetType() == typeof( CommonGen ) )
+				this._VCL_InitializeDefaults( false );
 		}
 		catch
 		{
