@@ -55,12 +55,11 @@ namespace Ixvotix.AudioLab
 	}
 
 	/// <summary>
-	/// WMT_EOF is 5 here while ASFPlayerStatus has EndOfSegment at 5, so codes do not match across
-	/// the two enums.
+	/// WMT_EOF and WMT_END_OF_FILE are both 4, the EndOfFile code of ASFPlayerStatus.
 	/// </summary>
 	public enum WMT_STATUS
 	{
-		WMT_EOF = 5,
+		WMT_EOF = 4,
 		WMT_END_OF_FILE = 4,
 		WMT_BUFFERING_STOP = 3,
 		WMT_BUFFERING_START = 2,
