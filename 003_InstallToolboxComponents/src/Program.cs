@@ -108,9 +108,11 @@ namespace InstallToolboxComponents
                 try
                 {
                     // GetTempFileName creates a unique file; only its base name is kept and used
-                    // as the folder name for the temporary project.
+                    // as the folder name for the temporary project, and the file is deleted.
+                    string strTempFile = System.IO.Path.GetTempFileName();
                     string strFileName = System.IO.Path.
-                        GetFileNameWithoutExtension(System.IO.Path.GetTempFileName());
+                        GetFileNameWithoutExtension(strTempFile);
+                    System.IO.File.Delete(strTempFile);
 
                     // the default path. For a website it's not created yet
                     string sDir = System.IO.Path.GetTempPath();
@@ -236,7 +238,7 @@ namespace InstallToolboxComponents
                         // The higher-indexed entry is the one deleted, so the first occurrence of
                         // a name is kept.
                         int i1 = tab.ToolBoxItems.Count;
-                        while ((i1 -= 1) != 0)
+                        while ((i1 -= 1) > 0)
                         {
                             // Count is read again on each outer pass, so items deleted in earlier
                             // passes are not visited again.
@@ -257,11 +259,11 @@ namespace InstallToolboxComponents
                     }
                     catch (Exception e)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(DTE);
-
                         Console.WriteLine(e.Message.ToString());
                     }
                 }
+                // Released once, after every tab name has had its turn.
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(DTE);
 
             }
             catch (Exception e)
