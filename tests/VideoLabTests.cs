@@ -125,6 +125,15 @@ namespace Ixvotix.Tests
 		}
 
 		[Fact]
+		public void AStopReceiverDisposedTwiceReleasesItsCallbackOnce()
+		{
+			var receiver = new Ixvotix.VideoLab.Native.VLDSVideoPlayer._EventHandler_(m_Player);
+			receiver.AddReff(0, "OnStop", (sender, args) => { });
+			receiver.Dispose();
+			receiver.Dispose();
+		}
+
+		[Fact]
 		public void AFileThatCannotBeOpenedPlaysNothingAndRaisesNothing()
 		{
 			m_Player.FileName = m_Clip + ".missing";

@@ -35,9 +35,7 @@ public class TVLVideoCompressionItem
 		
 		if( Param != 0 )
 		{
-			// The name getter is called a second time here, and the result of that second call is
-			// what gets read, while the handle from the first call is the one destroyed below.
-			string s = new string(VCL_GetCString( VL_TVLVideoCompressionItem_GetName( Instance ) ));
+			string s = new string(VCL_GetCString( Param ));
 			// The managed copy is made before the native string is destroyed; reading the pointer
 			// afterwards would touch freed memory.
 			VCL_DestroyAnsiString( Param);

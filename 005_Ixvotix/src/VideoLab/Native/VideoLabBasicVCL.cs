@@ -275,6 +275,7 @@ namespace Ixvotix.VideoLab.Native
 						TEMP_ = TEMP;
 						Module1.azc(TEMP_);
 						Module1.delete((void*)TEMP_);
+						_m_Dispatcher = null;
 					}
 				}
 			}
@@ -344,6 +345,7 @@ namespace Ixvotix.VideoLab.Native
 						TEMP_ = TEMP;
 						Module1.azg(TEMP_);
 						Module1.delete((void*)TEMP_);
+						_m_Dispatcher = null;
 					}
 				}
 			}
@@ -495,6 +497,7 @@ namespace Ixvotix.VideoLab.Native
 						TEMP_ = TEMP;
 						Module1.azx(TEMP_);
 						Module1.delete((void*)TEMP_);
+						_m_Dispatcher = null;
 					}
 				}
 			}
@@ -551,6 +554,7 @@ namespace Ixvotix.VideoLab.Native
 						TEMP_ = TEMP;
 						Module1.bab(TEMP_);
 						Module1.delete((void*)TEMP_);
+						_m_Dispatcher = null;
 					}
 				}
 			}
@@ -602,6 +606,7 @@ namespace Ixvotix.VideoLab.Native
 						TEMP_ = TEMP;
 						Module1.baf(TEMP_);
 						Module1.delete((void*)TEMP_);
+						_m_Dispatcher = null;
 					}
 				}
 			}

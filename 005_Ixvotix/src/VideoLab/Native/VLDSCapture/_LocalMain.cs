@@ -70,6 +70,7 @@ public abstract class _EventHandlerBase_ : IDisposable
                 _CALLBACK_EventHandler_* callback = dispatcher;
                 Module1.DestroyCaptureEventCallback(callback, 0);
                 Module1.delete((void*)callback);
+                _m_Dispatcher = null;
             }
         }
     }
@@ -141,6 +142,7 @@ public abstract class _OnRawCaptionDataBase_ : IDisposable
                 _CALLBACK_OnRawCaptionData_* callback = dispatcher;
                 Module1.DestroyRawCaptionCallback(callback, 0);
                 Module1.delete((void*)callback);
+                _m_Dispatcher = null;
             }
         }
     }
