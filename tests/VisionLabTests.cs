@@ -203,17 +203,26 @@ namespace Ixvotix.Tests
 			circles.Threshold.High = 100;
 			circles.Threshold.Accumulator = 20;
 			List<float> found = new List<float>();
+			HoughCirclesNotifyEvent removed = (sender, args) => found.Add(-1);
+			circles.CirclesDetect += removed;
 			circles.CirclesDetect += (sender, args) =>
 			{
 				for (int i = 0; i < args.Circles.Count; i++)
 					found.AddRange(new[] { args.Circles[i].Center.X, args.Circles[i].Center.Y, args.Circles[i].Radius });
 			};
+			circles.CirclesDetect -= removed;
 			// Pixels 30..69 across, 20..59 down: centre (49.5, 39.5).
 			Play(new[] { "circles.InputPin" }, Draw(g => g.FillEllipse(Brushes.White, 30, 20, 40, 40)));
 			Assert.Equal(3, found.Count);
 			Assert.InRange(found[0], 48.5, 50.5);
 			Assert.InRange(found[1], 38.5, 40.5);
 			Assert.InRange(found[2], 19, 21);
+		}
+
+		[Fact]
+		public void ACopyOfNoSourceKeepsItsDefaults()
+		{
+			Assert.NotNull(new HoughSmooth(Add(new HoughCircles(), "circles"), "Smooth", null).MaskSize);
 		}
 
 		[Fact]

@@ -130,10 +130,14 @@ namespace Ixvotix.VisionLab
 			{
 				return m_VCL_RefineCorners;
 			}
-		// Stores a new wrapper built from the given value, not the caller's instance.
+		// Stores a new wrapper built from the given value, not the caller's instance, and disposes
+		// the one it replaces.
 		set
 			{
+				 Ixvotix.VisionLab.RefineCorners previous = m_VCL_RefineCorners;
 				 m_VCL_RefineCorners = new Ixvotix.VisionLab.RefineCorners(this, "RefineCorners", value);
+				 if( previous != null )
+					previous.Dispose();
 			}
 		}
 

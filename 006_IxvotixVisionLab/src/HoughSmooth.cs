@@ -176,6 +176,7 @@ namespace Ixvotix.VisionLab
 				}
 				if(other == null)
 				{
+					__m_VCL_MaskSize = new Ixvotix.VideoLab.MaskSize(this, "MaskSize");
 					auto_destroy_flag = true;
 					return;
 				}
@@ -248,6 +249,7 @@ namespace Ixvotix.VisionLab
 				}
 				if(other == null)
 				{
+					__m_VCL_MaskSize = new Ixvotix.VideoLab.MaskSize(this, "MaskSize");
 					auto_destroy_flag = true;
 					return;
 				}
