@@ -19,6 +19,12 @@ namespace TargetsTrackDemo
 
         private void genericFilter1_ProcessData(object Sender, Ixvotix.VideoLab.VideoProcessDataEventArgs Args)
         {
+            // The displays keep copies of their own, so the last frame's bitmaps can go.
+            if (findBitmap != null)
+                findBitmap.Dispose();
+            if (trackBitmap != null)
+                trackBitmap.Dispose();
+
             // Two separate copies keep the red find marks out of the tracking view.
             findBitmap = Args.InBuffer.ToBitmap();
             trackBitmap = Args.InBuffer.ToBitmap();
@@ -48,6 +54,8 @@ namespace TargetsTrackDemo
                 // A 7 by 7 dot centred on the point: for X 100, the left edge is 97.
                 DrawingArea.FillEllipse(FillBrush, X - 3, Y - 3, 7, 7);
             }
+            DrawingArea.Dispose();
+            FillBrush.Dispose();
             imageDisplay2.DisplayBitmap(findBitmap);
         }
 
@@ -63,7 +71,7 @@ namespace TargetsTrackDemo
                 int X = (int)Math.Round(Args.Targets[i].CurrentPos.X);
                 int Y = (int)Math.Round(Args.Targets[i].CurrentPos.Y);
 
-                SolidBrush FillBrush = new SolidBrush(Color.Red);
+                SolidBrush FillBrush;
                 // An error below 200 is drawn lime as a good match; anything else is drawn red.
                 if (Args.Targets[i].Error < 200)
                     FillBrush = CompleteFillBrush;
@@ -72,6 +80,10 @@ namespace TargetsTrackDemo
                 DrawingArea.FillEllipse(FillBrush, X - 3, Y - 3, 7, 7);
                 DrawingArea.DrawLine(DrawPen, X, Y, Args.Targets[i].PreviousPos.X, Args.Targets[i].PreviousPos.Y);
             }
+            DrawingArea.Dispose();
+            DrawPen.Dispose();
+            InCompleteFillBrush.Dispose();
+            CompleteFillBrush.Dispose();
             imageDisplay3.DisplayBitmap(trackBitmap);
         }
 
