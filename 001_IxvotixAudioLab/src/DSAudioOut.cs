@@ -518,7 +518,8 @@ namespace Ixvotix.AudioLab
 			{
 				 // The source's binary data is shared through the InternalData setter, which makes
 				 // this instance its owner; a null source leaves the data empty.
-				 if( Source != null ) InternalData = Source.InternalData; 
+				 if( Source != null )
+				 InternalData = Source.InternalData; 
 				
 				__VCL_ConstructionSuccceded = true;
 			}
@@ -553,7 +554,8 @@ namespace Ixvotix.AudioLab
 			
 			try
 			{
-				 if( Source != null ) InternalData = Source.InternalData; 
+				 if( Source != null )
+				 InternalData = Source.InternalData; 
 				
 				__VCL_ConstructionSuccceded = true;
 			}

@@ -125,7 +125,8 @@ public class DSCompressionItemParams : VclProperty
         try
         {
 
-		if( other != null ) InternalData = other.InternalData;
+		if( other != null )
+		InternalData = other.InternalData;
 		FullyConstructed = true;
         }
         finally
@@ -156,7 +157,8 @@ public class DSCompressionItemParams : VclProperty
         try
         {
 
-		if( other != null ) InternalData = other.InternalData;
+		if( other != null )
+		InternalData = other.InternalData;
 		FullyConstructed = true;
         }
         finally

@@ -312,7 +312,7 @@ public class CommonGen : Vcl.VclComponent {
 			// A derived generator runs these defaults from its own, once its native object is
 			// open, so they run here only for a CommonGen itself.
 			if( this.GetType() == typeof( CommonGen ) )
-				this._VCL_InitializeDefaults( FormInitSection );
+			this._VCL_InitializeDefaults( FormInitSection );
 		}
 		catch
 		{
@@ -329,7 +329,7 @@ public class CommonGen : Vcl.VclComponent {
 		{
 			// A non-null designer root is treated as form-initialization mode.
 			if( this.GetType() == typeof( CommonGen ) )
-				this._VCL_InitializeDefaults( root != null );
+			this._VCL_InitializeDefaults( root != null );
 		}
 		catch
 		{
@@ -343,7 +343,7 @@ public class CommonGen : Vcl.VclComponent {
 		try
 		{
 			if( this.GetType() == typeof( CommonGen ) )
-				this._VCL_InitializeDefaults( false );
+			this._VCL_InitializeDefaults( false );
 		}
 		catch
 		{
