@@ -103,8 +103,8 @@ namespace InstallToolboxComponents
             try
             {
 
-                Type ToolboxWindowType = Type.GetTypeFromProgID("VisualStudio.DTE.8.0");
-                EnvDTE.DTE DTE2 = (EnvDTE.DTE)Activator.CreateInstance(ToolboxWindowType, true);
+                Type DTEType = Type.GetTypeFromProgID("VisualStudio.DTE.8.0");
+                EnvDTE.DTE DTE = (EnvDTE.DTE)Activator.CreateInstance(DTEType, true);
                 try
                 {
                     // GetTempFileName creates a unique file; only its base name is kept and used
@@ -120,7 +120,7 @@ namespace InstallToolboxComponents
 
                     // A project is added so the designer toolbox is available when tabs and items
                     // are added.
-                    EnvDTE80.Solution2 sln = DTE2.Solution as EnvDTE80.Solution2;
+                    EnvDTE80.Solution2 sln = DTE.Solution as EnvDTE80.Solution2;
                     // hopefully only one of these executes (no logic to determine project language type)
                     Console.WriteLine("Try C#");
                     string projTemplateCS;
@@ -152,7 +152,7 @@ namespace InstallToolboxComponents
                     }
 
                     // Open the Toolbox Window
-                    EnvDTE.Window w = (EnvDTE.Window)DTE2.Windows.Item("{B1E99781-AB81-11D0-B683-00AA00A3EE26}");
+                    EnvDTE.Window w = (EnvDTE.Window)DTE.Windows.Item("{B1E99781-AB81-11D0-B683-00AA00A3EE26}");
                     EnvDTE.ToolBox tb = (EnvDTE.ToolBox)w.Object;
 
                     // Arguments after the switch are read as pairs of tab name and assembly, so
@@ -191,14 +191,14 @@ namespace InstallToolboxComponents
                     }
 
                     // Final cleanup: close the temporary solution
-                    DTE2.Solution.Close(false);
+                    DTE.Solution.Close(false);
                     Console.WriteLine("Component(s) Installed.");
                 }
                 catch (Exception e)
                 {
                     // After any failure the DTE object is released and the remaining pairs are
                     // skipped.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(DTE2);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(DTE);
 
                     Console.WriteLine(e.Message.ToString());
                 }
@@ -214,8 +214,8 @@ namespace InstallToolboxComponents
         {
             try
             {
-                Type ToolboxWindowType = Type.GetTypeFromProgID("VisualStudio.DTE.8.0");
-                EnvDTE.DTE DTE = (EnvDTE.DTE)Activator.CreateInstance(ToolboxWindowType, true);
+                Type DTEType = Type.GetTypeFromProgID("VisualStudio.DTE.8.0");
+                EnvDTE.DTE DTE = (EnvDTE.DTE)Activator.CreateInstance(DTEType, true);
                 // Each remaining argument is one tab name. An error on one tab is printed and the
                 // loop moves on to the next name.
                 for (int i = 1; i < args.GetLength(0); i++)
@@ -276,8 +276,8 @@ namespace InstallToolboxComponents
         {
             try
             {
-                Type ToolboxWindowType = Type.GetTypeFromProgID("VisualStudio.DTE.8.0");
-                EnvDTE.DTE DTE = (EnvDTE.DTE)Activator.CreateInstance(ToolboxWindowType, true);
+                Type DTEType = Type.GetTypeFromProgID("VisualStudio.DTE.8.0");
+                EnvDTE.DTE DTE = (EnvDTE.DTE)Activator.CreateInstance(DTEType, true);
                 try
                 {
                     EnvDTE.Window w = (EnvDTE.Window)DTE.Windows.Item("{B1E99781-AB81-11D0-B683-00AA00A3EE26}");
