@@ -1,6 +1,0 @@
-using System.ComponentModel.Design;
-using System.Drawing.Design;
-
-namespace Ixvotix.VisionLab
-{
-}
