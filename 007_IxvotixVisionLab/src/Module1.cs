@@ -28,47 +28,47 @@ internal partial class Module1
 	static T Of<T>( int p0 ) where T : Vcl.Native.NativeObject => (T)Vcl.Native.NativeObject.FromHandle( p0 );
 
 	// Contours and contour (TVLContours, TVLContour).
-	internal static int op( int p0 ) => Of<TVLContour>( p0 ).Points.Length;
-	internal static int oq( int p0 ) => Of<TVLContour>( p0 ).GetInteger( "ContourType" );
-	internal static Rectangle or( int p0 ) => Of<TVLContour>( p0 ).BoundRect;
-	internal static int os( int p0, int p1 ) => Of<TVLObjectList>( p0 ).Items[ p1 ].Handle;
-	internal static int ot( int p0 ) => Of<TVLObjectList>( p0 ).Items.Count;
-	internal static Point ou( int p0, int p1 ) => Of<TVLContour>( p0 ).Points[ p1 ];
+	internal static int GetContourPointCount( int p0 ) => Of<TVLContour>( p0 ).Points.Length;
+	internal static int GetContourType( int p0 ) => Of<TVLContour>( p0 ).GetInteger( "ContourType" );
+	internal static Rectangle GetContourBoundRect( int p0 ) => Of<TVLContour>( p0 ).BoundRect;
+	internal static int GetObjectListItem( int p0, int p1 ) => Of<TVLObjectList>( p0 ).Items[ p1 ].Handle;
+	internal static int GetObjectListCount( int p0 ) => Of<TVLObjectList>( p0 ).Items.Count;
+	internal static Point GetContourPoint( int p0, int p1 ) => Of<TVLContour>( p0 ).Points[ p1 ];
 
 	// Circles and lines (TVLCircle, TVLCircles, TVLLine, TVLLines, TVLLineSegment, TVLLineSegments).
-	internal static float ow( int p0 ) => (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "Radius" );
-	internal static FloatPoint ox( int p0 ) => new FloatPoint { X = (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "X" ), Y = (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "Y" ) };
-	internal static int oy( int p0, int p1 ) => os( p0, p1 );
-	internal static float pa( int p0 ) => (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "Angle" );
-	internal static float pb( int p0 ) => (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "Distance" );
-	internal static int pc( int p0, int p1 ) => os( p0, p1 );
-	internal static Point ph( int p0 ) => new Point( Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "X1" ), Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Y1" ) );
-	internal static Point pi( int p0 ) => new Point( Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "X2" ), Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Y2" ) );
-	internal static int pj( int p0, int p1 ) => os( p0, p1 );
-	internal static int pw( int p0 ) => ot( p0 );
+	internal static float GetCircleRadius( int p0 ) => (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "Radius" );
+	internal static FloatPoint GetCircleCenter( int p0 ) => new FloatPoint { X = (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "X" ), Y = (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "Y" ) };
+	internal static int GetCirclesItem( int p0, int p1 ) => GetObjectListItem( p0, p1 );
+	internal static float GetLineAngle( int p0 ) => (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "Angle" );
+	internal static float GetLineDistance( int p0 ) => (float)Of<Vcl.Native.NativeObject>( p0 ).GetDouble( "Distance" );
+	internal static int GetLinesItem( int p0, int p1 ) => GetObjectListItem( p0, p1 );
+	internal static Point GetLineSegmentPoint1( int p0 ) => new Point( Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "X1" ), Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Y1" ) );
+	internal static Point GetLineSegmentPoint2( int p0 ) => new Point( Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "X2" ), Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Y2" ) );
+	internal static int GetLineSegmentsItem( int p0, int p1 ) => GetObjectListItem( p0, p1 );
+	internal static int GetHoughListCount( int p0 ) => GetObjectListCount( p0 );
 
 	// Motion grid cells and motion amounts, held by the native object under "Items[X,Y]". The grid's
 	// editor dialog is native user interface that the engine stand-in does not have.
 	[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged )]
 	[return: MarshalAs( UnmanagedType.U1 )]
-	internal static extern bool pd( int p0 );
-	internal static byte pe( int p0, uint p1, uint p2 ) => (byte)Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Items[" + p1 + "," + p2 + "]" );
-	internal static void pf( int p0, uint p1, uint p2, byte p3 ) => Of<Vcl.Native.NativeObject>( p0 ).Set( "Items[" + p1 + "," + p2 + "]", (int)p3 );
-	internal static int pg( int p0, uint p1, uint p2 ) => Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Items[" + p1 + "," + p2 + "]" );
+	internal static extern bool ShowMotionGridDialog( int p0 );
+	internal static byte GetMotionGridItem( int p0, uint p1, uint p2 ) => (byte)Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Items[" + p1 + "," + p2 + "]" );
+	internal static void SetMotionGridItem( int p0, uint p1, uint p2, byte p3 ) => Of<Vcl.Native.NativeObject>( p0 ).Set( "Items[" + p1 + "," + p2 + "]", (int)p3 );
+	internal static int GetMotionDetectItem( int p0, uint p1, uint p2 ) => Of<Vcl.Native.NativeObject>( p0 ).GetInteger( "Items[" + p1 + "," + p2 + "]" );
 
 	// Target lists (TVLBaseTargetList, TVLTargetList, TVLFindTargetList, TVLTrackTargetList) and the
 	// tracker (TVLTrackTargets).
-	internal static void pm( int p0 ) => Of<TVLTargetList>( p0 ).Points.Clear();
-	internal static void pn( int p0, int p1 ) => Of<TVLTargetList>( p0 ).Points.RemoveAt( p1 );
-	internal static void po( int p0, FloatPoint p1 ) => Of<TVLTargetList>( p0 ).Points.Add( new PointF( p1.X, p1.Y ) );
-	internal static FloatPoint pp( int p0, int p1 ) => new FloatPoint { X = Of<TVLTargetList>( p0 ).Points[ p1 ].X, Y = Of<TVLTargetList>( p0 ).Points[ p1 ].Y };
-	internal static int pr( int p0 ) => Of<TVLTrackTargetList>( p0 ).Items.Count;
-	internal static void ps( int p0 ) => Of<TVLTrackTargets>( p0 ).RestartTracking();
-	internal static void pt( int p0, int p1 ) => Of<TVLTrackTargets>( p0 ).SetTargets( Of<TVLTargetList>( p1 ) );
-	internal static int pu( int p0 ) => Of<TVLTrackTargets>( p0 ).Targets.Handle;
-	internal static int pv( int p0 ) => Of<TVLTargetList>( p0 ).Points.Count;
+	internal static void ClearTargetList( int p0 ) => Of<TVLTargetList>( p0 ).Points.Clear();
+	internal static void DeleteTargetListItem( int p0, int p1 ) => Of<TVLTargetList>( p0 ).Points.RemoveAt( p1 );
+	internal static void AddTargetListItem( int p0, FloatPoint p1 ) => Of<TVLTargetList>( p0 ).Points.Add( new PointF( p1.X, p1.Y ) );
+	internal static FloatPoint GetFindTargetListItem( int p0, int p1 ) => new FloatPoint { X = Of<TVLTargetList>( p0 ).Points[ p1 ].X, Y = Of<TVLTargetList>( p0 ).Points[ p1 ].Y };
+	internal static int GetTrackTargetListCount( int p0 ) => Of<TVLTrackTargetList>( p0 ).Items.Count;
+	internal static void RestartTracking( int p0 ) => Of<TVLTrackTargets>( p0 ).RestartTracking();
+	internal static void SetTrackTargetsTargets( int p0, int p1 ) => Of<TVLTrackTargets>( p0 ).SetTargets( Of<TVLTargetList>( p1 ) );
+	internal static int GetTrackTargetsTargets( int p0 ) => Of<TVLTrackTargets>( p0 ).Targets.Handle;
+	internal static int GetBaseTargetListCount( int p0 ) => Of<TVLTargetList>( p0 ).Points.Count;
 
-	internal static TrackTargetItem pq( int p0, int p1 )
+	internal static TrackTargetItem GetTrackTargetListItem( int p0, int p1 )
 	{
 		TVLTrackTargetList.Item item = Of<TVLTrackTargetList>( p0 ).Items[ p1 ];
 		return new TrackTargetItem
@@ -96,13 +96,13 @@ internal partial class Module1
 	}
 
 	// Teardowns of the callback blocks: each frees the GC handle that the block holds.
-	internal static unsafe void lf( Native.VLFindContours._CALLBACK_ContoursEvent_* p0 ) => FreeDispatcherSlot( p0 );
-	internal static unsafe void ls( Native.VLFindTargets._CALLBACK_FindTargetsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
-	internal static unsafe void me( Native.VLHoughCircles._CALLBACK_HoughCirclesNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
-	internal static unsafe void mo( Native.VLHoughLines._CALLBACK_HoughNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
-	internal static unsafe void my( Native.VLMotionDetect._CALLBACK_MotionDetectEvent_* p0 ) => FreeDispatcherSlot( p0 );
-	internal static unsafe void ni( Native.VLProbableLines._CALLBACK_HoughSegmentsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
-	internal static unsafe void ns( Native.VLTrackTargets._CALLBACK_TrackTargetsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void DestroyContoursEventCallback( Native.VLFindContours._CALLBACK_ContoursEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void DestroyFindTargetsNotifyEventCallback( Native.VLFindTargets._CALLBACK_FindTargetsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void DestroyHoughCirclesNotifyEventCallback( Native.VLHoughCircles._CALLBACK_HoughCirclesNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void DestroyHoughNotifyEventCallback( Native.VLHoughLines._CALLBACK_HoughNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void DestroyMotionDetectEventCallback( Native.VLMotionDetect._CALLBACK_MotionDetectEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void DestroyHoughSegmentsNotifyEventCallback( Native.VLProbableLines._CALLBACK_HoughSegmentsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void DestroyTrackTargetsNotifyEventCallback( Native.VLTrackTargets._CALLBACK_TrackTargetsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
 
 	// The invokers: the engine fires an event by calling its code with the block and the arguments;
 	// P2 is the handle of the result object.

@@ -29,22 +29,22 @@ public class TVLContour
     /// </summary>
     public static int GetCount(int Instance)
     {
-        return Module1.op(Instance);
+        return Module1.GetContourPointCount(Instance);
     }
 
     public static ContourType GetVC_ContourType(int Instance)
     {
-        return (ContourType)Module1.oq(Instance);
+        return (ContourType)Module1.GetContourType(Instance);
     }
 
     public static System.Drawing.Rectangle GetBoundRect(int Instance)
     {
-        return Module1.or(Instance);
+        return Module1.GetContourBoundRect(Instance);
     }
 
     public static System.Drawing.Point GetItem(int Instance, int Index)
     {
-        return Module1.ou(Instance, Index);
+        return Module1.GetContourPoint(Instance, Index);
     }
 
     public TVLContour() : base()
@@ -61,12 +61,12 @@ public class TVLContours
     /// </summary>
     public static int GetItem(int Instance, int Index)
     {
-        return Module1.os(Instance, Index);
+        return Module1.GetObjectListItem(Instance, Index);
     }
 
     public static int GetCount(int Instance)
     {
-        return Module1.ot(Instance);
+        return Module1.GetObjectListCount(Instance);
     }
 
     public TVLContours() : base()
@@ -118,12 +118,12 @@ public class TVLCircle
 
     public static float GetVC_Radius(int Instance)
     {
-        return Module1.ow(Instance);
+        return Module1.GetCircleRadius(Instance);
     }
 
     public static Ixvotix.VideoLab.FloatPoint GetVC_Center(int Instance)
     {
-        return Module1.ox(Instance);
+        return Module1.GetCircleCenter(Instance);
     }
 
     public TVLCircle() : base()
@@ -139,7 +139,7 @@ public class TVLCircles
     /// </summary>
     public static int GetItems(int Instance, int Index)
     {
-        return Module1.oy(Instance, Index);
+        return Module1.GetCirclesItem(Instance, Index);
     }
 
     public TVLCircles() : base()
@@ -155,12 +155,12 @@ public class TVLLine
     /// </summary>
     public static float GetVC_Angle(int Instance)
     {
-        return Module1.pa(Instance);
+        return Module1.GetLineAngle(Instance);
     }
 
     public static float GetVC_Distance(int Instance)
     {
-        return Module1.pb(Instance);
+        return Module1.GetLineDistance(Instance);
     }
 
     public TVLLine() : base()
@@ -176,7 +176,7 @@ public class TVLLines
     /// </summary>
     public static int GetItems(int Instance, int Index)
     {
-        return Module1.pc(Instance, Index);
+        return Module1.GetLinesItem(Instance, Index);
     }
 
     public TVLLines() : base()
@@ -198,12 +198,12 @@ public class TVLLineSegment
 
     public static System.Drawing.Point GetVC_Point1(int Instance)
     {
-        return Module1.ph(Instance);
+        return Module1.GetLineSegmentPoint1(Instance);
     }
 
     public static System.Drawing.Point GetVC_Point2(int Instance)
     {
-        return Module1.pi(Instance);
+        return Module1.GetLineSegmentPoint2(Instance);
     }
 
     public TVLLineSegment() : base()
@@ -219,7 +219,7 @@ public class TVLLineSegments
     /// </summary>
     public static int GetItems(int Instance, int Index)
     {
-        return Module1.pj(Instance, Index);
+        return Module1.GetLineSegmentsItem(Instance, Index);
     }
 
     public TVLLineSegments() : base()

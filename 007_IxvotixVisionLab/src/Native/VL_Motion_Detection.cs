@@ -9,7 +9,7 @@ public class TVLHoughList
 
     public static int GetCount(int Instance)
     {
-        return Module1.pw(Instance);
+        return Module1.GetHoughListCount(Instance);
     }
 
     public TVLHoughList() : base()
@@ -53,7 +53,7 @@ public class TVLMotionDetect
     /// </summary>
     public static int GetItem(int Instance, System.UInt32 X, System.UInt32 Y)
     {
-        return Module1.pg(Instance, X, Y);
+        return Module1.GetMotionDetectItem(Instance, X, Y);
     }
 
     public TVLMotionDetect() : base()
@@ -66,7 +66,7 @@ public class TVLMotionGrid
 
     public static byte GetItem(int Instance, System.UInt32 X, System.UInt32 Y)
     {
-        return Module1.pe(Instance, X, Y);
+        return Module1.GetMotionGridItem(Instance, X, Y);
     }
 
     /// <summary>
@@ -74,7 +74,7 @@ public class TVLMotionGrid
     /// </summary>
     public static void SetItem(int Instance, System.UInt32 X, System.UInt32 Y, byte Value)
     {
-        Module1.pf(Instance, X, Y, Value);
+        Module1.SetMotionGridItem(Instance, X, Y, Value);
     }
 
     /// <summary>
@@ -83,7 +83,7 @@ public class TVLMotionGrid
     [return:MarshalAs(UnmanagedType.U1)]
     public static bool ShowDialog(int Instance)
     {
-        return Module1.pd(Instance);
+        return Module1.ShowMotionGridDialog(Instance);
     }
 
     public TVLMotionGrid() : base()

@@ -7,7 +7,7 @@ public class TVLFindTargetList
 
     public static Ixvotix.VideoLab.FloatPoint GetItem(int Instance, int Index)
     {
-        return Module1.pp(Instance, Index);
+        return Module1.GetFindTargetListItem(Instance, Index);
     }
 
     public TVLFindTargetList() : base()

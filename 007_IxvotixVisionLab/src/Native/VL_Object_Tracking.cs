@@ -8,7 +8,7 @@ public class TVLTargetList
 
     public static void Clear(int Instance)
     {
-        Module1.pm(Instance);
+        Module1.ClearTargetList(Instance);
     }
 
     /// <summary>
@@ -16,12 +16,12 @@ public class TVLTargetList
     /// </summary>
     public static void Delete(int Instance, int Index)
     {
-        Module1.pn(Instance, Index);
+        Module1.DeleteTargetListItem(Instance, Index);
     }
 
     public static void Add(int Instance, Ixvotix.VideoLab.FloatPoint Value)
     {
-        Module1.po(Instance, Value);
+        Module1.AddTargetListItem(Instance, Value);
     }
 
     public TVLTargetList() : base()
@@ -34,12 +34,12 @@ public class TVLTrackTargetList
 
     public static int GetVC_Count(int Instance)
     {
-        return Module1.pr(Instance);
+        return Module1.GetTrackTargetListCount(Instance);
     }
 
     public static TrackTargetItem GetItem(int Instance, int Index)
     {
-        return Module1.pq(Instance, Index);
+        return Module1.GetTrackTargetListItem(Instance, Index);
     }
 
     public TVLTrackTargetList() : base()
@@ -55,7 +55,7 @@ public class TVLTrackTargets
     /// </summary>
     public static void RestartTracking(int Instance)
     {
-        Module1.ps(Instance);
+        Module1.RestartTracking(Instance);
     }
 
     /// <summary>
@@ -63,12 +63,12 @@ public class TVLTrackTargets
     /// </summary>
     public static void SetTargets(int Instance, int Value)
     {
-        Module1.pt(Instance, Value);
+        Module1.SetTrackTargetsTargets(Instance, Value);
     }
 
     public static int GetVC_Targets(int Instance)
     {
-        return Module1.pu(Instance);
+        return Module1.GetTrackTargetsTargets(Instance);
     }
 
     public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
@@ -90,7 +90,7 @@ public class TVLBaseTargetList
 
     public static int GetCountProp(int Instance)
     {
-        return Module1.pv(Instance);
+        return Module1.GetBaseTargetListCount(Instance);
     }
 
     public TVLBaseTargetList() : base()
