@@ -25,7 +25,7 @@ public partial struct TerminationTypes
             // Refresh m_Value before the bit is read, so the result reflects the current packed
             // value.
             AsInt();
-            return (((int)(m_Value & 1)) != 0);
+            return ((m_Value & 1) != 0);
         }
         [param:MarshalAs(UnmanagedType.U1)]
         set
@@ -47,7 +47,7 @@ public partial struct TerminationTypes
         get
         {
             AsInt();
-            return (((int)((m_Value >> 1) & 1)) != 0);
+            return (((m_Value >> 1) & 1) != 0);
         }
         [param:MarshalAs(UnmanagedType.U1)]
         set
