@@ -1,84 +1,115 @@
-using System;
-using System.Drawing.Design;
-using System.Windows.Forms;
-
-using Ixvotix.Types;
-using Ixvotix.VideoLab;
-using Ixvotix.Design;
-using Ixvotix.Design.VisionLab;
+using System.Drawing;
+using System.ComponentModel;
 
 namespace Ixvotix.VisionLab
 {
-	/// <summary>
-	/// Carries the circle set reported by the native circle-detection event to managed handlers.
-	/// </summary>
-	public class HoughCirclesNotifyEventArgs : EventArgs
+[ToolboxItem(true)]
+[DesignerAttribute( typeof(Ixvotix.Design.VisionLab.LocalComponentDesigner))]
+[TypeConverter( typeof(Vcl.VCLCopmonentConverter) )]
+[ToolboxBitmap( typeof(Ixvotix.VisionLab.HoughLines) )]
+[Description( "Finds lines in the image using Hough transform." )]
+public class HoughLines : BasicHoughLines
+{
+/// <summary>
+/// Once a native handle exists, the current handler chain is handed to the dispatcher again before
+/// the base restore runs.
+/// </summary>
+public override void VCL_PopulateFromStorage()
+{
+	if( Get_Own_Handle() != 0 )
+		__m_VCL_OnLinesDetectDispatch.CheckReff( Get_Own_Handle(), "OnLinesDetect", __m_VCL_OnLinesDetect );
+
+	base.VCL_PopulateFromStorage();
+}
+
+[DescriptionAttribute( "Occurs each time lines are detected." )]
+public event HoughNotifyEvent LinesDetect
+{
+	add
 	{
-
-		public	Circles	Circles
-		{
-			get { return _m_Circles; }
-		}
-		Circles _m_Circles;
-
-	    public HoughCirclesNotifyEventArgs( Circles _a_Circles )
-		{
-			_m_Circles = _a_Circles;
-		}
-	};
-
-	namespace Native
-	{
-		namespace VLHoughCircles
-		{
-			public class _HoughCirclesNotifyEvent_ : _HoughCirclesNotifyEventBase_
-			{
-
-				protected HoughCirclesNotifyEvent mCallBack;
-				public _HoughCirclesNotifyEvent_( object aOwner )
-					: base( aOwner )
-				{
-				}
-
-				/// <summary>
-				/// Only P2 is turned into the event payload as a Circles wrapper; P1 is not passed
-				/// on.
-				/// </summary>
-				public override void Delegate(  int P1, int P2 )
-				{
-					Ixvotix.VisionLab.Circles Param_P2 = new Ixvotix.VisionLab.Circles( P2 );
-					HoughCirclesNotifyEventArgs MyArg = new HoughCirclesNotifyEventArgs( Param_P2 );
-					mCallBack( mOwner, MyArg );
-				}
-
-				public void AddReff( int aHandle, string aEventName, HoughCirclesNotifyEvent aDelegate )
-				{
-					// Replaces any earlier delegate, so only the most recent one is called back.
-					mCallBack = aDelegate;
-					AddReffInt( aHandle, aEventName );
-				}
-
-				public void RemoveReff( int aHandle, string aEventName, HoughCirclesNotifyEvent aDelegate )
-				{
-					// Unhooks from the native side only once no delegate remains; a non-null
-					// delegate keeps the hook.
-					if( aDelegate == null )
-						ClearReff( aHandle, aEventName );
-					else
-						mCallBack = aDelegate;
-				}
-
-				public void CheckReff( int aHandle, string aEventName, HoughCirclesNotifyEvent aDelegate )
-				{
-					// Re-registers from scratch so the native hook points at the current delegate.
-					if( aDelegate != null && aDelegate.GetInvocationList().GetLength( 0 ) > 0 )
-					{
-						ClearReff( aHandle, aEventName );
-						AddReff( aHandle, aEventName, aDelegate );
-					};
-				}
-
-			}
-		}
+		__m_VCL_OnLinesDetect += value;
+		// The dispatcher gets the whole combined chain, not only the handler just added.
+		__m_VCL_OnLinesDetectDispatch.AddReff( Get_Own_Handle(), "OnLinesDetect", __m_VCL_OnLinesDetect );
 	}
+
+	remove
+	{
+		__m_VCL_OnLinesDetect -= value;
+		// The remaining chain, which is null once the last handler is gone, is passed on.
+		__m_VCL_OnLinesDetectDispatch.RemoveReff( Get_Own_Handle(), "OnLinesDetect", __m_VCL_OnLinesDetect );
+	}
+}
+
+HoughNotifyEvent __m_VCL_OnLinesDetect;
+Ixvotix.VisionLab.Native.VLHoughLines._HoughNotifyEvent_ __m_VCL_OnLinesDetectDispatch;
+
+protected void _VCL_InitializeDefaults( bool FormInitSection )
+{
+	Ixvotix.VisionLab.Native.TVLHoughLines._LoagVCLLibrary_();
+	// The dispatcher is created even when an update skips OpenVcl.
+	if( m_InUpdate == 0 ) OpenVcl("TVLHoughLines", FormInitSection); __m_VCL_OnLinesDetectDispatch = new Ixvotix.VisionLab.Native.VLHoughLines._HoughNotifyEvent_( this );
+	base._VCL_InitializeDefaults( FormInitSection );
+}
+
+public HoughLines( bool FormInitSection ) : base( FormInitSection )
+{
+	try
+	{
+		_VCL_InitializeDefaults( FormInitSection );
+	}
+	catch
+	{
+		// Releases the base part before the failure is rethrown.
+		base.Dispose( true );
+		throw;
+	}
+}
+
+public HoughLines( System.ComponentModel.IComponent root ) : base( root )
+{
+	try
+	{
+	_VCL_InitializeDefaults( root == null ? false : true );
+	}
+	catch
+	{
+		base.Dispose( true );
+		throw;
+	}
+}
+
+public HoughLines()
+{
+	try
+	{
+		_VCL_InitializeDefaults( false );
+	}
+	catch
+	{
+		base.Dispose( true );
+		throw;
+	}
+}
+
+void __CleanUpDesignerReferences()
+{
+	__m_VCL_OnLinesDetectDispatch.ClearReff( Get_Own_Handle(), "OnLinesDetect" );
+}
+
+protected override void Dispose( bool disposing )
+{
+	if( disposing )
+	try
+	{
+		__CleanUpDesignerReferences();
+	}
+	finally
+	{
+		// Runs even if clearing the event registration throws.
+		base.Dispose( true );
+	}
+	else base.Dispose( false );
+}
+
+}
 }
