@@ -76,8 +76,7 @@ namespace Ixvotix.VisionLab
 					if( this.Get_Own_Handle() != 0 )
 					{
 						// Unset, with no handle, both thresholds read as 0.
-						float LResult = Vcl.Native.Access.VCL_GetFloatProperty( this.Get_VCL_Handle(), "LowThreshold");
-						return LResult;
+						return Vcl.Native.Access.VCL_GetFloatProperty( this.Get_VCL_Handle(), "LowThreshold");
 					}
 					else
 						return 0;
@@ -112,8 +111,7 @@ namespace Ixvotix.VisionLab
 				else
 					if( this.Get_Own_Handle() != 0 )
 					{
-						float LResult = Vcl.Native.Access.VCL_GetFloatProperty( this.Get_VCL_Handle(), "HighThreshold");
-						return LResult;
+						return Vcl.Native.Access.VCL_GetFloatProperty( this.Get_VCL_Handle(), "HighThreshold");
 					}
 					else
 						return 0;

@@ -23,8 +23,7 @@ public class LineSegment : Vcl.VclProperty
     {
       // Read from the native segment on every access and not cached, so the point always reflects
       // the current native state.
-      System.Drawing.Point result = Ixvotix.VisionLab.Native.TVLLineSegment.GetVC_Point2(Get_Own_Handle());
-      return result;
+      return Ixvotix.VisionLab.Native.TVLLineSegment.GetVC_Point2(Get_Own_Handle());
     }
   }
   [System.ComponentModel.Browsable(false),
@@ -37,8 +36,7 @@ public class LineSegment : Vcl.VclProperty
   {
     get
     {
-      System.Drawing.Point result = Ixvotix.VisionLab.Native.TVLLineSegment.GetVC_Point1(Get_Own_Handle());
-      return result;
+      return Ixvotix.VisionLab.Native.TVLLineSegment.GetVC_Point1(Get_Own_Handle());
     }
   }
   /// <summary>

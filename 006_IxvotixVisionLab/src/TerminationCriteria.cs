@@ -110,11 +110,8 @@ namespace Ixvotix.VisionLab
 
 				if ( Get_Own_Handle() != 0 )
 				{
-					int ATemp;
-					ATemp = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "TerminationTypes");
-					TerminationTypes ATemp1;
-					ATemp1 = new TerminationTypes( Get_VCL_Handle(), "TerminationTypes", ATemp );
-					return ATemp1;
+					int ATemp = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "TerminationTypes");
+					return new TerminationTypes( Get_VCL_Handle(), "TerminationTypes", ATemp );
 				}
 
 				return new TerminationTypes( 0 );

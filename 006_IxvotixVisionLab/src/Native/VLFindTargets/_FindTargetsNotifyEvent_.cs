@@ -18,9 +18,7 @@ namespace Ixvotix.VisionLab.Native.VLFindTargets
 		/// </summary>
 		public override void Delegate( int P1, int P2)
 		{
-            FindTargetsNotifyEventArgs ATemp;
-            ATemp = new FindTargetsNotifyEventArgs( new FindTargetList( P2 ) );
-			mCallBack( mOwner, ATemp );
+			mCallBack( mOwner, new FindTargetsNotifyEventArgs( new FindTargetList( P2 ) ) );
 		}
 
 		public void AddReff( int aHandle, string aEventName, FindTargetsNotifyEvent aDelegate )
