@@ -494,7 +494,7 @@ namespace Ixvotix
 				}
 			}
 
-	    	[DefaultValue((ContourMode)0)]
+	    	[DefaultValue(ContourMode.External)]
 	    	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 	    	[Browsable(true)]
 	    	[Editor(typeof(LocalPropertyEditor), typeof(UITypeEditor))]
@@ -511,7 +511,7 @@ namespace Ixvotix
 						return (ContourMode)Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Mode" );
 
 					// Falls back to External (0), matching the declared default.
-					return (ContourMode)0;
+					return ContourMode.External;
 				}
 				set
 				{
@@ -527,7 +527,7 @@ namespace Ixvotix
 				}
 			}
 
-	    	[DefaultValue((ContourMethod)1)]
+	    	[DefaultValue(ContourMethod.NONE)]
 	    	[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 	    	[Browsable(true)]
 	    	[Editor(typeof(LocalPropertyEditor), typeof(UITypeEditor))]
@@ -545,7 +545,7 @@ namespace Ixvotix
 
 					// Falls back to NONE (1), matching the declared default; 0 is not a member of
 					// ContourMethod.
-					return (ContourMethod)1;
+					return ContourMethod.NONE;
 				}
 				set
 				{
