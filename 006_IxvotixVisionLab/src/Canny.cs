@@ -64,7 +64,7 @@ namespace Ixvotix.VisionLab
 		public float LowThreshold
 		{
 			// Reads prefer pending storage, then the native property; with neither, it returns 0.
-			get { return ( __VCL_TMP_Storage__ != null ) ? __VCL_TMP_Storage__.LowThreshold.Get() : ( ( Get_Own_Handle() != 0 ) ? (float)Vcl.Native.Access.VCL_GetFloatProperty( Get_VCL_Handle(), "LowThreshold" ) : (float)0 ); }
+			get { return ( __VCL_TMP_Storage__ != null ) ? __VCL_TMP_Storage__.LowThreshold.Get() : ( ( Get_Own_Handle() != 0 ) ? Vcl.Native.Access.VCL_GetFloatProperty( Get_VCL_Handle(), "LowThreshold" ) : (float)0 ); }
 			set
 			{
 				// The first assignment before the native object exists creates storage that keeps
@@ -84,7 +84,7 @@ namespace Ixvotix.VisionLab
         [System.ComponentModel.Editor( typeof( Ixvotix.Design.VisionLab.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) )]
 		public float HighThreshold
 		{
-			get { return ( __VCL_TMP_Storage__ != null ) ? __VCL_TMP_Storage__.HighThreshold.Get() : ( ( Get_Own_Handle() != 0 ) ? (float)Vcl.Native.Access.VCL_GetFloatProperty( Get_VCL_Handle(), "HighThreshold" ) : (float)0 ); }
+			get { return ( __VCL_TMP_Storage__ != null ) ? __VCL_TMP_Storage__.HighThreshold.Get() : ( ( Get_Own_Handle() != 0 ) ? Vcl.Native.Access.VCL_GetFloatProperty( Get_VCL_Handle(), "HighThreshold" ) : (float)0 ); }
 			set
 			{
 				if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )

@@ -145,7 +145,7 @@ namespace Ixvotix.VisionLab
 		/// The getter's no-handle fallback of 3 must stay equal to this DefaultValue, or the
 		/// designer misjudges what needs serialising.
 		/// </summary>
-		[System.ComponentModel.DefaultValue((int) (3))]
+		[System.ComponentModel.DefaultValue(3)]
 		[System.ComponentModel.Editor(typeof(Ixvotix.Design.VisionLab.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
 		[System.ComponentModel.Description("Size of the averaging Neighborhood block for each point.")]
 		[System.ComponentModel.DesignerSerializationVisibilityAttribute( System.ComponentModel.DesignerSerializationVisibility.Visible )]
@@ -249,7 +249,7 @@ namespace Ixvotix.VisionLab
 		/// <summary>
 		/// The getter's fallback of 500 must match this DefaultValue.
 		/// </summary>
-		[System.ComponentModel.DefaultValue((int) (500))]
+		[System.ComponentModel.DefaultValue(500)]
 		[System.ComponentModel.Editor(typeof(Ixvotix.Design.VisionLab.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
 		[System.ComponentModel.Description("Maximum count of targets to be detected.")]
 		[System.ComponentModel.Browsable( true )]

@@ -169,7 +169,7 @@ namespace Ixvotix.VisionLab
 
 
 
-				Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Enabled", value ? (int)1 : (int)0 );
+				Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Enabled", value ? 1 : 0 );
             }
         }
 
