@@ -116,7 +116,7 @@ namespace Ixvotix.VisionLab
 		{
 			// The native side holds this flag as an integer, where any nonzero value reads as
 			// true.
-			get { return ( __VCL_TMP_Storage__ != null ) ? __VCL_TMP_Storage__.Inversed.Get() : ( ( Get_Own_Handle() != 0 ) ? ( ( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Inversed" ) == 0 ) ? false : true ) : false ); }
+			get { return ( __VCL_TMP_Storage__ != null ) ? __VCL_TMP_Storage__.Inversed.Get() : ( ( Get_Own_Handle() != 0 ) ? ( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Inversed" ) != 0 ) : false ); }
 			set
 			{
 				if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )

@@ -388,7 +388,7 @@ namespace Ixvotix.VisionLab
 			try
 			{
 				// FormInitSection is true exactly when a root is given.
-				bool FormInitSection = (root != null) ? (true) : (false);
+				bool FormInitSection = root != null;
 				this._VCL_InitializeDefaults(FormInitSection);
 				auto_destroy_flag = true;
 			}

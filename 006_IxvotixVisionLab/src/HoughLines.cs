@@ -69,7 +69,7 @@ public HoughLines( System.ComponentModel.IComponent root ) : base( root )
 {
 	try
 	{
-	_VCL_InitializeDefaults( root == null ? false : true );
+	_VCL_InitializeDefaults( root != null );
 	}
 	catch
 	{

@@ -18,7 +18,7 @@ public class MotionGrid : Vcl.VclProperty
 {
 public override bool Get_Has_Storage()
 {
-	return __VCL_TMP_Storage__ == null ? false : true;
+	return __VCL_TMP_Storage__ != null;
 }
 
 class __T_VCL_TMP_STORAGE__

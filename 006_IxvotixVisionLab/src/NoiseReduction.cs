@@ -18,7 +18,7 @@ public class NoiseReduction : Vcl.VclProperty
 {
 public override bool Get_Has_Storage()
 {
-	return __VCL_TMP_Storage__ == null ? false : true;
+	return __VCL_TMP_Storage__ != null;
 }
 
 class __T_VCL_TMP_STORAGE__
@@ -119,7 +119,7 @@ public System.Boolean Enabled
 		return __m_VCL_TMP_Storage__.Enabled.Get();
 
 		else if( Get_Own_Handle() != 0 )
-			return Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Enabled" ) == 0 ? false : true;
+			return Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Enabled" ) != 0;
 
 		return true;
 	}
