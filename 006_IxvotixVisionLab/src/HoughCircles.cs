@@ -367,15 +367,15 @@ namespace Ixvotix.VisionLab
 
 		public HoughCircles([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Bool)] bool FormInitSection) : base(FormInitSection)
 		{
-			bool auto_destroy_flag = false;
+			bool initialized = false;
 			try
 			{
 				this._VCL_InitializeDefaults(FormInitSection);
-				auto_destroy_flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if( ! auto_destroy_flag )
+				if( ! initialized )
 				{
 					base.Dispose(true);
 				}
@@ -384,17 +384,17 @@ namespace Ixvotix.VisionLab
 
 		public HoughCircles(System.ComponentModel.IComponent root) : base(root)
 		{
-			bool auto_destroy_flag = false;
+			bool initialized = false;
 			try
 			{
 				// FormInitSection is true exactly when a root is given.
 				bool FormInitSection = root != null;
 				this._VCL_InitializeDefaults(FormInitSection);
-				auto_destroy_flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if(! auto_destroy_flag)
+				if(! initialized)
 				{
 					base.Dispose(true);
 				}
@@ -403,15 +403,15 @@ namespace Ixvotix.VisionLab
 
 		public HoughCircles()
 		{
-			bool auto_destroy_flag = false;
+			bool initialized = false;
 			try
 			{
 				this._VCL_InitializeDefaults(false);
-				auto_destroy_flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if(!auto_destroy_flag)
+				if(!initialized)
 				{
 					base.Dispose(true);
 				}

@@ -148,15 +148,15 @@ namespace Ixvotix.VisionLab
 		{
 			// If the body throws, the finally block disposes the base before the exception leaves
 			// the constructor. Every normal exit, including early returns, sets this flag first.
-			bool auto_destroy_flag = false;
+			bool initialized = false;
 			try
 			{
 				__m_VCL_MaskSize = new Ixvotix.VideoLab.MaskSize(this, "MaskSize");
-				auto_destroy_flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if(!auto_destroy_flag)
+				if(!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -165,7 +165,7 @@ namespace Ixvotix.VisionLab
 
 		public HoughSmooth(Vcl.IVclContainer container, int handle, HoughSmooth other) : base(container, handle, other)
 		{
-			bool auto_destroy_flag = false;
+			bool initialized = false;
 			try
 			{
 				// A child of a container that keeps temporary storage keeps its own, so values set
@@ -177,7 +177,7 @@ namespace Ixvotix.VisionLab
 				if(other == null)
 				{
 					__m_VCL_MaskSize = new Ixvotix.VideoLab.MaskSize(this, "MaskSize");
-					auto_destroy_flag = true;
+					initialized = true;
 					return;
 				}
 				__m_VCL_MaskSize = new Ixvotix.VideoLab.MaskSize(this, "MaskSize", other.MaskSize);
@@ -188,7 +188,7 @@ namespace Ixvotix.VisionLab
 					// default.
 					if(! other_tmp_obj.Enabled.IsAssigned()) 
 					{
-						auto_destroy_flag = true;
+						initialized = true;
 						return;
 					}
 					Enabled = other.__VCL_TMP_Storage__.Enabled.Get();
@@ -196,18 +196,18 @@ namespace Ixvotix.VisionLab
 				else
 				if(! other.Get_Has_Storage() && other.Get_Own_Handle() == 0) 
 				{
-					auto_destroy_flag = true;
+					initialized = true;
 					return;
 				}
 				else
 				{
 					Enabled = other.Enabled;
 				}
-				auto_destroy_flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if(!auto_destroy_flag)
+				if(!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -216,7 +216,7 @@ namespace Ixvotix.VisionLab
 
 		public HoughSmooth(Vcl.IVclContainer container, int handle) : base(container, handle)
 		{
-			bool auto_destroy_flag = false;
+			bool initialized = false;
 			try
 			{
 				if(container.Get_Has_Storage())
@@ -224,11 +224,11 @@ namespace Ixvotix.VisionLab
 					__VCL_TMP_Storage__ = new HoughSmooth.__T_VCL_TMP_STORAGE__();
 				}
 				__m_VCL_MaskSize = new Ixvotix.VideoLab.MaskSize(this, "MaskSize");
-				auto_destroy_flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if(!auto_destroy_flag)
+				if(!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -240,7 +240,7 @@ namespace Ixvotix.VisionLab
 		/// </summary>
 		public HoughSmooth(Vcl.IVclContainer container, string property_name, HoughSmooth other) : base(container, property_name, other)
 		{
-			bool auto_destroy_flag = false;
+			bool initialized = false;
 			try
 			{
 				if(container.Get_Has_Storage())
@@ -250,7 +250,7 @@ namespace Ixvotix.VisionLab
 				if(other == null)
 				{
 					__m_VCL_MaskSize = new Ixvotix.VideoLab.MaskSize(this, "MaskSize");
-					auto_destroy_flag = true;
+					initialized = true;
 					return;
 				}
 				__m_VCL_MaskSize = new Ixvotix.VideoLab.MaskSize(this, "MaskSize", other.MaskSize);
@@ -259,7 +259,7 @@ namespace Ixvotix.VisionLab
 				{
 					if(! other_tmp_obj.Enabled.IsAssigned()) 
 					{
-						auto_destroy_flag = true;
+						initialized = true;
 						return;
 					}
 					Enabled = other.__VCL_TMP_Storage__.Enabled.Get();
@@ -267,18 +267,18 @@ namespace Ixvotix.VisionLab
 				else
 				if(! other.Get_Has_Storage() && other.Get_Own_Handle() == 0) 
 				{
-					auto_destroy_flag = true;
+					initialized = true;
 					return;
 				}
 				else
 				{
 					Enabled = other.Enabled;
 				}
-				auto_destroy_flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if(!auto_destroy_flag)
+				if(!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -287,7 +287,7 @@ namespace Ixvotix.VisionLab
 
 		public HoughSmooth(Vcl.IVclContainer container, string property_name) : base(container, property_name)
 		{
-			bool auto_destroy_flag = false;
+			bool initialized = false;
 			try
 			{
 				if(container.Get_Has_Storage())
@@ -295,11 +295,11 @@ namespace Ixvotix.VisionLab
 					__VCL_TMP_Storage__ = new HoughSmooth.__T_VCL_TMP_STORAGE__();
 				}
 				__m_VCL_MaskSize = new Ixvotix.VideoLab.MaskSize(this, "MaskSize");
-				auto_destroy_flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if(!auto_destroy_flag)
+				if(!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -308,7 +308,7 @@ namespace Ixvotix.VisionLab
 
 		public HoughSmooth(Vcl.IVclContainer container) : base(container)
 		{
-			bool auto_destroy_flag = false;
+			bool initialized = false;
 			try
 			{
 				if(container.Get_Has_Storage())
@@ -316,11 +316,11 @@ namespace Ixvotix.VisionLab
 					__VCL_TMP_Storage__ = new HoughSmooth.__T_VCL_TMP_STORAGE__();
 				}
 				__m_VCL_MaskSize = new Ixvotix.VideoLab.MaskSize(this, "MaskSize");
-				auto_destroy_flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if(!auto_destroy_flag)
+				if(!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -329,17 +329,17 @@ namespace Ixvotix.VisionLab
 
 		public HoughSmooth()
 		{
-			bool auto_destroy_flag = false;
+			bool initialized = false;
 			try
 			{
 				// With no container or handle this always starts detached, with temporary storage.
 				__VCL_TMP_Storage__ = new HoughSmooth.__T_VCL_TMP_STORAGE__();
 				__m_VCL_MaskSize = new Ixvotix.VideoLab.MaskSize(this, "MaskSize");
-				auto_destroy_flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if(!auto_destroy_flag)
+				if(!initialized)
 				{
 					base.Dispose(true);
 				}
