@@ -219,7 +219,7 @@ namespace Ixvotix.VisionLab
 		}
 		
 		#endregion		
-		void DisposeReuseVariables()
+		void DisposeStorage()
 		{
 			(__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
 		}
@@ -231,7 +231,7 @@ namespace Ixvotix.VisionLab
 			{
 				try
 				{
-					DisposeReuseVariables();
+					DisposeStorage();
 				}
 				finally
                 {

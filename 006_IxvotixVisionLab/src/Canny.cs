@@ -162,7 +162,7 @@ namespace Ixvotix.VisionLab
 		}
 		
 		#endregion
-		void DisposeReuseVariables()
+		void DisposeStorage()
 		{
 			(__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
 		}
@@ -173,7 +173,7 @@ namespace Ixvotix.VisionLab
 			{
 				try
 				{
-					DisposeReuseVariables();
+					DisposeStorage();
 				}
 				finally
                 {

@@ -91,7 +91,7 @@ public HoughLines()
 	}
 }
 
-void __CleanUpDesignerReferences()
+void __BeforeDestruction__()
 {
 	__m_VCL_OnLinesDetectDispatch.ClearReff( Get_Own_Handle(), "OnLinesDetect" );
 }
@@ -101,7 +101,7 @@ protected override void Dispose( bool disposing )
 	if( disposing )
 	try
 	{
-		__CleanUpDesignerReferences();
+		__BeforeDestruction__();
 	}
 	finally
 	{

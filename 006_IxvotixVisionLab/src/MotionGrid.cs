@@ -287,7 +287,7 @@ public MotionGrid()
 	} catch { base.Dispose( true ); throw; }
 }
 
-void __CleanUpDesignerReferences()
+void __BeforeDestruction__()
 {
 	if( __VCL_TMP_Storage__ != null )
 	if( __VCL_TMP_Storage__ is System.IDisposable )
@@ -299,7 +299,7 @@ protected override void Dispose( bool disposing )
 	if( disposing )
 	try
 	{
-		__CleanUpDesignerReferences();
+		__BeforeDestruction__();
 	}
 	finally
 	{

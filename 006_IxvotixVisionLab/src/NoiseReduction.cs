@@ -267,7 +267,7 @@ public NoiseReduction()
 	} catch { base.Dispose( true ); throw; }
 }
 
-void __CleanUpDesignerReferences()
+void __BeforeDestruction__()
 {
 	if( __VCL_TMP_Storage__ != null )
 	if( __VCL_TMP_Storage__ is System.IDisposable )
@@ -284,7 +284,7 @@ protected override void Dispose( bool disposing )
 	if( disposing )
 	try
 	{
-		__CleanUpDesignerReferences();
+		__BeforeDestruction__();
 	}
 	finally
 	{
