@@ -23,9 +23,9 @@ internal partial class Module1
 	}
 
 	// Getter codes of the native flag-set properties that the glue reads.
-	internal static readonly int ddfp = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "AvailableAudioDialogs" ) ) );
-	internal static readonly int ddfq = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "AvailableVideoDialogs" ) ) );
-	internal static readonly int ddfr = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "Modes" ) ) );
+	internal static readonly int VLDSCapture_AvailableAudioDialogsAccessor = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "AvailableAudioDialogs" ) ) );
+	internal static readonly int VLDSCapture_AvailableVideoDialogsAccessor = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "AvailableVideoDialogs" ) ) );
+	internal static readonly int VLDSAdjustmentProperty_ModesAccessor = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "Modes" ) ) );
 	internal static readonly int VLDSTVTuner_AvailableFormatsAccessor = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "AvailableFormats" ) ) );
 
 	// Teardowns of the callback blocks: each frees the GC handles that the block holds.

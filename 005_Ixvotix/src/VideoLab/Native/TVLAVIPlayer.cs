@@ -10,48 +10,48 @@ namespace Ixvotix.VideoLab.Native {
 	/// </summary>
 	public class TVLAVIPlayer {
 		public static void Pump(int Instance) {
-			Module1.bcy(Instance);
+			Module1.VLAVIPlayer_Pump(Instance);
 		}
 
 		public static void Pause(int Instance) {
-			Module1.bcz(Instance);
+			Module1.VLAVIPlayer_Pause(Instance);
 		}
 		public static void Resume(int Instance) {
-			Module1.bda(Instance);
+			Module1.VLAVIPlayer_Resume(Instance);
 		}
 		public static void Start(int Instance) {
-			Module1.bdb(Instance);
+			Module1.VLAVIPlayer_Start(Instance);
 		}
 		public static void Stop(int Instance) {
-			Module1.bdc(Instance);
+			Module1.VLAVIPlayer_Stop(Instance);
 		}
 		/// <summary>
 		/// The duration is returned as a long exactly as Module1 reports it, so callers must use
 		/// the same units when passing a value to SetCurrentTime.
 		/// </summary>
 		public static long GetDurationTime(int Instance) {
-			long result = Module1.bdd(Instance);
+			long result = Module1.VLAVIPlayer_GetDurationTime(Instance);
 			return result;
 		}
 		public static long GetIntCurrentTime(int Instance) {
-			long result = Module1.bde(Instance);
+			long result = Module1.VLAVIPlayer_GetIntCurrentTime(Instance);
 			return result;
 		}
 		public static void SetCurrentTime(int Instance, long Value) {
-			Module1.bdf(Instance, Value);
+			Module1.VLAVIPlayer_SetCurrentTime(Instance, Value);
 		}
 		/// <summary>
 		/// Frame counts and positions are unsigned, so a negative frame cannot be expressed.
 		/// </summary>
 		public static uint GetFramesCount(int Instance) {
-			uint result = Module1.bdg(Instance);
+			uint result = Module1.VLAVIPlayer_GetFramesCount(Instance);
 			return result;
 		}
 		public static void SetCurrentFrame(int Instance, uint Value) {
-			Module1.bdh(Instance, Value);
+			Module1.VLAVIPlayer_SetCurrentFrame(Instance, Value);
 		}
 		public static uint GetCurrentFrame(int Instance) {
-			uint result = Module1.bdi(Instance);
+			uint result = Module1.VLAVIPlayer_GetCurrentFrame(Instance);
 			return result;
 		}
 	}

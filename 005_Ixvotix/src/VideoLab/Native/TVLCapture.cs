@@ -12,19 +12,19 @@ namespace Native
 /// </summary>
 public class TVLCapture
 {
-    public static void ShowVideoSourceDialog( int Instance ) { Module1.bdj( Instance ); }
-    public static void ShowVideoFormatDialog( int Instance ) { Module1.bdk( Instance ); }
-    public static void Open( int Instance ) { Module1.bdl( Instance ); }
-    public static void Close( int Instance ) { Module1.bdm( Instance ); }
-    public static void Start( int Instance ) { Module1.bdn( Instance ); }
-    public static void Stop( int Instance ) { Module1.bdo( Instance ); }
+    public static void ShowVideoSourceDialog( int Instance ) { Module1.VLCapture_ShowVideoSourceDialog( Instance ); }
+    public static void ShowVideoFormatDialog( int Instance ) { Module1.VLCapture_ShowVideoFormatDialog( Instance ); }
+    public static void Open( int Instance ) { Module1.VLCapture_Open( Instance ); }
+    public static void Close( int Instance ) { Module1.VLCapture_Close( Instance ); }
+    public static void Start( int Instance ) { Module1.VLCapture_Start( Instance ); }
+    public static void Stop( int Instance ) { Module1.VLCapture_Stop( Instance ); }
     /// <summary>
     /// Booleans cross as one byte (U1) in both directions.
     /// </summary>
-    [return:MarshalAs(UnmanagedType.U1)] public static bool GetEnabled( int Instance ) { return Module1.bdp( Instance ); }
-    public static void SetEnabled( int Instance, [MarshalAs(UnmanagedType.U1)] bool AValue ) { Module1.bdq( Instance, AValue ); }
-    public static void SetConnected( int Instance, [MarshalAs(UnmanagedType.U1)] bool AValue ) { Module1.bdr( Instance, AValue ); }
-    [return:MarshalAs(UnmanagedType.U1)] public static bool GetVC_Connected( int Instance ) { return Module1.bds( Instance ); }
+    [return:MarshalAs(UnmanagedType.U1)] public static bool GetEnabled( int Instance ) { return Module1.VLCapture_GetEnabled( Instance ); }
+    public static void SetEnabled( int Instance, [MarshalAs(UnmanagedType.U1)] bool AValue ) { Module1.VLCapture_SetEnabled( Instance, AValue ); }
+    public static void SetConnected( int Instance, [MarshalAs(UnmanagedType.U1)] bool AValue ) { Module1.VLCapture_SetConnected( Instance, AValue ); }
+    [return:MarshalAs(UnmanagedType.U1)] public static bool GetVC_Connected( int Instance ) { return Module1.VLCapture_GetVC_Connected( Instance ); }
 };
 } // End of NameSpace
 

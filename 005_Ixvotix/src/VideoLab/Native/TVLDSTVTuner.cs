@@ -21,12 +21,12 @@ public class TVLDSTVTuner
     /// </summary>
     static public DSTVSignal AutoTuneChannel(Int32 Instance, Int32 AChannelNumber)
     {
-    return (DSTVSignal)Module1.bee(Instance, AChannelNumber);
+    return (DSTVSignal)Module1.VLDSTVTuner_AutoTuneChannel(Instance, AChannelNumber);
     }
 
     static public void StoreAutoTune(Int32 Instance)
     {
-        Module1.bef(Instance);
+        Module1.VLDSTVTuner_StoreAutoTune(Instance);
     }
 
     #endregion Methods
@@ -36,47 +36,47 @@ public class TVLDSTVTuner
 
     static public Int32 GetInputIndex(Int32 Instance)
     {
-        return Module1.beg(Instance);
+        return Module1.VLDSTVTuner_GetInputIndex(Instance);
 
     }
     static public void SetInputIndex(Int32 Instance, Int32 AValue)
     {
-        Module1.beh(Instance, AValue);
+        Module1.VLDSTVTuner_SetInputIndex(Instance, AValue);
 
     }
 
     static public Int32 GetTuningSpace(Int32 Instance)
     {
-        return Module1.bei(Instance);
+        return Module1.VLDSTVTuner_GetTuningSpace(Instance);
 
     }
     static public void SetTuningSpace(Int32 Instance, Int32 AValue)
     {
-        Module1.bej(Instance, AValue);
+        Module1.VLDSTVTuner_SetTuningSpace(Instance, AValue);
 
     }
 
 
     static public Int32 GetCountryCode(Int32 Instance)
     {
-        return Module1.bek(Instance);
+        return Module1.VLDSTVTuner_GetCountryCode(Instance);
 
     }
     static public void SetCountryCode(Int32 Instance, Int32 AValue)
     {
-        Module1.bel(Instance, AValue);
+        Module1.VLDSTVTuner_SetCountryCode(Instance, AValue);
 
     }
 
 
     static public Int32 GetChannel(Int32 Instance)
     {
-        return Module1.bem(Instance);
+        return Module1.VLDSTVTuner_GetChannel(Instance);
 
     }
     static public void SetChannel(Int32 Instance, Int32 AValue)
     {
-        Module1.ben(Instance, AValue);
+        Module1.VLDSTVTuner_SetChannel(Instance, AValue);
 
     }
 
@@ -88,18 +88,18 @@ public class TVLDSTVTuner
     /// </summary>
     static public DSTVFormat GetFormat(Int32 Instance)
     {
-        return (DSTVFormat)Module1.beo(Instance);
+        return (DSTVFormat)Module1.VLDSTVTuner_GetFormat(Instance);
 
     }
     static public void SetFormat(Int32 Instance, DSTVFormat AValue)
     {
-        Module1.bep(Instance, (Int32)AValue);
+        Module1.VLDSTVTuner_SetFormat(Instance, (Int32)AValue);
 
     }
 
     static public Int32 GetInputCount(Int32 Instance)
     {
-        return Module1.beq(Instance);
+        return Module1.VLDSTVTuner_GetInputCount(Instance);
 
     }
 
@@ -113,7 +113,7 @@ public class TVLDSTVTuner
 
     static public DSTVSignal GetSignal(Int32 Instance)
     {
-        return (DSTVSignal)Module1.ber(Instance);
+        return (DSTVSignal)Module1.VLDSTVTuner_GetSignal(Instance);
 
     }
 
@@ -123,25 +123,25 @@ public class TVLDSTVTuner
     /// </summary>
     static public Int32 GetChannelMax(Int32 Instance)
     {
-        return Module1.bes(Instance);
+        return Module1.VLDSTVTuner_GetChannelMax(Instance);
 
     }
 
     static public Int32 GetChannelMin(Int32 Instance)
     {
-        return Module1.bet(Instance);
+        return Module1.VLDSTVTuner_GetChannelMin(Instance);
 
     }
 
     static public Int32 GetAudioFrequency(Int32 Instance)
     {
-        return Module1.beu(Instance);
+        return Module1.VLDSTVTuner_GetAudioFrequency(Instance);
 
     }
 
     static public Int32 GetVideoFrequency(Int32 Instance)
     {
-        return Module1.bev(Instance);
+        return Module1.VLDSTVTuner_GetVideoFrequency(Instance);
 
     }
 
@@ -151,7 +151,7 @@ public class TVLDSTVTuner
     [return: MarshalAs(UnmanagedType.U1)]
     static public Boolean GetAvailable(Int32 Instance)
     {
-        return Module1.bew(Instance);
+        return Module1.VLDSTVTuner_GetAvailable(Instance);
 
     }
 

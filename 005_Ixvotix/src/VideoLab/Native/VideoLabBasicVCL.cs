@@ -32,8 +32,8 @@ namespace Ixvotix.VideoLab.Native
 		/// Together with GetItem, this lists the modes; valid indexes run from 0 to the count minus
 		/// 1.
 		/// </summary>
-		public static int GetCount(int Instance) { return Module1.bdt(Instance); }
-		public static int GetItem(int Instance, int Index) { return Module1.bdu(Instance, Index); }
+		public static int GetCount(int Instance) { return Module1.VLVideoModes_GetCount(Instance); }
+		public static int GetItem(int Instance, int Index) { return Module1.VLVideoModes_GetItem(Instance, Index); }
 	}
 
 	public class TVLDSAdjustmentProperty
@@ -41,27 +41,27 @@ namespace Ixvotix.VideoLab.Native
 		/// <summary>
 		/// Builds a new DSAdjustmentModes wrapper on every call, bound to this instance.
 		/// </summary>
-		public static DSAdjustmentModes GetModes(int Instance) { return new DSAdjustmentModes(Instance, Module1.ddfr, 0, 0); }
+		public static DSAdjustmentModes GetModes(int Instance) { return new DSAdjustmentModes(Instance, Module1.VLDSAdjustmentProperty_ModesAccessor, 0, 0); }
 	}
 
 	public class TVLDSIntegerAdjustmentProperty
 	{
-		public static int GetValue(int Instance) { return Module1.bdv(Instance); }
-		public static void SetValue(int Instance, int AValue) { Module1.bdw(Instance, AValue); }
+		public static int GetValue(int Instance) { return Module1.VLDSIntegerAdjustmentProperty_GetValue(Instance); }
+		public static void SetValue(int Instance, int AValue) { Module1.VLDSIntegerAdjustmentProperty_SetValue(Instance, AValue); }
 		/// <summary>
 		/// Shows whether the Min, Max, Delta and Default values are available for this adjustment.
 		/// </summary>
-		public static bool GetRangesSupported(int Instance) { return Module1.bdx(Instance); }
-		public static int GetDefault(int Instance) { return Module1.bdy(Instance); }
-		public static int GetDelta(int Instance) { return Module1.bdz(Instance); }
-		public static int GetMax(int Instance) { return Module1.bea(Instance); }
-		public static int GetMin(int Instance) { return Module1.beb(Instance); }
+		public static bool GetRangesSupported(int Instance) { return Module1.VLDSIntegerAdjustmentProperty_GetRangesSupported(Instance); }
+		public static int GetDefault(int Instance) { return Module1.VLDSIntegerAdjustmentProperty_GetDefault(Instance); }
+		public static int GetDelta(int Instance) { return Module1.VLDSIntegerAdjustmentProperty_GetDelta(Instance); }
+		public static int GetMax(int Instance) { return Module1.VLDSIntegerAdjustmentProperty_GetMax(Instance); }
+		public static int GetMin(int Instance) { return Module1.VLDSIntegerAdjustmentProperty_GetMin(Instance); }
 	}
 
 	public class TVLDSBooleanAdjustmentProperty
 	{
-		public static bool GetValue(int Instance) { return Module1.bec(Instance); }
-		public static void SetValue(int Instance, bool AValue) { Module1.bed(Instance, AValue); }
+		public static bool GetValue(int Instance) { return Module1.VLDSBooleanAdjustmentProperty_GetValue(Instance); }
+		public static void SetValue(int Instance, bool AValue) { Module1.VLDSBooleanAdjustmentProperty_SetValue(Instance, AValue); }
 	}
 
 	public class TVLDSAdjustment
@@ -82,7 +82,7 @@ namespace Ixvotix.VideoLab.Native
 		/// ADevicesList is the native handle of the list that receives the devices; the result
 		/// tells whether the call succeeded.
 		/// </summary>
-		public static bool GetDeviceList(int Instance, int ADevicesList) { return Module1.bex(Instance, ADevicesList); }
+		public static bool GetDeviceList(int Instance, int ADevicesList) { return Module1.DSVLAudioCaptureDevice_GetDeviceList(Instance, ADevicesList); }
 	}
 
 	public class TVLClosedCaptions
@@ -91,38 +91,38 @@ namespace Ixvotix.VideoLab.Native
 
 	public class TVLDSCapture
 	{
-		public static void Open(int Instance) { Module1.bey(Instance); }
-		public static void Close(int Instance) { Module1.bez(Instance); }
-		public static void Start(int Instance) { Module1.bfa(Instance); }
-		public static void Stop(int Instance) { Module1.bfb(Instance); }
+		public static void Open(int Instance) { Module1.VLDSCapture_Open(Instance); }
+		public static void Close(int Instance) { Module1.VLDSCapture_Close(Instance); }
+		public static void Start(int Instance) { Module1.VLDSCapture_Start(Instance); }
+		public static void Stop(int Instance) { Module1.VLDSCapture_Stop(Instance); }
 		/// <summary>
 		/// The dialog kind passes to native code as its int value, so the enum values must match
 		/// what the native side expects.
 		/// </summary>
-		public static bool ShowVideoDialog(int Instance, DSCaptureDialog DialogType) { return Module1.bfc(Instance, (int)DialogType); }
+		public static bool ShowVideoDialog(int Instance, DSCaptureDialog DialogType) { return Module1.VLDSCapture_ShowVideoDialog(Instance, (int)DialogType); }
 		/// <summary>
 		/// Takes the AudioLab dialog enum rather than the VideoLab one; it too passes as its int
 		/// value.
 		/// </summary>
-		public static bool ShowAudioDialog(int Instance, Ixvotix.AudioLab.DSCaptureDialog DialogType) { return Module1.bfd(Instance, (int)DialogType); }
+		public static bool ShowAudioDialog(int Instance, Ixvotix.AudioLab.DSCaptureDialog DialogType) { return Module1.VLDSCapture_ShowAudioDialog(Instance, (int)DialogType); }
 		#region .Properties
-		public static bool GetEnabled(int Instance) { return Module1.bfe(Instance); }
-		public static void SetEnabled(int Instance, bool Value) { Module1.bff(Instance, Value); }
-		public static void SetDigitalVideo(int Instance, int AValue) { Module1.bfg(Instance, AValue); }
-		public static bool GetCCAvailable(int Instance) { return Module1.bfh(Instance); }
-		public static void SetConnected(int Instance, bool Value) { Module1.bfi(Instance, Value); }
-		public static int GetVC_DigitalVideo(int Instance) { return Module1.bfj(Instance); }
-		public static int GetVC_VideoModes(int Instance) { return Module1.bfk(Instance); }
-		public static int GetVC_CrossbarDialogs(int Instance) { return Module1.bfl(Instance); }
-		public static int GetVC_AudioSources(int Instance) { return Module1.bfm(Instance); }
-		public static int GetVC_VideoSources(int Instance) { return Module1.bfn(Instance); }
-		public static bool GetVC_Connected(int Instance) { return Module1.bfo(Instance); }
+		public static bool GetEnabled(int Instance) { return Module1.VLDSCapture_GetEnabled(Instance); }
+		public static void SetEnabled(int Instance, bool Value) { Module1.VLDSCapture_SetEnabled(Instance, Value); }
+		public static void SetDigitalVideo(int Instance, int AValue) { Module1.VLDSCapture_SetDigitalVideo(Instance, AValue); }
+		public static bool GetCCAvailable(int Instance) { return Module1.VLDSCapture_GetCCAvailable(Instance); }
+		public static void SetConnected(int Instance, bool Value) { Module1.VLDSCapture_SetConnected(Instance, Value); }
+		public static int GetVC_DigitalVideo(int Instance) { return Module1.VLDSCapture_GetVC_DigitalVideo(Instance); }
+		public static int GetVC_VideoModes(int Instance) { return Module1.VLDSCapture_GetVC_VideoModes(Instance); }
+		public static int GetVC_CrossbarDialogs(int Instance) { return Module1.VLDSCapture_GetVC_CrossbarDialogs(Instance); }
+		public static int GetVC_AudioSources(int Instance) { return Module1.VLDSCapture_GetVC_AudioSources(Instance); }
+		public static int GetVC_VideoSources(int Instance) { return Module1.VLDSCapture_GetVC_VideoSources(Instance); }
+		public static bool GetVC_Connected(int Instance) { return Module1.VLDSCapture_GetVC_Connected(Instance); }
 		/// <summary>
 		/// Returns a new DSCaptureDialogs wrapper on every call; the video and audio lists use
 		/// different native accessors.
 		/// </summary>
-		public static DSCaptureDialogs GetVC_AvailableVideoDialogs(int Instance) { return new DSCaptureDialogs(Instance, Module1.ddfq, 0, 0); }
-		public static DSCaptureDialogs GetVC_AvailableAudioDialogs(int Instance) { return new DSCaptureDialogs(Instance, Module1.ddfp, 0, 0); }
+		public static DSCaptureDialogs GetVC_AvailableVideoDialogs(int Instance) { return new DSCaptureDialogs(Instance, Module1.VLDSCapture_AvailableVideoDialogsAccessor, 0, 0); }
+		public static DSCaptureDialogs GetVC_AvailableAudioDialogs(int Instance) { return new DSCaptureDialogs(Instance, Module1.VLDSCapture_AvailableAudioDialogsAccessor, 0, 0); }
 		#endregion //.Properties
 	}
 }
@@ -177,11 +177,11 @@ namespace Ixvotix.VideoLab.Native
 
 	public class TVLDSImageDisplay
 	{
-		public static void Clear(int Instance) { Module1.bft(Instance); }
+		public static void Clear(int Instance) { Module1.VLDSImageDisplay_Clear(Instance); }
 		/// <summary>
 		/// The video format passes to native code as its int value.
 		/// </summary>
-		public static void Start(int Instance, int AWidth, int AHeight, VideoFormat AVideoFormat) { Module1.bfu(Instance, AWidth, AHeight, (int)AVideoFormat); }
+		public static void Start(int Instance, int AWidth, int AHeight, VideoFormat AVideoFormat) { Module1.VLDSImageDisplay_Start(Instance, AWidth, AHeight, (int)AVideoFormat); }
 	}
 
 	public class TVLDSVideoLogger
@@ -191,30 +191,30 @@ namespace Ixvotix.VideoLab.Native
 	public class TVLDSVideoPlayer
 	{
 		public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
-		public static void Pause(int Instance) { Module1.bfv(Instance); }
-		public static void Resume(int Instance) { Module1.bfw(Instance); }
-		public static void Start(int Instance) { Module1.bfx(Instance); }
-		public static void Stop(int Instance) { Module1.bfy(Instance); }
+		public static void Pause(int Instance) { Module1.VLDSVideoPlayer_Pause(Instance); }
+		public static void Resume(int Instance) { Module1.VLDSVideoPlayer_Resume(Instance); }
+		public static void Start(int Instance) { Module1.VLDSVideoPlayer_Start(Instance); }
+		public static void Stop(int Instance) { Module1.VLDSVideoPlayer_Stop(Instance); }
 		/// <summary>
 		/// Frames is unsigned, so a negative step cannot be passed.
 		/// </summary>
-		public static void FrameStep(int Instance, uint Frames) { Module1.bfz(Instance, Frames); }
-		public static void Open(int Instance) { Module1.bga(Instance); }
-		public static void Pump(int Instance) { Module1.bgb(Instance); }
+		public static void FrameStep(int Instance, uint Frames) { Module1.VLDSVideoPlayer_FrameStep(Instance, Frames); }
+		public static void Open(int Instance) { Module1.VLDSVideoPlayer_Open(Instance); }
+		public static void Pump(int Instance) { Module1.VLDSVideoPlayer_Pump(Instance); }
 		#region .Properties
-		public static uint GetCanFrameStep(int Instance) { return Module1.bgc(Instance); }
-		public static uint GetAudioCodec(int Instance) { return Module1.bgd(Instance); }
-		public static uint GetVideoCodec(int Instance) { return Module1.bge(Instance); }
-		public static long GetDurationTime(int Instance) { return Module1.bgf(Instance); }
-		public static long GetDSCurrentTime(int Instance) { return Module1.bgg(Instance); }
+		public static uint GetCanFrameStep(int Instance) { return Module1.VLDSVideoPlayer_GetCanFrameStep(Instance); }
+		public static uint GetAudioCodec(int Instance) { return Module1.VLDSVideoPlayer_GetAudioCodec(Instance); }
+		public static uint GetVideoCodec(int Instance) { return Module1.VLDSVideoPlayer_GetVideoCodec(Instance); }
+		public static long GetDurationTime(int Instance) { return Module1.VLDSVideoPlayer_GetDurationTime(Instance); }
+		public static long GetDSCurrentTime(int Instance) { return Module1.VLDSVideoPlayer_GetDSCurrentTime(Instance); }
 		/// <summary>
 		/// Sets the position as a 64-bit time value; SetCurrentFrame sets the same position by
 		/// frame number.
 		/// </summary>
-		public static void SetDSCurrentTime(int Instance, long Value) { Module1.bgh(Instance, Value); }
-		public static long GetCurrentFrame(int Instance) { return Module1.bgi(Instance); }
-		public static void SetCurrentFrame(int Instance, long Value) { Module1.bgj(Instance, Value); }
-		public static long GetFramesCount(int Instance) { return Module1.bgk(Instance); }
+		public static void SetDSCurrentTime(int Instance, long Value) { Module1.VLDSVideoPlayer_SetDSCurrentTime(Instance, Value); }
+		public static long GetCurrentFrame(int Instance) { return Module1.VLDSVideoPlayer_GetCurrentFrame(Instance); }
+		public static void SetCurrentFrame(int Instance, long Value) { Module1.VLDSVideoPlayer_SetCurrentFrame(Instance, Value); }
+		public static long GetFramesCount(int Instance) { return Module1.VLDSVideoPlayer_GetFramesCount(Instance); }
 		#endregion //.Properties
 	}
 
@@ -404,7 +404,7 @@ namespace Ixvotix.VideoLab.Native
 	public class TVLImageDisplay
 	{
 		public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
-		public static void Clear(int Instance) { Module1.bgl(Instance); }
+		public static void Clear(int Instance) { Module1.VLImageDisplay_Clear(Instance); }
 	}
 
 	public class TVLDSVideoPreview
@@ -420,32 +420,32 @@ namespace Ixvotix.VideoLab.Native
 		/// <summary>
 		/// The caller owns APtr and must supply a buffer whose rows are AScanlineStep bytes apart.
 		/// </summary>
-		public static unsafe void FromBuffer(int Instance, byte *APtr, int AScanlineStep) { Module1.bgm(Instance, APtr, AScanlineStep); }
+		public static unsafe void FromBuffer(int Instance, byte *APtr, int AScanlineStep) { Module1.VLBitmap_FromBuffer(Instance, APtr, AScanlineStep); }
 		/// <summary>
 		/// Forces the buffer to RGB24 before reading, because the scanline step assumes 3 bytes per
 		/// pixel. For an InternalByteWidth of 640, the step is 640 * 3 = 1920 bytes.
 		/// </summary>
-		public static unsafe void FromBuffer(int Instance, VideoBuffer ABuffer, uint InternalByteWidth) { ABuffer.SetFormat(VideoFormat.RGB24); Module1.bgm(Instance, ABuffer.Read(), (int)InternalByteWidth * 3); }
+		public static unsafe void FromBuffer(int Instance, VideoBuffer ABuffer, uint InternalByteWidth) { ABuffer.SetFormat(VideoFormat.RGB24); Module1.VLBitmap_FromBuffer(Instance, ABuffer.Read(), (int)InternalByteWidth * 3); }
 		/// <summary>
 		/// The caller owns APtr; it must be large enough for every row at AScanlineStep bytes
 		/// apart.
 		/// </summary>
-		public static unsafe void ToBuffer(int Instance, byte *APtr, int AScanlineStep) { Module1.bgn(Instance, APtr, AScanlineStep); }
+		public static unsafe void ToBuffer(int Instance, byte *APtr, int AScanlineStep) { Module1.VLBitmap_ToBuffer(Instance, APtr, AScanlineStep); }
 		/// <summary>
 		/// Forces the buffer to RGB24 before taking the write pointer, so the native copy and the
 		/// buffer agree on 3 bytes per pixel. For an InternalByteWidth of 640, the step is 1920
 		/// bytes.
 		/// </summary>
-		public static unsafe void ToBuffer(int Instance, VideoBuffer ABuffer, uint InternalByteWidth) { ABuffer.SetFormat(VideoFormat.RGB24); byte *aPtr = ABuffer.Write(); Module1.bgn(Instance, aPtr, (int)InternalByteWidth * 3); }
+		public static unsafe void ToBuffer(int Instance, VideoBuffer ABuffer, uint InternalByteWidth) { ABuffer.SetFormat(VideoFormat.RGB24); byte *aPtr = ABuffer.Write(); Module1.VLBitmap_ToBuffer(Instance, aPtr, (int)InternalByteWidth * 3); }
 		/// <summary>
 		/// Returns a native device-context pointer owned by the bitmap.
 		/// </summary>
-		public static unsafe HDC__* GetDC(int Instance) { return Module1.bgp(Instance); }
+		public static unsafe HDC__* GetDC(int Instance) { return Module1.VLBitmap_GetDC(Instance); }
 		#region .Properties
-		public static void SetHeight(int Instance, int AHeight) { Module1.bgq(Instance, AHeight); }
-		public static void SetWidth(int Instance, int AWidth) { Module1.bgr(Instance, AWidth); }
-		public static int GetVC_Height(int Instance) { return Module1.bgs(Instance); }
-		public static int GetVC_Width(int Instance) { return Module1.bgt(Instance); }
+		public static void SetHeight(int Instance, int AHeight) { Module1.VLBitmap_SetHeight(Instance, AHeight); }
+		public static void SetWidth(int Instance, int AWidth) { Module1.VLBitmap_SetWidth(Instance, AWidth); }
+		public static int GetVC_Height(int Instance) { return Module1.VLBitmap_GetVC_Height(Instance); }
+		public static int GetVC_Width(int Instance) { return Module1.VLBitmap_GetVC_Width(Instance); }
 		#endregion //.Properties
 	}
 
@@ -626,11 +626,11 @@ namespace Ixvotix.VideoLab.Native
 
 	public class TVLCommonImageDisplay
 	{
-		public static void Clear(int Instance) { Module1.bgw(Instance); }
+		public static void Clear(int Instance) { Module1.VLCommonImageDisplay_Clear(Instance); }
 		/// <summary>
 		/// ABitmap is a native bitmap handle, not a managed object.
 		/// </summary>
-		public static void DisplayBitmap(int Instance, int ABitmap) { Module1.bgx(Instance, ABitmap); }
+		public static void DisplayBitmap(int Instance, int ABitmap) { Module1.VLCommonImageDisplay_DisplayBitmap(Instance, ABitmap); }
 	}
 }
 
