@@ -29,21 +29,21 @@ internal partial class Module1
 	internal static readonly int VLDSTVTuner_AvailableFormatsAccessor = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "AvailableFormats" ) ) );
 
 	// Teardowns of the callback blocks: each frees the GC handles that the block holds.
-	internal static unsafe void atb( Native.SLGenericFilter._CALLBACK_StopEvent_* p ) { FreeEventHandlerSlot( (GcHandleBox*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
-	internal static unsafe void atf( Native.SLGenericFilter._CALLBACK_StartEvent_* p ) { FreeVideoStartEventSlot( (VideoStartEventSlot*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
-	internal static unsafe void atj( Native.SLGenericFilter._CALLBACK_ProcessDataEvent_* p ) { FreeVideoProcessDataEventSlot( (VideoProcessDataEventSlot*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
-	internal static unsafe void aua( Native.VLGenericGen._CALLBACK_GenerateEvent_* p ) { FreeVideoGenerateEventSlot( (VideoGenerateEventSlot*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
-	internal static unsafe void axa( Native.VLAVIPlayer._CALLBACK_ProgressEvent_* p ) { FreeAviProgressSlot( (AviProgressSlot*)p ); }
-	internal static unsafe void axe( Native.VLAVIPlayer._CALLBACK_EventHandler_* p ) { FreeAviEventSlot( (AviEventSlot*)p ); }
-	internal static unsafe void axi( Native.VLAVIPlayer._CALLBACK_AVITextCaption_* p ) { FreeAviCaptionSlot( (AviCaptionSlot*)p ); }
-	internal static unsafe void ayl( Native.VLDSCapture._CALLBACK_EventHandler_* p ) { FreeCaptureEventSlot( (GcHandleValueA*)p ); }
-	internal static unsafe void ayp( Native.VLDSCapture._CALLBACK_OnRawCaptionData_* p ) { FreeRawCaptionSlot( (GcHandleValueB*)p ); }
-	internal static unsafe void azc( Native.VLDSVideoPlayer._CALLBACK_ProgressEvent_* p ) { FreePlayerProgressSlot( (GcHandleValueC*)p ); }
-	internal static unsafe void azg( Native.VLDSVideoPlayer._CALLBACK_EventHandler_* p ) { FreePlayerEventSlot( (GcHandleValueD*)p ); }
-	internal static unsafe void azx( Native.VLCommonDisplay._CALLBACK_MouseMoveEventHandler_* p ) { FreeMouseMoveSlot( (GcHandleValueE*)p ); }
-	internal static unsafe void bab( Native.VLCommonDisplay._CALLBACK_MouseEventHandler_* p ) { FreeMouseSlot( (GcHandleValueF*)p ); }
-	internal static unsafe void baf( Native.VLCommonDisplay._CALLBACK_EventHandler_* p ) { FreeDisplayEventSlot( (GcHandleCell2*)p ); }
-	internal static unsafe void bba( Native.VLCommonLogger._CALLBACK_LoggerProgressEvent_* p ) { FreeLoggerProgressSlot( (GcHandleBox2*)p ); }
+	internal static unsafe void TearDownStopEventCallback( Native.SLGenericFilter._CALLBACK_StopEvent_* p ) { FreeEventHandlerSlot( (GcHandleBox*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
+	internal static unsafe void TearDownStartEventCallback( Native.SLGenericFilter._CALLBACK_StartEvent_* p ) { FreeVideoStartEventSlot( (VideoStartEventSlot*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
+	internal static unsafe void TearDownProcessDataEventCallback( Native.SLGenericFilter._CALLBACK_ProcessDataEvent_* p ) { FreeVideoProcessDataEventSlot( (VideoProcessDataEventSlot*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
+	internal static unsafe void TearDownGenerateEventCallback( Native.VLGenericGen._CALLBACK_GenerateEvent_* p ) { FreeVideoGenerateEventSlot( (VideoGenerateEventSlot*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
+	internal static unsafe void TearDownProgressEventCallback( Native.VLAVIPlayer._CALLBACK_ProgressEvent_* p ) { FreeAviProgressSlot( (AviProgressSlot*)p ); }
+	internal static unsafe void TearDownAviEventCallback( Native.VLAVIPlayer._CALLBACK_EventHandler_* p ) { FreeAviEventSlot( (AviEventSlot*)p ); }
+	internal static unsafe void TearDownAviCaptionCallback( Native.VLAVIPlayer._CALLBACK_AVITextCaption_* p ) { FreeAviCaptionSlot( (AviCaptionSlot*)p ); }
+	internal static unsafe void TearDownCaptureEventCallback( Native.VLDSCapture._CALLBACK_EventHandler_* p ) { FreeCaptureEventSlot( (GcHandleValueA*)p ); }
+	internal static unsafe void TearDownRawCaptionCallback( Native.VLDSCapture._CALLBACK_OnRawCaptionData_* p ) { FreeRawCaptionSlot( (GcHandleValueB*)p ); }
+	internal static unsafe void TearDownPlayerProgressCallback( Native.VLDSVideoPlayer._CALLBACK_ProgressEvent_* p ) { FreePlayerProgressSlot( (GcHandleValueC*)p ); }
+	internal static unsafe void TearDownPlayerEventCallback( Native.VLDSVideoPlayer._CALLBACK_EventHandler_* p ) { FreePlayerEventSlot( (GcHandleValueD*)p ); }
+	internal static unsafe void TearDownMouseMoveCallback( Native.VLCommonDisplay._CALLBACK_MouseMoveEventHandler_* p ) { FreeMouseMoveSlot( (GcHandleValueE*)p ); }
+	internal static unsafe void TearDownMouseCallback( Native.VLCommonDisplay._CALLBACK_MouseEventHandler_* p ) { FreeMouseSlot( (GcHandleValueF*)p ); }
+	internal static unsafe void TearDownDisplayEventCallback( Native.VLCommonDisplay._CALLBACK_EventHandler_* p ) { FreeDisplayEventSlot( (GcHandleCell2*)p ); }
+	internal static unsafe void TearDownLoggerProgressCallback( Native.VLCommonLogger._CALLBACK_LoggerProgressEvent_* p ) { FreeLoggerProgressSlot( (GcHandleBox2*)p ); }
 }
 
 /// <summary>

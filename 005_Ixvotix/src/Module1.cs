@@ -1249,12 +1249,12 @@ internal partial class Module1 {
         ((EventHandler)gCHandle3.Target)(target, new EventArgs());
     }
     /// <summary>
-    /// Follows the deleting-destructor convention. atb always tears down the callback's contents.
+    /// Follows the deleting-destructor convention. TearDownStopEventCallback always tears down the callback's contents.
     /// The memory itself is freed only when bit 0 of deleteFlag is set. The pointer is returned
     /// either way, even after it has been freed, so callers must not use it when bit 0 was set.
     /// </summary>
     static internal unsafe void* DestroyStopEventCallback([In] Native.SLGenericFilter._CALLBACK_StopEvent_* pUnmanagedMemory, uint deleteFlag) {
-        atb(pUnmanagedMemory);
+        TearDownStopEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1281,7 +1281,7 @@ internal partial class Module1 {
     /// when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyStartEventCallback([In] Native.SLGenericFilter._CALLBACK_StartEvent_* pUnmanagedMemory, uint deleteFlag) {
-        atf(pUnmanagedMemory);
+        TearDownStartEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1319,7 +1319,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyProcessDataEventCallback([In] Native.SLGenericFilter._CALLBACK_ProcessDataEvent_* pUnmanagedMemory, uint deleteFlag) {
-        atj(pUnmanagedMemory);
+        TearDownProcessDataEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1519,7 +1519,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyGenerateEventCallback([In] Native.VLGenericGen._CALLBACK_GenerateEvent_* pUnmanagedMemory, uint deleteFlag) {
-        aua(pUnmanagedMemory);
+        TearDownGenerateEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1638,7 +1638,7 @@ internal partial class Module1 {
     /// pointer must not be used when bit 0 was set.
     /// </summary>
     static internal unsafe void* DestroyProgressEventCallback([In] Native.VLAVIPlayer._CALLBACK_ProgressEvent_* pUnmanagedMemory, uint deleteFlag) {
-        axa(pUnmanagedMemory);
+        TearDownProgressEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1653,7 +1653,7 @@ internal partial class Module1 {
         ((Native.VLDSVideoPlayer._ProgressEventBase_)gCHandle.Target).Delegate(P1, P2, P3, P4);
     }
     static internal unsafe void* DestroyAviEventCallback([In] Native.VLAVIPlayer._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        axe(pUnmanagedMemory);
+        TearDownAviEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1664,7 +1664,7 @@ internal partial class Module1 {
         ((Native.VLDSVideoPlayer._EventHandlerBase_)gCHandle.Target).Delegate(P1);
     }
     static internal unsafe void* DestroyAviCaptionCallback([In] Native.VLAVIPlayer._CALLBACK_AVITextCaption_* pUnmanagedMemory, uint deleteFlag) {
-        axi(pUnmanagedMemory);
+        TearDownAviCaptionCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1783,7 +1783,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyCaptureEventCallback([In] Native.VLDSCapture._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        ayl(pUnmanagedMemory);
+        TearDownCaptureEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1794,7 +1794,7 @@ internal partial class Module1 {
         ((Native.VLDSCapture._EventHandlerBase_)gCHandle.Target).Delegate(P1);
     }
     static internal unsafe void* DestroyRawCaptionCallback([In] Native.VLDSCapture._CALLBACK_OnRawCaptionData_* pUnmanagedMemory, uint deleteFlag) {
-        ayp(pUnmanagedMemory);
+        TearDownRawCaptionCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1872,7 +1872,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyPlayerProgressCallback([In] Native.VLDSVideoPlayer._CALLBACK_ProgressEvent_* pUnmanagedMemory, uint deleteFlag) {
-        azc(pUnmanagedMemory);
+        TearDownPlayerProgressCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1883,7 +1883,7 @@ internal partial class Module1 {
         ((Native.VLDSVideoPlayer._ProgressEventBase_)gCHandle.Target).Delegate(P1, P2, P3, P4);
     }
     static internal unsafe void* DestroyPlayerEventCallback([In] Native.VLDSVideoPlayer._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        azg(pUnmanagedMemory);
+        TearDownPlayerEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1957,7 +1957,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyMouseMoveCallback([In] Native.VLCommonDisplay._CALLBACK_MouseMoveEventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        azx(pUnmanagedMemory);
+        TearDownMouseMoveCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1968,7 +1968,7 @@ internal partial class Module1 {
         ((Native.VLCommonDisplay._MouseMoveEventHandlerBase_)gCHandle.Target).Delegate(P1, P2, P3, P4);
     }
     static internal unsafe void* DestroyMouseCallback([In] Native.VLCommonDisplay._CALLBACK_MouseEventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        bab(pUnmanagedMemory);
+        TearDownMouseCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1983,7 +1983,7 @@ internal partial class Module1 {
         ((Native.VLCommonDisplay._MouseEventHandlerBase_)gCHandle.Target).Delegate(P1, (Vcl.MouseButton) (P2), P3, P4, P5);
     }
     static internal unsafe void* DestroyDisplayEventCallback([In] Native.VLCommonDisplay._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        baf(pUnmanagedMemory);
+        TearDownDisplayEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -2086,7 +2086,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyLoggerProgressCallback([In] Native.VLCommonLogger._CALLBACK_LoggerProgressEvent_* pUnmanagedMemory, uint deleteFlag) {
-        bba(pUnmanagedMemory);
+        TearDownLoggerProgressCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;

@@ -254,7 +254,7 @@ namespace Ixvotix.VideoLab.Native
 					TEMP_ = TEMP;
 					// The dispatcher is cleaned up by this call before its memory is deleted;
 					// swapping the two would touch freed memory.
-					Module1.azc(TEMP_);
+					Module1.TearDownPlayerProgressCallback(TEMP_);
 					Module1.delete((void*)TEMP_);
 				}
 				// Clearing the field makes a second ClearReff call do nothing to the dispatcher.
@@ -273,7 +273,7 @@ namespace Ixvotix.VideoLab.Native
 					if (TEMP != null)
 					{
 						TEMP_ = TEMP;
-						Module1.azc(TEMP_);
+						Module1.TearDownPlayerProgressCallback(TEMP_);
 						Module1.delete((void*)TEMP_);
 						_m_Dispatcher = null;
 					}
@@ -329,7 +329,7 @@ namespace Ixvotix.VideoLab.Native
 				if (TEMP != null)
 				{
 					TEMP_ = TEMP;
-					Module1.azg(TEMP_);
+					Module1.TearDownPlayerEventCallback(TEMP_);
 					Module1.delete((void*)TEMP_);
 				}
 				_m_Dispatcher = null;
@@ -343,7 +343,7 @@ namespace Ixvotix.VideoLab.Native
 					if (TEMP != null)
 					{
 						TEMP_ = TEMP;
-						Module1.azg(TEMP_);
+						Module1.TearDownPlayerEventCallback(TEMP_);
 						Module1.delete((void*)TEMP_);
 						_m_Dispatcher = null;
 					}
@@ -481,7 +481,7 @@ namespace Ixvotix.VideoLab.Native
 				if (TEMP != null)
 				{
 					TEMP_ = TEMP;
-					Module1.azx(TEMP_);
+					Module1.TearDownMouseMoveCallback(TEMP_);
 					Module1.delete((void*)TEMP_);
 				}
 				_m_Dispatcher = null;
@@ -495,7 +495,7 @@ namespace Ixvotix.VideoLab.Native
 					if (TEMP != null)
 					{
 						TEMP_ = TEMP;
-						Module1.azx(TEMP_);
+						Module1.TearDownMouseMoveCallback(TEMP_);
 						Module1.delete((void*)TEMP_);
 						_m_Dispatcher = null;
 					}
@@ -538,7 +538,7 @@ namespace Ixvotix.VideoLab.Native
 				if (TEMP != null)
 				{
 					TEMP_ = TEMP;
-					Module1.bab(TEMP_);
+					Module1.TearDownMouseCallback(TEMP_);
 					Module1.delete((void*)TEMP_);
 				}
 				_m_Dispatcher = null;
@@ -552,7 +552,7 @@ namespace Ixvotix.VideoLab.Native
 					if (TEMP != null)
 					{
 						TEMP_ = TEMP;
-						Module1.bab(TEMP_);
+						Module1.TearDownMouseCallback(TEMP_);
 						Module1.delete((void*)TEMP_);
 						_m_Dispatcher = null;
 					}
@@ -590,7 +590,7 @@ namespace Ixvotix.VideoLab.Native
 				if (TEMP != null)
 				{
 					TEMP_ = TEMP;
-					Module1.baf(TEMP_);
+					Module1.TearDownDisplayEventCallback(TEMP_);
 					Module1.delete((void*)TEMP_);
 				}
 				_m_Dispatcher = null;
@@ -604,7 +604,7 @@ namespace Ixvotix.VideoLab.Native
 					if (TEMP != null)
 					{
 						TEMP_ = TEMP;
-						Module1.baf(TEMP_);
+						Module1.TearDownDisplayEventCallback(TEMP_);
 						Module1.delete((void*)TEMP_);
 						_m_Dispatcher = null;
 					}
