@@ -1620,18 +1620,14 @@ internal partial class Module1 {
     /// pointer into that object. The pointer is valid only while the exception object lives.
     /// </summary>
     static internal unsafe sbyte* GetLogicErrorMessage([In] std.logic_error* pUnmanagedMemory) {
-        sbyte* result;
-        result = bcq((std.dq*)((void**)(((int)pUnmanagedMemory) + 12)));
-        return result;
+        return bcq((std.dq*)((void**)(((int)pUnmanagedMemory) + 12)));
     }
     /// <summary>
     /// Uses the same layout and lifetime rule as GetLogicErrorMessage: the string object at offset
     /// 12 supplies the text.
     /// </summary>
     static internal unsafe sbyte* GetRuntimeErrorMessage([In] std.runtime_error* pUnmanagedMemory) {
-        sbyte* result;
-        result = bcq((std.dq*)((void**)(((int)pUnmanagedMemory) + 12)));
-        return result;
+        return bcq((std.dq*)((void**)(((int)pUnmanagedMemory) + 12)));
     }
     /// <summary>
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set. The returned

@@ -30,12 +30,10 @@ namespace Ixvotix.VideoLab.Native {
 		/// the same units when passing a value to SetCurrentTime.
 		/// </summary>
 		public static long GetDurationTime(int Instance) {
-			long result = Module1.VLAVIPlayer_GetDurationTime(Instance);
-			return result;
+			return Module1.VLAVIPlayer_GetDurationTime(Instance);
 		}
 		public static long GetIntCurrentTime(int Instance) {
-			long result = Module1.VLAVIPlayer_GetIntCurrentTime(Instance);
-			return result;
+			return Module1.VLAVIPlayer_GetIntCurrentTime(Instance);
 		}
 		public static void SetCurrentTime(int Instance, long Value) {
 			Module1.VLAVIPlayer_SetCurrentTime(Instance, Value);
@@ -44,15 +42,13 @@ namespace Ixvotix.VideoLab.Native {
 		/// Frame counts and positions are unsigned, so a negative frame cannot be expressed.
 		/// </summary>
 		public static uint GetFramesCount(int Instance) {
-			uint result = Module1.VLAVIPlayer_GetFramesCount(Instance);
-			return result;
+			return Module1.VLAVIPlayer_GetFramesCount(Instance);
 		}
 		public static void SetCurrentFrame(int Instance, uint Value) {
 			Module1.VLAVIPlayer_SetCurrentFrame(Instance, Value);
 		}
 		public static uint GetCurrentFrame(int Instance) {
-			uint result = Module1.VLAVIPlayer_GetCurrentFrame(Instance);
-			return result;
+			return Module1.VLAVIPlayer_GetCurrentFrame(Instance);
 		}
 	}
 }

@@ -106,8 +106,7 @@ public class TVLDSTVTuner
     static unsafe public DSTVFormats GetAvailableFormats(Int32 Instance)
     {
         // Each call builds a new DSTVFormats over the native accessor for this instance.
-        DSTVFormats aFormats = new DSTVFormats(Instance, Module1.VLDSTVTuner_AvailableFormatsAccessor, 0, 0);
-        return aFormats;
+        return new DSTVFormats(Instance, Module1.VLDSTVTuner_AvailableFormatsAccessor, 0, 0);
 
     }
 

@@ -247,15 +247,13 @@ namespace Ixvotix.VideoLab.Native
 				{
 					Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, 0, 0);
 				}
-				_CALLBACK_ProgressEvent_* TEMP_;
-				_CALLBACK_ProgressEvent_* TEMP = _m_Dispatcher;
-				if (TEMP != null)
+				_CALLBACK_ProgressEvent_* dispatcher = _m_Dispatcher;
+				if (dispatcher != null)
 				{
-					TEMP_ = TEMP;
 					// The dispatcher is cleaned up by this call before its memory is deleted;
 					// swapping the two would touch freed memory.
-					Module1.TearDownPlayerProgressCallback(TEMP_);
-					Module1.delete((void*)TEMP_);
+					Module1.TearDownPlayerProgressCallback(dispatcher);
+					Module1.delete((void*)dispatcher);
 				}
 				// Clearing the field makes a second ClearReff call do nothing to the dispatcher.
 				_m_Dispatcher = null;
@@ -268,13 +266,11 @@ namespace Ixvotix.VideoLab.Native
 			{
 				if (aDisposing)
 				{
-					_CALLBACK_ProgressEvent_* TEMP_;
-					_CALLBACK_ProgressEvent_* TEMP = _m_Dispatcher;
-					if (TEMP != null)
+					_CALLBACK_ProgressEvent_* dispatcher = _m_Dispatcher;
+					if (dispatcher != null)
 					{
-						TEMP_ = TEMP;
-						Module1.TearDownPlayerProgressCallback(TEMP_);
-						Module1.delete((void*)TEMP_);
+						Module1.TearDownPlayerProgressCallback(dispatcher);
+						Module1.delete((void*)dispatcher);
 						_m_Dispatcher = null;
 					}
 				}
@@ -324,13 +320,11 @@ namespace Ixvotix.VideoLab.Native
 				{
 					Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, 0, 0);
 				}
-				_CALLBACK_EventHandler_* TEMP_;
-				_CALLBACK_EventHandler_* TEMP = _m_Dispatcher;
-				if (TEMP != null)
+				_CALLBACK_EventHandler_* dispatcher = _m_Dispatcher;
+				if (dispatcher != null)
 				{
-					TEMP_ = TEMP;
-					Module1.TearDownPlayerEventCallback(TEMP_);
-					Module1.delete((void*)TEMP_);
+					Module1.TearDownPlayerEventCallback(dispatcher);
+					Module1.delete((void*)dispatcher);
 				}
 				_m_Dispatcher = null;
 			}
@@ -338,13 +332,11 @@ namespace Ixvotix.VideoLab.Native
 			{
 				if (aDisposing)
 				{
-					_CALLBACK_EventHandler_* TEMP_;
-					_CALLBACK_EventHandler_* TEMP = _m_Dispatcher;
-					if (TEMP != null)
+					_CALLBACK_EventHandler_* dispatcher = _m_Dispatcher;
+					if (dispatcher != null)
 					{
-						TEMP_ = TEMP;
-						Module1.TearDownPlayerEventCallback(TEMP_);
-						Module1.delete((void*)TEMP_);
+						Module1.TearDownPlayerEventCallback(dispatcher);
+						Module1.delete((void*)dispatcher);
 						_m_Dispatcher = null;
 					}
 				}
@@ -436,7 +428,7 @@ namespace Ixvotix.VideoLab.Native
 		/// buffer agree on 3 bytes per pixel. For an InternalByteWidth of 640, the step is 1920
 		/// bytes.
 		/// </summary>
-		public static unsafe void ToBuffer(int Instance, VideoBuffer ABuffer, uint InternalByteWidth) { ABuffer.SetFormat(VideoFormat.RGB24); byte *aPtr = ABuffer.Write(); Module1.VLBitmap_ToBuffer(Instance, aPtr, (int)InternalByteWidth * 3); }
+		public static unsafe void ToBuffer(int Instance, VideoBuffer ABuffer, uint InternalByteWidth) { ABuffer.SetFormat(VideoFormat.RGB24); Module1.VLBitmap_ToBuffer(Instance, ABuffer.Write(), (int)InternalByteWidth * 3); }
 		/// <summary>
 		/// Returns a native device-context pointer owned by the bitmap.
 		/// </summary>
@@ -476,13 +468,11 @@ namespace Ixvotix.VideoLab.Native
 				{
 					Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, 0, 0);
 				}
-				_CALLBACK_MouseMoveEventHandler_* TEMP_;
-				_CALLBACK_MouseMoveEventHandler_* TEMP = _m_Dispatcher;
-				if (TEMP != null)
+				_CALLBACK_MouseMoveEventHandler_* dispatcher = _m_Dispatcher;
+				if (dispatcher != null)
 				{
-					TEMP_ = TEMP;
-					Module1.TearDownMouseMoveCallback(TEMP_);
-					Module1.delete((void*)TEMP_);
+					Module1.TearDownMouseMoveCallback(dispatcher);
+					Module1.delete((void*)dispatcher);
 				}
 				_m_Dispatcher = null;
 			}
@@ -490,13 +480,11 @@ namespace Ixvotix.VideoLab.Native
 			{
 				if (aDisposing)
 				{
-					_CALLBACK_MouseMoveEventHandler_* TEMP_;
-					_CALLBACK_MouseMoveEventHandler_* TEMP = _m_Dispatcher;
-					if (TEMP != null)
+					_CALLBACK_MouseMoveEventHandler_* dispatcher = _m_Dispatcher;
+					if (dispatcher != null)
 					{
-						TEMP_ = TEMP;
-						Module1.TearDownMouseMoveCallback(TEMP_);
-						Module1.delete((void*)TEMP_);
+						Module1.TearDownMouseMoveCallback(dispatcher);
+						Module1.delete((void*)dispatcher);
 						_m_Dispatcher = null;
 					}
 				}
@@ -533,13 +521,11 @@ namespace Ixvotix.VideoLab.Native
 				{
 					Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, 0, 0);
 				}
-				_CALLBACK_MouseEventHandler_* TEMP_;
-				_CALLBACK_MouseEventHandler_* TEMP = _m_Dispatcher;
-				if (TEMP != null)
+				_CALLBACK_MouseEventHandler_* dispatcher = _m_Dispatcher;
+				if (dispatcher != null)
 				{
-					TEMP_ = TEMP;
-					Module1.TearDownMouseCallback(TEMP_);
-					Module1.delete((void*)TEMP_);
+					Module1.TearDownMouseCallback(dispatcher);
+					Module1.delete((void*)dispatcher);
 				}
 				_m_Dispatcher = null;
 			}
@@ -547,13 +533,11 @@ namespace Ixvotix.VideoLab.Native
 			{
 				if (aDisposing)
 				{
-					_CALLBACK_MouseEventHandler_* TEMP_;
-					_CALLBACK_MouseEventHandler_* TEMP = _m_Dispatcher;
-					if (TEMP != null)
+					_CALLBACK_MouseEventHandler_* dispatcher = _m_Dispatcher;
+					if (dispatcher != null)
 					{
-						TEMP_ = TEMP;
-						Module1.TearDownMouseCallback(TEMP_);
-						Module1.delete((void*)TEMP_);
+						Module1.TearDownMouseCallback(dispatcher);
+						Module1.delete((void*)dispatcher);
 						_m_Dispatcher = null;
 					}
 				}
@@ -585,13 +569,11 @@ namespace Ixvotix.VideoLab.Native
 				{
 					Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, 0, 0);
 				}
-				_CALLBACK_EventHandler_* TEMP_;
-				_CALLBACK_EventHandler_* TEMP = _m_Dispatcher;
-				if (TEMP != null)
+				_CALLBACK_EventHandler_* dispatcher = _m_Dispatcher;
+				if (dispatcher != null)
 				{
-					TEMP_ = TEMP;
-					Module1.TearDownDisplayEventCallback(TEMP_);
-					Module1.delete((void*)TEMP_);
+					Module1.TearDownDisplayEventCallback(dispatcher);
+					Module1.delete((void*)dispatcher);
 				}
 				_m_Dispatcher = null;
 			}
@@ -599,13 +581,11 @@ namespace Ixvotix.VideoLab.Native
 			{
 				if (aDisposing)
 				{
-					_CALLBACK_EventHandler_* TEMP_;
-					_CALLBACK_EventHandler_* TEMP = _m_Dispatcher;
-					if (TEMP != null)
+					_CALLBACK_EventHandler_* dispatcher = _m_Dispatcher;
+					if (dispatcher != null)
 					{
-						TEMP_ = TEMP;
-						Module1.TearDownDisplayEventCallback(TEMP_);
-						Module1.delete((void*)TEMP_);
+						Module1.TearDownDisplayEventCallback(dispatcher);
+						Module1.delete((void*)dispatcher);
 						_m_Dispatcher = null;
 					}
 				}

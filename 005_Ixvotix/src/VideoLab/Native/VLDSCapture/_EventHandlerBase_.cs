@@ -29,9 +29,8 @@ public abstract class _EventHandlerBase_ : IDisposable
         _CALLBACK_EventHandler_* dispatcher = _m_Dispatcher;
         if(dispatcher != null)
         {
-            _CALLBACK_EventHandler_* callback = dispatcher;
-            Module1.DestroyCaptureEventCallback(callback, 0);
-            Module1.delete((void*)callback);
+            Module1.DestroyCaptureEventCallback(dispatcher, 0);
+            Module1.delete((void*)dispatcher);
         }
     }
     /// <summary>
@@ -49,9 +48,8 @@ public abstract class _EventHandlerBase_ : IDisposable
         {
             // The callback is destroyed before its memory is deleted; in the reverse order the
             // destroy call would touch freed memory.
-            _CALLBACK_EventHandler_* callback = p;
-            Module1.DestroyCaptureEventCallback(callback, 0);
-            Module1.delete((void*)callback);
+            Module1.DestroyCaptureEventCallback(p, 0);
+            Module1.delete((void*)p);
         }
         _m_Dispatcher = null;
     }
@@ -67,9 +65,8 @@ public abstract class _EventHandlerBase_ : IDisposable
             if (dispatcher != null)
             {
                 // Destroy before delete, as in ClearReff.
-                _CALLBACK_EventHandler_* callback = dispatcher;
-                Module1.DestroyCaptureEventCallback(callback, 0);
-                Module1.delete((void*)callback);
+                Module1.DestroyCaptureEventCallback(dispatcher, 0);
+                Module1.delete((void*)dispatcher);
                 _m_Dispatcher = null;
             }
         }
@@ -107,9 +104,8 @@ public abstract class _OnRawCaptionDataBase_ : IDisposable
         _CALLBACK_OnRawCaptionData_* dispatcher = _m_Dispatcher;
         if(dispatcher != null)
         {
-            _CALLBACK_OnRawCaptionData_* callback = dispatcher;
-            Module1.DestroyRawCaptionCallback(callback, 0);
-            Module1.delete((void*)callback);
+            Module1.DestroyRawCaptionCallback(dispatcher, 0);
+            Module1.delete((void*)dispatcher);
         }
     }
     /// <summary>
@@ -125,9 +121,8 @@ public abstract class _OnRawCaptionDataBase_ : IDisposable
         _CALLBACK_OnRawCaptionData_* p = _m_Dispatcher;
         if (p != null)
         {
-            _CALLBACK_OnRawCaptionData_* callback = p;
-            Module1.DestroyRawCaptionCallback(callback, 0);
-            Module1.delete((void*)callback);
+            Module1.DestroyRawCaptionCallback(p, 0);
+            Module1.delete((void*)p);
         }
         _m_Dispatcher = null;
     }
@@ -139,9 +134,8 @@ public abstract class _OnRawCaptionDataBase_ : IDisposable
             _CALLBACK_OnRawCaptionData_* dispatcher = _m_Dispatcher;
             if (dispatcher != null)
             {
-                _CALLBACK_OnRawCaptionData_* callback = dispatcher;
-                Module1.DestroyRawCaptionCallback(callback, 0);
-                Module1.delete((void*)callback);
+                Module1.DestroyRawCaptionCallback(dispatcher, 0);
+                Module1.delete((void*)dispatcher);
                 _m_Dispatcher = null;
             }
         }
