@@ -951,7 +951,7 @@ internal partial class Module1 {
     static internal void ResetMainProgressState() {
         mainProgressState = Progress.State.__uninitialized;
     }
-    static internal void ResetPoState() {
+    static internal void ResetAppDomainState() {
         appDomainState = Progress.State.__uninitialized;
     }
     static internal void ResetLockState() {
@@ -1050,9 +1050,9 @@ internal partial class Module1 {
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     static internal unsafe void InitializeNativeModule([In] LanguageSupport* pUnmanagedMemory)
     {
-        bool warningRecorded;
-        warningRecorded = false;
-        // The increment of qc and the setting of warningRecorded sit in a finally block inside a
+        bool countIncremented;
+        countIncremented = false;
+        // The increment of qc and the setting of countIncremented sit in a finally block inside a
         // constrained region. That way a thread abort cannot land between the two. If it could,
         // the failure path might undo a count that was never taken, or leave a count that was
         // taken.
@@ -1063,7 +1063,7 @@ internal partial class Module1 {
             try {}
             finally {
                 Interlocked.Increment(ref qc);
-                warningRecorded = true;
+                countIncremented = true;
             }
             apb(pUnmanagedMemory);
         }
@@ -1071,14 +1071,14 @@ internal partial class Module1 {
             // HandleCallbackFailure decrements qc, so it must run only when the increment above
             // really happened. Calling it otherwise would push qc below the true count of loaded
             // modules.
-            if (warningRecorded)
+            if (countIncremented)
                 HandleCallbackFailure(pUnmanagedMemory, ex);
             // The message read here is whatever the most recent SetHandleCellMessage stored. apb
             // may have replaced the default text set above.
             bca(GetHandleCellMessage((CookieCell*)pUnmanagedMemory), ex);
         }
         catch {
-            if (warningRecorded)
+            if (countIncremented)
                 HandleCallbackFailure(pUnmanagedMemory, null);
             bca(GetHandleCellMessage((CookieCell*)pUnmanagedMemory), (Exception)null);
         }
@@ -1261,9 +1261,9 @@ internal partial class Module1 {
     }
     /// <summary>
     /// Layout is the same as the stop callback: delegate at offset 0, sender at offset 4.
-    /// SampleRate is passed through unchanged in the event arguments.
+    /// FrameRate is passed through unchanged in the event arguments.
     /// </summary>
-    static internal unsafe void InvokeStartEvent([In] Native.SLGenericFilter._CALLBACK_StartEvent_* pUnmanagedMemory, int Sender, float SampleRate) {
+    static internal unsafe void InvokeStartEvent([In] Native.SLGenericFilter._CALLBACK_StartEvent_* pUnmanagedMemory, int Sender, float FrameRate) {
         IntPtr ptr;
         object target;
         IntPtr ptr2;
@@ -1274,7 +1274,7 @@ internal partial class Module1 {
         target = gCHandle4.Target;
         ptr2 = new IntPtr(*(int*)pUnmanagedMemory);
         gCHandle3 = (GCHandle)ptr2;
-        ((VideoStartEvent)gCHandle3.Target)(target, new VideoStartEventArgs(SampleRate));
+        ((VideoStartEvent)gCHandle3.Target)(target, new VideoStartEventArgs(FrameRate));
     }
     /// <summary>
     /// Same convention as the other destroy methods: always tear down, and free the memory only

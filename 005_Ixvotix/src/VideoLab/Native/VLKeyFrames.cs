@@ -80,15 +80,15 @@ public class TVLDSVideoCompression
 {
 	[DllImport( "VideoLabBasicW.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi, SetLastError = true)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	private static extern bool VL_TVLDSVideoCompression_GetCompressorList( int /* TVLDSVideoCompressionPtr* */ Instance, int /* TStrings* */ ADevicesList );
+	private static extern bool VL_TVLDSVideoCompression_GetCompressorList( int /* TVLDSVideoCompressionPtr* */ Instance, int /* TStrings* */ ACompressorList );
 
 	/// <summary>
 	/// U1 marshals the bool as a single byte, matching the native return type.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool GetCompressorList( int Instance, int ADevicesList )
+	public static bool GetCompressorList( int Instance, int ACompressorList )
 	{
-		return VL_TVLDSVideoCompression_GetCompressorList( Instance, ADevicesList );
+		return VL_TVLDSVideoCompression_GetCompressorList( Instance, ACompressorList );
 	}
 }
 

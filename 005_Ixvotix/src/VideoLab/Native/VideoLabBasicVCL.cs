@@ -415,9 +415,9 @@ namespace Ixvotix.VideoLab.Native
 		public static unsafe void FromBuffer(int Instance, byte *APtr, int AScanlineStep) { Module1.VLBitmap_FromBuffer(Instance, APtr, AScanlineStep); }
 		/// <summary>
 		/// Forces the buffer to RGB24 before reading, because the scanline step assumes 3 bytes per
-		/// pixel. For an InternalByteWidth of 640, the step is 640 * 3 = 1920 bytes.
+		/// pixel. For an AWidth of 640, the step is 640 * 3 = 1920 bytes.
 		/// </summary>
-		public static unsafe void FromBuffer(int Instance, VideoBuffer ABuffer, uint InternalByteWidth) { ABuffer.SetFormat(VideoFormat.RGB24); Module1.VLBitmap_FromBuffer(Instance, ABuffer.Read(), (int)InternalByteWidth * 3); }
+		public static unsafe void FromBuffer(int Instance, VideoBuffer ABuffer, uint AWidth) { ABuffer.SetFormat(VideoFormat.RGB24); Module1.VLBitmap_FromBuffer(Instance, ABuffer.Read(), (int)AWidth * 3); }
 		/// <summary>
 		/// The caller owns APtr; it must be large enough for every row at AScanlineStep bytes
 		/// apart.
@@ -425,10 +425,10 @@ namespace Ixvotix.VideoLab.Native
 		public static unsafe void ToBuffer(int Instance, byte *APtr, int AScanlineStep) { Module1.VLBitmap_ToBuffer(Instance, APtr, AScanlineStep); }
 		/// <summary>
 		/// Forces the buffer to RGB24 before taking the write pointer, so the native copy and the
-		/// buffer agree on 3 bytes per pixel. For an InternalByteWidth of 640, the step is 1920
+		/// buffer agree on 3 bytes per pixel. For an AWidth of 640, the step is 1920
 		/// bytes.
 		/// </summary>
-		public static unsafe void ToBuffer(int Instance, VideoBuffer ABuffer, uint InternalByteWidth) { ABuffer.SetFormat(VideoFormat.RGB24); Module1.VLBitmap_ToBuffer(Instance, ABuffer.Write(), (int)InternalByteWidth * 3); }
+		public static unsafe void ToBuffer(int Instance, VideoBuffer ABuffer, uint AWidth) { ABuffer.SetFormat(VideoFormat.RGB24); Module1.VLBitmap_ToBuffer(Instance, ABuffer.Write(), (int)AWidth * 3); }
 		/// <summary>
 		/// Returns a native device-context pointer owned by the bitmap.
 		/// </summary>

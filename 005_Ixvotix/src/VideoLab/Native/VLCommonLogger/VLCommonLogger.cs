@@ -84,9 +84,9 @@ public abstract unsafe class _LoggerProgressEventBase_ : System.IDisposable
 	/// <summary>
 	/// The dispatcher is released only on explicit disposal; with false, nothing is freed.
 	/// </summary>
-	protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool c )
+	protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing )
 	{
-		if( c )
+		if( disposing )
 		{
 			DeleteDispatcher();
 			_m_Dispatcher = null;

@@ -57,9 +57,9 @@ public abstract class _EventHandlerBase_ : IDisposable
     /// <summary>
     /// Only a true argument releases the native dispatcher; false releases nothing here.
     /// </summary>
-    protected virtual unsafe void Dispose( [MarshalAs(UnmanagedType.U1)] Boolean aBoolean )
+    protected virtual unsafe void Dispose( [MarshalAs(UnmanagedType.U1)] Boolean disposing )
     {
-        if ( aBoolean != false)
+        if ( disposing != false)
         {
             _CALLBACK_EventHandler_* dispatcher = _m_Dispatcher;
             if (dispatcher != null)
@@ -127,9 +127,9 @@ public abstract class _OnRawCaptionDataBase_ : IDisposable
         _m_Dispatcher = null;
     }
 
-    protected virtual unsafe void Dispose( [MarshalAs(UnmanagedType.U1)] Boolean aBoolean )
+    protected virtual unsafe void Dispose( [MarshalAs(UnmanagedType.U1)] Boolean disposing )
     {
-        if ( aBoolean != false)
+        if ( disposing != false)
         {
             _CALLBACK_OnRawCaptionData_* dispatcher = _m_Dispatcher;
             if (dispatcher != null)
