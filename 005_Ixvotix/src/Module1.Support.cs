@@ -36,14 +36,14 @@ internal partial class Module1
 	internal static unsafe void TearDownProgressEventCallback( Native.VLAVIPlayer._CALLBACK_ProgressEvent_* p ) { FreeAviProgressSlot( (AviProgressSlot*)p ); }
 	internal static unsafe void TearDownAviEventCallback( Native.VLAVIPlayer._CALLBACK_EventHandler_* p ) { FreeAviEventSlot( (AviEventSlot*)p ); }
 	internal static unsafe void TearDownAviCaptionCallback( Native.VLAVIPlayer._CALLBACK_AVITextCaption_* p ) { FreeAviCaptionSlot( (AviCaptionSlot*)p ); }
-	internal static unsafe void TearDownCaptureEventCallback( Native.VLDSCapture._CALLBACK_EventHandler_* p ) { FreeCaptureEventSlot( (GcHandleValueA*)p ); }
-	internal static unsafe void TearDownRawCaptionCallback( Native.VLDSCapture._CALLBACK_OnRawCaptionData_* p ) { FreeRawCaptionSlot( (GcHandleValueB*)p ); }
-	internal static unsafe void TearDownPlayerProgressCallback( Native.VLDSVideoPlayer._CALLBACK_ProgressEvent_* p ) { FreePlayerProgressSlot( (GcHandleValueC*)p ); }
-	internal static unsafe void TearDownPlayerEventCallback( Native.VLDSVideoPlayer._CALLBACK_EventHandler_* p ) { FreePlayerEventSlot( (GcHandleValueD*)p ); }
-	internal static unsafe void TearDownMouseMoveCallback( Native.VLCommonDisplay._CALLBACK_MouseMoveEventHandler_* p ) { FreeMouseMoveSlot( (GcHandleValueE*)p ); }
-	internal static unsafe void TearDownMouseCallback( Native.VLCommonDisplay._CALLBACK_MouseEventHandler_* p ) { FreeMouseSlot( (GcHandleValueF*)p ); }
-	internal static unsafe void TearDownDisplayEventCallback( Native.VLCommonDisplay._CALLBACK_EventHandler_* p ) { FreeDisplayEventSlot( (GcHandleCell2*)p ); }
-	internal static unsafe void TearDownLoggerProgressCallback( Native.VLCommonLogger._CALLBACK_LoggerProgressEvent_* p ) { FreeLoggerProgressSlot( (GcHandleBox2*)p ); }
+	internal static unsafe void TearDownCaptureEventCallback( Native.VLDSCapture._CALLBACK_EventHandler_* p ) { FreeCaptureEventSlot( (CaptureEventSlot*)p ); }
+	internal static unsafe void TearDownRawCaptionCallback( Native.VLDSCapture._CALLBACK_OnRawCaptionData_* p ) { FreeRawCaptionSlot( (RawCaptionSlot*)p ); }
+	internal static unsafe void TearDownPlayerProgressCallback( Native.VLDSVideoPlayer._CALLBACK_ProgressEvent_* p ) { FreePlayerProgressSlot( (PlayerProgressSlot*)p ); }
+	internal static unsafe void TearDownPlayerEventCallback( Native.VLDSVideoPlayer._CALLBACK_EventHandler_* p ) { FreePlayerEventSlot( (PlayerEventSlot*)p ); }
+	internal static unsafe void TearDownMouseMoveCallback( Native.VLCommonDisplay._CALLBACK_MouseMoveEventHandler_* p ) { FreeMouseMoveSlot( (MouseMoveSlot*)p ); }
+	internal static unsafe void TearDownMouseCallback( Native.VLCommonDisplay._CALLBACK_MouseEventHandler_* p ) { FreeMouseSlot( (MouseSlot*)p ); }
+	internal static unsafe void TearDownDisplayEventCallback( Native.VLCommonDisplay._CALLBACK_EventHandler_* p ) { FreeDisplayEventSlot( (DisplayEventSlot*)p ); }
+	internal static unsafe void TearDownLoggerProgressCallback( Native.VLCommonLogger._CALLBACK_LoggerProgressEvent_* p ) { FreeLoggerProgressSlot( (LoggerProgressSlot*)p ); }
 }
 
 /// <summary>

@@ -1808,13 +1808,13 @@ internal partial class Module1 {
     /// Keeps the capture event base object alive for InvokeCaptureEvent until FreeCaptureEventSlot
     /// runs.
     /// </summary>
-    static internal unsafe GcHandleValueA* CreateCaptureEventSlot(GcHandleValueA* AnInstance, Native.VLDSCapture._EventHandlerBase_ AValue) {
+    static internal unsafe CaptureEventSlot* CreateCaptureEventSlot(CaptureEventSlot* AnInstance, Native.VLDSCapture._EventHandlerBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleValueA* CreateCaptureEventSlot(GcHandleValueA* AnInstance, [In] GcHandleValueA* source) {
+    static internal unsafe CaptureEventSlot* CreateCaptureEventSlot(CaptureEventSlot* AnInstance, [In] CaptureEventSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -1823,13 +1823,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreeCaptureEventSlot([In] GcHandleValueA* pUnmanagedMemory) {
+    static internal unsafe void FreeCaptureEventSlot([In] CaptureEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLDSCapture._EventHandlerBase_ GetCaptureEvent([In] GcHandleValueA* pUnmanagedMemory) {
+    static internal unsafe Native.VLDSCapture._EventHandlerBase_ GetCaptureEvent([In] CaptureEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLDSCapture._EventHandlerBase_)gCHandle.Target;
@@ -1838,13 +1838,13 @@ internal partial class Module1 {
     /// Keeps the raw caption base object alive for InvokeRawCaptionEvent until FreeRawCaptionSlot
     /// runs.
     /// </summary>
-    static internal unsafe GcHandleValueB* CreateRawCaptionSlot(GcHandleValueB* AnInstance, Native.VLDSCapture._OnRawCaptionDataBase_ AValue) {
+    static internal unsafe RawCaptionSlot* CreateRawCaptionSlot(RawCaptionSlot* AnInstance, Native.VLDSCapture._OnRawCaptionDataBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleValueB* CreateRawCaptionSlot(GcHandleValueB* AnInstance, [In] GcHandleValueB* source) {
+    static internal unsafe RawCaptionSlot* CreateRawCaptionSlot(RawCaptionSlot* AnInstance, [In] RawCaptionSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -1853,13 +1853,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreeRawCaptionSlot([In] GcHandleValueB* pUnmanagedMemory) {
+    static internal unsafe void FreeRawCaptionSlot([In] RawCaptionSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLDSCapture._OnRawCaptionDataBase_ GetRawCaptionData([In] GcHandleValueB* pUnmanagedMemory) {
+    static internal unsafe Native.VLDSCapture._OnRawCaptionDataBase_ GetRawCaptionData([In] RawCaptionSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLDSCapture._OnRawCaptionDataBase_)gCHandle.Target;
@@ -1893,13 +1893,13 @@ internal partial class Module1 {
     /// Keeps the player progress base object alive for InvokePlayerProgressEvent until
     /// FreePlayerProgressSlot runs.
     /// </summary>
-    static internal unsafe GcHandleValueC* CreatePlayerProgressSlot(GcHandleValueC* AnInstance, Native.VLDSVideoPlayer._ProgressEventBase_ AValue) {
+    static internal unsafe PlayerProgressSlot* CreatePlayerProgressSlot(PlayerProgressSlot* AnInstance, Native.VLDSVideoPlayer._ProgressEventBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleValueC* CreatePlayerProgressSlot(GcHandleValueC* AnInstance, [In] GcHandleValueC* source) {
+    static internal unsafe PlayerProgressSlot* CreatePlayerProgressSlot(PlayerProgressSlot* AnInstance, [In] PlayerProgressSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -1908,13 +1908,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreePlayerProgressSlot([In] GcHandleValueC* pUnmanagedMemory) {
+    static internal unsafe void FreePlayerProgressSlot([In] PlayerProgressSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLDSVideoPlayer._ProgressEventBase_ GetPlayerProgressEvent([In] GcHandleValueC* pUnmanagedMemory) {
+    static internal unsafe Native.VLDSVideoPlayer._ProgressEventBase_ GetPlayerProgressEvent([In] PlayerProgressSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLDSVideoPlayer._ProgressEventBase_)gCHandle.Target;
@@ -1923,13 +1923,13 @@ internal partial class Module1 {
     /// Keeps the player event base object alive for InvokePlayerEvent until FreePlayerEventSlot
     /// runs.
     /// </summary>
-    static internal unsafe GcHandleValueD* CreatePlayerEventSlot(GcHandleValueD* AnInstance, Native.VLDSVideoPlayer._EventHandlerBase_ AValue) {
+    static internal unsafe PlayerEventSlot* CreatePlayerEventSlot(PlayerEventSlot* AnInstance, Native.VLDSVideoPlayer._EventHandlerBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleValueD* CreatePlayerEventSlot(GcHandleValueD* AnInstance, [In] GcHandleValueD* source) {
+    static internal unsafe PlayerEventSlot* CreatePlayerEventSlot(PlayerEventSlot* AnInstance, [In] PlayerEventSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -1938,13 +1938,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreePlayerEventSlot([In] GcHandleValueD* pUnmanagedMemory) {
+    static internal unsafe void FreePlayerEventSlot([In] PlayerEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLDSVideoPlayer._EventHandlerBase_ GetPlayerEvent([In] GcHandleValueD* pUnmanagedMemory) {
+    static internal unsafe Native.VLDSVideoPlayer._EventHandlerBase_ GetPlayerEvent([In] PlayerEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLDSVideoPlayer._EventHandlerBase_)gCHandle.Target;
@@ -1993,13 +1993,13 @@ internal partial class Module1 {
     /// Keeps the mouse-move base object alive for InvokeMouseMoveEvent until FreeMouseMoveSlot
     /// runs.
     /// </summary>
-    static internal unsafe GcHandleValueE* CreateMouseMoveSlot(GcHandleValueE* AnInstance, Native.VLCommonDisplay._MouseMoveEventHandlerBase_ AValue) {
+    static internal unsafe MouseMoveSlot* CreateMouseMoveSlot(MouseMoveSlot* AnInstance, Native.VLCommonDisplay._MouseMoveEventHandlerBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleValueE* CreateMouseMoveSlot(GcHandleValueE* AnInstance, [In] GcHandleValueE* source) {
+    static internal unsafe MouseMoveSlot* CreateMouseMoveSlot(MouseMoveSlot* AnInstance, [In] MouseMoveSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -2008,13 +2008,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreeMouseMoveSlot([In] GcHandleValueE* pUnmanagedMemory) {
+    static internal unsafe void FreeMouseMoveSlot([In] MouseMoveSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLCommonDisplay._MouseMoveEventHandlerBase_ GetMouseMoveEvent([In] GcHandleValueE* pUnmanagedMemory) {
+    static internal unsafe Native.VLCommonDisplay._MouseMoveEventHandlerBase_ GetMouseMoveEvent([In] MouseMoveSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLCommonDisplay._MouseMoveEventHandlerBase_)gCHandle.Target;
@@ -2022,13 +2022,13 @@ internal partial class Module1 {
     /// <summary>
     /// Keeps the mouse base object alive for InvokeMouseEvent until FreeMouseSlot runs.
     /// </summary>
-    static internal unsafe GcHandleValueF* CreateMouseSlot(GcHandleValueF* AnInstance, Native.VLCommonDisplay._MouseEventHandlerBase_ AValue) {
+    static internal unsafe MouseSlot* CreateMouseSlot(MouseSlot* AnInstance, Native.VLCommonDisplay._MouseEventHandlerBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleValueF* CreateMouseSlot(GcHandleValueF* AnInstance, [In] GcHandleValueF* source) {
+    static internal unsafe MouseSlot* CreateMouseSlot(MouseSlot* AnInstance, [In] MouseSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -2037,13 +2037,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreeMouseSlot([In] GcHandleValueF* pUnmanagedMemory) {
+    static internal unsafe void FreeMouseSlot([In] MouseSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLCommonDisplay._MouseEventHandlerBase_ GetMouseEvent([In] GcHandleValueF* pUnmanagedMemory) {
+    static internal unsafe Native.VLCommonDisplay._MouseEventHandlerBase_ GetMouseEvent([In] MouseSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLCommonDisplay._MouseEventHandlerBase_)gCHandle.Target;
@@ -2052,13 +2052,13 @@ internal partial class Module1 {
     /// Keeps the display event base object alive for InvokeDisplayEvent until FreeDisplayEventSlot
     /// runs.
     /// </summary>
-    static internal unsafe GcHandleCell2* CreateDisplayEventSlot(GcHandleCell2* AnInstance, Native.VLCommonDisplay._EventHandlerBase_ AValue) {
+    static internal unsafe DisplayEventSlot* CreateDisplayEventSlot(DisplayEventSlot* AnInstance, Native.VLCommonDisplay._EventHandlerBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleCell2* CreateDisplayEventSlot(GcHandleCell2* AnInstance, [In] GcHandleCell2* source) {
+    static internal unsafe DisplayEventSlot* CreateDisplayEventSlot(DisplayEventSlot* AnInstance, [In] DisplayEventSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -2067,13 +2067,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreeDisplayEventSlot([In] GcHandleCell2* pUnmanagedMemory) {
+    static internal unsafe void FreeDisplayEventSlot([In] DisplayEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLCommonDisplay._EventHandlerBase_ GetDisplayEvent([In] GcHandleCell2* pUnmanagedMemory) {
+    static internal unsafe Native.VLCommonDisplay._EventHandlerBase_ GetDisplayEvent([In] DisplayEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLCommonDisplay._EventHandlerBase_)gCHandle.Target;
@@ -2096,13 +2096,13 @@ internal partial class Module1 {
     /// Keeps the logger progress base object alive for InvokeLoggerProgressEvent until
     /// FreeLoggerProgressSlot runs.
     /// </summary>
-    static internal unsafe GcHandleBox2* CreateLoggerProgressSlot(GcHandleBox2* AnInstance, Native.VLCommonLogger._LoggerProgressEventBase_ AValue) {
+    static internal unsafe LoggerProgressSlot* CreateLoggerProgressSlot(LoggerProgressSlot* AnInstance, Native.VLCommonLogger._LoggerProgressEventBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleBox2* CreateLoggerProgressSlot(GcHandleBox2* AnInstance, [In] GcHandleBox2* source) {
+    static internal unsafe LoggerProgressSlot* CreateLoggerProgressSlot(LoggerProgressSlot* AnInstance, [In] LoggerProgressSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -2111,13 +2111,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreeLoggerProgressSlot([In] GcHandleBox2* pUnmanagedMemory) {
+    static internal unsafe void FreeLoggerProgressSlot([In] LoggerProgressSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLCommonLogger._LoggerProgressEventBase_ GetLoggerProgressEvent([In] GcHandleBox2* pUnmanagedMemory) {
+    static internal unsafe Native.VLCommonLogger._LoggerProgressEventBase_ GetLoggerProgressEvent([In] LoggerProgressSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLCommonLogger._LoggerProgressEventBase_)gCHandle.Target;

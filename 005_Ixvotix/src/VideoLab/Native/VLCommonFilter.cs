@@ -6,10 +6,10 @@ using System.Runtime.InteropServices;
 /// reference; the int casts assume a 32-bit process.
 /// </summary>
 [ StructLayout( LayoutKind.Sequential, Size = 4 ) ]
-internal struct GcHandleCell2
+internal struct DisplayEventSlot
 {
 	// Methods
-	public static unsafe void CopyHandle( GcHandleCell2* Param0, GcHandleCell2* Param1 )
+	public static unsafe void CopyHandle( DisplayEventSlot* Param0, DisplayEventSlot* Param1 )
 	{
 		IntPtr target;
 		// Param1 must hold a live handle; a zero value makes the GCHandle cast throw.
@@ -21,7 +21,7 @@ internal struct GcHandleCell2
 		*(int*) Param0 = (int) target.ToPointer();
 	}
 
-	public static unsafe void FreeHandle( GcHandleCell2* Param0 )
+	public static unsafe void FreeHandle( DisplayEventSlot* Param0 )
 	{
 		// Freeing a cell twice or freeing a zeroed cell throws, because the cast needs a live
 		// handle.

@@ -128,14 +128,14 @@ namespace Ixvotix.VideoLab.Native
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct GcHandleValueA
+internal struct CaptureEventSlot
 {
 	/// <summary>
 	/// Allocates a second GCHandle to the same object instead of copying the handle value, so the
 	/// source and target slots each own their own handle and each must be released on its own. Only
 	/// the low 32 bits fit in the 4-byte slot.
 	/// </summary>
-	public static unsafe void CopyHandle(GcHandleValueA* target, GcHandleValueA* source)
+	public static unsafe void CopyHandle(CaptureEventSlot* target, CaptureEventSlot* source)
 	{
 		// The slot holds the handle as an int; it is widened back to IntPtr before it is resolved.
 		GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)source));
@@ -147,7 +147,7 @@ internal struct GcHandleValueA
 	/// handle. Calling this on a slot that is already zero, or releasing the same handle twice, is
 	/// not allowed by GCHandle.
 	/// </summary>
-	public static unsafe void ReleaseHandle(GcHandleValueA* target)
+	public static unsafe void ReleaseHandle(CaptureEventSlot* target)
 	{
 		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)target));
 		handle.Free();
@@ -156,15 +156,15 @@ internal struct GcHandleValueA
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct GcHandleValueB
+internal struct RawCaptionSlot
 {
-	public static unsafe void CopyHandle(GcHandleValueB* target, GcHandleValueB* source)
+	public static unsafe void CopyHandle(RawCaptionSlot* target, RawCaptionSlot* source)
 	{
 		GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)source));
 		IntPtr copy = GCHandle.ToIntPtr(GCHandle.Alloc(sourceHandle.Target));
 		*(int*)target = (int)copy;
 	}
-	public static unsafe void ReleaseHandle(GcHandleValueB* target)
+	public static unsafe void ReleaseHandle(RawCaptionSlot* target)
 	{
 		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)target));
 		handle.Free();
@@ -306,7 +306,7 @@ namespace Ixvotix.VideoLab.Native
 			{
 				ClearReff(0, aEventName);
 				_m_Dispatcher = (_CALLBACK_EventHandler_*)Module1.@new(4);
-				Module1.CreatePlayerEventSlot((GcHandleValueD*)_m_Dispatcher, this);
+				Module1.CreatePlayerEventSlot((PlayerEventSlot*)_m_Dispatcher, this);
 				if (aHandle != 0)
 					Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, s_Code, (int)_m_Dispatcher);
 			}
@@ -353,15 +353,15 @@ namespace Ixvotix.VideoLab.Native
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct GcHandleValueC
+internal struct PlayerProgressSlot
 {
-	public static unsafe void CopyHandle(GcHandleValueC* target, GcHandleValueC* source)
+	public static unsafe void CopyHandle(PlayerProgressSlot* target, PlayerProgressSlot* source)
 	{
 		GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)source));
 		IntPtr copy = GCHandle.ToIntPtr(GCHandle.Alloc(sourceHandle.Target));
 		*(int*)target = (int)copy;
 	}
-	public static unsafe void ReleaseHandle(GcHandleValueC* target)
+	public static unsafe void ReleaseHandle(PlayerProgressSlot* target)
 	{
 		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)target));
 		handle.Free();
@@ -370,15 +370,15 @@ internal struct GcHandleValueC
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct GcHandleValueD
+internal struct PlayerEventSlot
 {
-	public static unsafe void CopyHandle(GcHandleValueD* target, GcHandleValueD* source)
+	public static unsafe void CopyHandle(PlayerEventSlot* target, PlayerEventSlot* source)
 	{
 		GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)source));
 		IntPtr copy = GCHandle.ToIntPtr(GCHandle.Alloc(sourceHandle.Target));
 		*(int*)target = (int)copy;
 	}
-	public static unsafe void ReleaseHandle(GcHandleValueD* target)
+	public static unsafe void ReleaseHandle(PlayerEventSlot* target)
 	{
 		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)target));
 		handle.Free();
@@ -615,15 +615,15 @@ namespace Ixvotix.VideoLab.Native
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct GcHandleValueE
+internal struct MouseMoveSlot
 {
-	public static unsafe void CopyHandle(GcHandleValueE* target, GcHandleValueE* source)
+	public static unsafe void CopyHandle(MouseMoveSlot* target, MouseMoveSlot* source)
 	{
 		GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)source));
 		IntPtr copy = GCHandle.ToIntPtr(GCHandle.Alloc(sourceHandle.Target));
 		*(int*)target = (int)copy;
 	}
-	public static unsafe void ReleaseHandle(GcHandleValueE* target)
+	public static unsafe void ReleaseHandle(MouseMoveSlot* target)
 	{
 		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)target));
 		handle.Free();
@@ -632,15 +632,15 @@ internal struct GcHandleValueE
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct GcHandleValueF
+internal struct MouseSlot
 {
-	public static unsafe void CopyHandle(GcHandleValueF* target, GcHandleValueF* source)
+	public static unsafe void CopyHandle(MouseSlot* target, MouseSlot* source)
 	{
 		GCHandle sourceHandle = GCHandle.FromIntPtr(new IntPtr(*(int*)source));
 		IntPtr copy = GCHandle.ToIntPtr(GCHandle.Alloc(sourceHandle.Target));
 		*(int*)target = (int)copy;
 	}
-	public static unsafe void ReleaseHandle(GcHandleValueF* target)
+	public static unsafe void ReleaseHandle(MouseSlot* target)
 	{
 		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)target));
 		handle.Free();

@@ -2,14 +2,14 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Same layout and handle rules as GcHandleCell2: 32-bit cell, a copy allocates a new handle, and a
+/// Same layout and handle rules as DisplayEventSlot: 32-bit cell, a copy allocates a new handle, and a
 /// free zeroes the cell.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size=4)]
-internal struct GcHandleBox2
+internal struct LoggerProgressSlot
 {
 	// Methods
-	public static unsafe void CopyHandle( GcHandleBox2* Param0, GcHandleBox2* Param1 )
+	public static unsafe void CopyHandle( LoggerProgressSlot* Param0, LoggerProgressSlot* Param1 )
 	{
 		IntPtr target;
 		IntPtr ptr = new IntPtr( *(int*) Param1 );
@@ -19,7 +19,7 @@ internal struct GcHandleBox2
 		*(int*) Param0 = (int) target.ToPointer();
 	}
 
-	public static unsafe void FreeHandle( GcHandleBox2* Param0 )
+	public static unsafe void FreeHandle( LoggerProgressSlot* Param0 )
 	{
 		IntPtr ptr = new IntPtr( *(int*) Param0 );
 		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle ) ptr;
