@@ -291,290 +291,290 @@ internal partial class Module1 {
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bcy(int p0);
+    public static extern void VLAVIPlayer_Pump(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bcz(int p0);
+    public static extern void VLAVIPlayer_Pause(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bda(int p0);
+    public static extern void VLAVIPlayer_Resume(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bdb(int p0);
+    public static extern void VLAVIPlayer_Start(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bdc(int p0);
+    public static extern void VLAVIPlayer_Stop(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern long bdd(int p0);
+    public static extern long VLAVIPlayer_GetDurationTime(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern long bde(int p0);
+    public static extern long VLAVIPlayer_GetIntCurrentTime(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bdf(int p0, long p1);
+    public static extern void VLAVIPlayer_SetCurrentTime(int p0, long p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern uint bdg(int p0);
+    public static extern uint VLAVIPlayer_GetFramesCount(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bdh(int p0, uint p1);
+    public static extern void VLAVIPlayer_SetCurrentFrame(int p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern uint bdi(int p0);
+    public static extern uint VLAVIPlayer_GetCurrentFrame(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bdj(int p0);
+    public static extern void VLCapture_ShowVideoSourceDialog(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bdk(int p0);
+    public static extern void VLCapture_ShowVideoFormatDialog(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bdl(int p0);
+    public static extern void VLCapture_Open(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bdm(int p0);
+    public static extern void VLCapture_Close(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bdn(int p0);
+    public static extern void VLCapture_Start(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bdo(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool bdp(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void bdq(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void bdr(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+    public static extern void VLCapture_Stop(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool bds(int p0);
+    public static extern bool VLCapture_GetEnabled(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int bdt(int p0);
+    public static extern void VLCapture_SetEnabled(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int bdu(int p0, int p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bdv(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void bdw(int p0, int p1);
+    public static extern void VLCapture_SetConnected(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool bdx(int p0);
+    public static extern bool VLCapture_GetVC_Connected(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int bdy(int p0);
+    public static extern int VLVideoModes_GetCount(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int bdz(int p0);
+    public static extern int VLVideoModes_GetItem(int p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int bea(int p0);
+    public static extern int VLDSIntegerAdjustmentProperty_GetValue(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int beb(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool bec(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void bed(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bee(int p0, int p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void bef(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int beg(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void beh(int p0, int p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bei(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void bej(int p0, int p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bek(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void bel(int p0, int p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bem(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void ben(int p0, int p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int beo(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void bep(int p0, int p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int beq(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int ber(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bes(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bet(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int beu(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bev(int p0);
+    public static extern void VLDSIntegerAdjustmentProperty_SetValue(int p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool bew(int p0);
+    public static extern bool VLDSIntegerAdjustmentProperty_GetRangesSupported(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSIntegerAdjustmentProperty_GetDefault(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSIntegerAdjustmentProperty_GetDelta(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSIntegerAdjustmentProperty_GetMax(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSIntegerAdjustmentProperty_GetMin(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool bex(int p0, int p1);
+    public static extern bool VLDSBooleanAdjustmentProperty_GetValue(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bey(int p0);
+    public static extern void VLDSBooleanAdjustmentProperty_SetValue(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bez(int p0);
+    public static extern int VLDSTVTuner_AutoTuneChannel(int p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bfa(int p0);
+    public static extern void VLDSTVTuner_StoreAutoTune(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bfb(int p0);
+    public static extern int VLDSTVTuner_GetInputIndex(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void VLDSTVTuner_SetInputIndex(int p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSTVTuner_GetTuningSpace(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void VLDSTVTuner_SetTuningSpace(int p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSTVTuner_GetCountryCode(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void VLDSTVTuner_SetCountryCode(int p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSTVTuner_GetChannel(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void VLDSTVTuner_SetChannel(int p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSTVTuner_GetFormat(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void VLDSTVTuner_SetFormat(int p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSTVTuner_GetInputCount(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSTVTuner_GetSignal(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSTVTuner_GetChannelMax(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSTVTuner_GetChannelMin(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSTVTuner_GetAudioFrequency(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSTVTuner_GetVideoFrequency(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool bfc(int p0, int p1);
+    public static extern bool VLDSTVTuner_GetAvailable(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool bfd(int p0, int p1);
+    public static extern bool DSVLAudioCaptureDevice_GetDeviceList(int p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void VLDSCapture_Open(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void VLDSCapture_Close(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void VLDSCapture_Start(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void VLDSCapture_Stop(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool bfe(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void bff(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void bfg(int p0, int p1);
+    public static extern bool VLDSCapture_ShowVideoDialog(int p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool bfh(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void bfi(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bfj(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bfk(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bfl(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bfm(int p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bfn(int p0);
+    public static extern bool VLDSCapture_ShowAudioDialog(int p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool bfo(int p0);
+    public static extern bool VLDSCapture_GetEnabled(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void VLDSCapture_SetEnabled(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void VLDSCapture_SetDigitalVideo(int p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static extern bool VLDSCapture_GetCCAvailable(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void VLDSCapture_SetConnected(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSCapture_GetVC_DigitalVideo(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSCapture_GetVC_VideoModes(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSCapture_GetVC_CrossbarDialogs(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSCapture_GetVC_AudioSources(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLDSCapture_GetVC_VideoSources(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static extern bool VLDSCapture_GetVC_Connected(int p0);
 
     [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -598,84 +598,84 @@ internal partial class Module1 {
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bft(int p0);
+    public static extern void VLDSImageDisplay_Clear(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bfu(int p0, int p1, int p2, int p3);
+    public static extern void VLDSImageDisplay_Start(int p0, int p1, int p2, int p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bfv(int p0);
+    public static extern void VLDSVideoPlayer_Pause(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bfw(int p0);
+    public static extern void VLDSVideoPlayer_Resume(int p0);
 
     [SuppressUnmanagedCodeSecurity]
-    public static void bfx(int p0) => ((Vcl.Engine.TVLDSVideoPlayer)Vcl.Native.NativeObject.FromHandle(p0))?.Start();
+    public static void VLDSVideoPlayer_Start(int p0) => ((Vcl.Engine.TVLDSVideoPlayer)Vcl.Native.NativeObject.FromHandle(p0))?.Start();
 
     [SuppressUnmanagedCodeSecurity]
-    public static void bfy(int p0) => ((Vcl.Engine.TVLDSVideoPlayer)Vcl.Native.NativeObject.FromHandle(p0))?.Stop();
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void bfz(int p0, uint p1);
+    public static void VLDSVideoPlayer_Stop(int p0) => ((Vcl.Engine.TVLDSVideoPlayer)Vcl.Native.NativeObject.FromHandle(p0))?.Stop();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bga(int p0);
+    public static extern void VLDSVideoPlayer_FrameStep(int p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bgb(int p0);
+    public static extern void VLDSVideoPlayer_Open(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern uint bgc(int p0);
+    public static extern void VLDSVideoPlayer_Pump(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern uint bgd(int p0);
+    public static extern uint VLDSVideoPlayer_GetCanFrameStep(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern uint bge(int p0);
+    public static extern uint VLDSVideoPlayer_GetAudioCodec(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern long bgf(int p0);
+    public static extern uint VLDSVideoPlayer_GetVideoCodec(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern long bgg(int p0);
+    public static extern long VLDSVideoPlayer_GetDurationTime(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bgh(int p0, long p1);
+    public static extern long VLDSVideoPlayer_GetDSCurrentTime(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern long bgi(int p0);
+    public static extern void VLDSVideoPlayer_SetDSCurrentTime(int p0, long p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bgj(int p0, long p1);
+    public static extern long VLDSVideoPlayer_GetCurrentFrame(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern long bgk(int p0);
+    public static extern void VLDSVideoPlayer_SetCurrentFrame(int p0, long p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bgl(int p0);
-
-    [SuppressUnmanagedCodeSecurity]
-    public static unsafe void bgm(int p0, byte* p1, int p2) => ((Vcl.Engine.TVLBitmap)Vcl.Native.NativeObject.FromHandle(p0)).FromBuffer(p1, p2);
+    public static extern long VLDSVideoPlayer_GetFramesCount(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void bgn(int p0, byte* p1, int p2);
+    public static extern void VLImageDisplay_Clear(int p0);
+
+    [SuppressUnmanagedCodeSecurity]
+    public static unsafe void VLBitmap_FromBuffer(int p0, byte* p1, int p2) => ((Vcl.Engine.TVLBitmap)Vcl.Native.NativeObject.FromHandle(p0)).FromBuffer(p1, p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void VLBitmap_ToBuffer(int p0, byte* p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -683,21 +683,21 @@ internal partial class Module1 {
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe HDC__* bgp(int p0);
+    public static extern unsafe HDC__* VLBitmap_GetDC(int p0);
 
     [SuppressUnmanagedCodeSecurity]
-    public static void bgq(int p0, int p1) => ((Vcl.Engine.TVLBitmap)Vcl.Native.NativeObject.FromHandle(p0)).SetHeight(p1);
+    public static void VLBitmap_SetHeight(int p0, int p1) => ((Vcl.Engine.TVLBitmap)Vcl.Native.NativeObject.FromHandle(p0)).SetHeight(p1);
 
     [SuppressUnmanagedCodeSecurity]
-    public static void bgr(int p0, int p1) => ((Vcl.Engine.TVLBitmap)Vcl.Native.NativeObject.FromHandle(p0)).SetWidth(p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int bgs(int p0);
+    public static void VLBitmap_SetWidth(int p0, int p1) => ((Vcl.Engine.TVLBitmap)Vcl.Native.NativeObject.FromHandle(p0)).SetWidth(p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int bgt(int p0);
+    public static extern int VLBitmap_GetVC_Height(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int VLBitmap_GetVC_Width(int p0);
 
     [DllImport("VideoLabBasicW.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -711,14 +711,14 @@ internal partial class Module1 {
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void bgw(int p0);
+    public static extern void VLCommonImageDisplay_Clear(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void bgx(int p0, HBITMAP__** p1);
+    public static extern unsafe void VLCommonImageDisplay_DisplayBitmap(int p0, HBITMAP__** p1);
 
     [SuppressUnmanagedCodeSecurity]
-    public static void bgx(int p0, int p1) => ((Vcl.Engine.TVLImageDisplay)Vcl.Native.NativeObject.FromHandle(p0)).DisplayBitmap(p1);
+    public static void VLCommonImageDisplay_DisplayBitmap(int p0, int p1) => ((Vcl.Engine.TVLImageDisplay)Vcl.Native.NativeObject.FromHandle(p0)).DisplayBitmap(p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -951,7 +951,7 @@ internal partial class Module1 {
     static internal void ResetMainProgressState() {
         mainProgressState = Progress.State.__uninitialized;
     }
-    static internal void ResetPoState() {
+    static internal void ResetAppDomainState() {
         appDomainState = Progress.State.__uninitialized;
     }
     static internal void ResetLockState() {
@@ -1050,9 +1050,9 @@ internal partial class Module1 {
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     static internal unsafe void InitializeNativeModule([In] LanguageSupport* pUnmanagedMemory)
     {
-        bool warningRecorded;
-        warningRecorded = false;
-        // The increment of qc and the setting of warningRecorded sit in a finally block inside a
+        bool countIncremented;
+        countIncremented = false;
+        // The increment of qc and the setting of countIncremented sit in a finally block inside a
         // constrained region. That way a thread abort cannot land between the two. If it could,
         // the failure path might undo a count that was never taken, or leave a count that was
         // taken.
@@ -1063,7 +1063,7 @@ internal partial class Module1 {
             try {}
             finally {
                 Interlocked.Increment(ref qc);
-                warningRecorded = true;
+                countIncremented = true;
             }
             apb(pUnmanagedMemory);
         }
@@ -1071,14 +1071,14 @@ internal partial class Module1 {
             // HandleCallbackFailure decrements qc, so it must run only when the increment above
             // really happened. Calling it otherwise would push qc below the true count of loaded
             // modules.
-            if (warningRecorded)
+            if (countIncremented)
                 HandleCallbackFailure(pUnmanagedMemory, ex);
             // The message read here is whatever the most recent SetHandleCellMessage stored. apb
             // may have replaced the default text set above.
             bca(GetHandleCellMessage((CookieCell*)pUnmanagedMemory), ex);
         }
         catch {
-            if (warningRecorded)
+            if (countIncremented)
                 HandleCallbackFailure(pUnmanagedMemory, null);
             bca(GetHandleCellMessage((CookieCell*)pUnmanagedMemory), (Exception)null);
         }
@@ -1249,21 +1249,21 @@ internal partial class Module1 {
         ((EventHandler)gCHandle3.Target)(target, new EventArgs());
     }
     /// <summary>
-    /// Follows the deleting-destructor convention. atb always tears down the callback's contents.
+    /// Follows the deleting-destructor convention. TearDownStopEventCallback always tears down the callback's contents.
     /// The memory itself is freed only when bit 0 of deleteFlag is set. The pointer is returned
     /// either way, even after it has been freed, so callers must not use it when bit 0 was set.
     /// </summary>
     static internal unsafe void* DestroyStopEventCallback([In] Native.SLGenericFilter._CALLBACK_StopEvent_* pUnmanagedMemory, uint deleteFlag) {
-        atb(pUnmanagedMemory);
+        TearDownStopEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
     }
     /// <summary>
     /// Layout is the same as the stop callback: delegate at offset 0, sender at offset 4.
-    /// SampleRate is passed through unchanged in the event arguments.
+    /// FrameRate is passed through unchanged in the event arguments.
     /// </summary>
-    static internal unsafe void InvokeStartEvent([In] Native.SLGenericFilter._CALLBACK_StartEvent_* pUnmanagedMemory, int Sender, float SampleRate) {
+    static internal unsafe void InvokeStartEvent([In] Native.SLGenericFilter._CALLBACK_StartEvent_* pUnmanagedMemory, int Sender, float FrameRate) {
         IntPtr ptr;
         object target;
         IntPtr ptr2;
@@ -1274,14 +1274,14 @@ internal partial class Module1 {
         target = gCHandle4.Target;
         ptr2 = new IntPtr(*(int*)pUnmanagedMemory);
         gCHandle3 = (GCHandle)ptr2;
-        ((VideoStartEvent)gCHandle3.Target)(target, new VideoStartEventArgs(SampleRate));
+        ((VideoStartEvent)gCHandle3.Target)(target, new VideoStartEventArgs(FrameRate));
     }
     /// <summary>
     /// Same convention as the other destroy methods: always tear down, and free the memory only
     /// when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyStartEventCallback([In] Native.SLGenericFilter._CALLBACK_StartEvent_* pUnmanagedMemory, uint deleteFlag) {
-        atf(pUnmanagedMemory);
+        TearDownStartEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1319,7 +1319,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyProcessDataEventCallback([In] Native.SLGenericFilter._CALLBACK_ProcessDataEvent_* pUnmanagedMemory, uint deleteFlag) {
-        atj(pUnmanagedMemory);
+        TearDownProcessDataEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1519,7 +1519,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyGenerateEventCallback([In] Native.VLGenericGen._CALLBACK_GenerateEvent_* pUnmanagedMemory, uint deleteFlag) {
-        aua(pUnmanagedMemory);
+        TearDownGenerateEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1620,25 +1620,21 @@ internal partial class Module1 {
     /// pointer into that object. The pointer is valid only while the exception object lives.
     /// </summary>
     static internal unsafe sbyte* GetLogicErrorMessage([In] std.logic_error* pUnmanagedMemory) {
-        sbyte* result;
-        result = bcq((std.dq*)((void**)(((int)pUnmanagedMemory) + 12)));
-        return result;
+        return bcq((std.dq*)((void**)(((int)pUnmanagedMemory) + 12)));
     }
     /// <summary>
     /// Uses the same layout and lifetime rule as GetLogicErrorMessage: the string object at offset
     /// 12 supplies the text.
     /// </summary>
     static internal unsafe sbyte* GetRuntimeErrorMessage([In] std.runtime_error* pUnmanagedMemory) {
-        sbyte* result;
-        result = bcq((std.dq*)((void**)(((int)pUnmanagedMemory) + 12)));
-        return result;
+        return bcq((std.dq*)((void**)(((int)pUnmanagedMemory) + 12)));
     }
     /// <summary>
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set. The returned
     /// pointer must not be used when bit 0 was set.
     /// </summary>
     static internal unsafe void* DestroyProgressEventCallback([In] Native.VLAVIPlayer._CALLBACK_ProgressEvent_* pUnmanagedMemory, uint deleteFlag) {
-        axa(pUnmanagedMemory);
+        TearDownProgressEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1653,7 +1649,7 @@ internal partial class Module1 {
         ((Native.VLDSVideoPlayer._ProgressEventBase_)gCHandle.Target).Delegate(P1, P2, P3, P4);
     }
     static internal unsafe void* DestroyAviEventCallback([In] Native.VLAVIPlayer._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        axe(pUnmanagedMemory);
+        TearDownAviEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1664,7 +1660,7 @@ internal partial class Module1 {
         ((Native.VLDSVideoPlayer._EventHandlerBase_)gCHandle.Target).Delegate(P1);
     }
     static internal unsafe void* DestroyAviCaptionCallback([In] Native.VLAVIPlayer._CALLBACK_AVITextCaption_* pUnmanagedMemory, uint deleteFlag) {
-        axi(pUnmanagedMemory);
+        TearDownAviCaptionCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1783,7 +1779,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyCaptureEventCallback([In] Native.VLDSCapture._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        ayl(pUnmanagedMemory);
+        TearDownCaptureEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1794,7 +1790,7 @@ internal partial class Module1 {
         ((Native.VLDSCapture._EventHandlerBase_)gCHandle.Target).Delegate(P1);
     }
     static internal unsafe void* DestroyRawCaptionCallback([In] Native.VLDSCapture._CALLBACK_OnRawCaptionData_* pUnmanagedMemory, uint deleteFlag) {
-        ayp(pUnmanagedMemory);
+        TearDownRawCaptionCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1812,13 +1808,13 @@ internal partial class Module1 {
     /// Keeps the capture event base object alive for InvokeCaptureEvent until FreeCaptureEventSlot
     /// runs.
     /// </summary>
-    static internal unsafe GcHandleValueA* CreateCaptureEventSlot(GcHandleValueA* AnInstance, Native.VLDSCapture._EventHandlerBase_ AValue) {
+    static internal unsafe CaptureEventSlot* CreateCaptureEventSlot(CaptureEventSlot* AnInstance, Native.VLDSCapture._EventHandlerBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleValueA* CreateCaptureEventSlot(GcHandleValueA* AnInstance, [In] GcHandleValueA* source) {
+    static internal unsafe CaptureEventSlot* CreateCaptureEventSlot(CaptureEventSlot* AnInstance, [In] CaptureEventSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -1827,13 +1823,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreeCaptureEventSlot([In] GcHandleValueA* pUnmanagedMemory) {
+    static internal unsafe void FreeCaptureEventSlot([In] CaptureEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLDSCapture._EventHandlerBase_ GetCaptureEvent([In] GcHandleValueA* pUnmanagedMemory) {
+    static internal unsafe Native.VLDSCapture._EventHandlerBase_ GetCaptureEvent([In] CaptureEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLDSCapture._EventHandlerBase_)gCHandle.Target;
@@ -1842,13 +1838,13 @@ internal partial class Module1 {
     /// Keeps the raw caption base object alive for InvokeRawCaptionEvent until FreeRawCaptionSlot
     /// runs.
     /// </summary>
-    static internal unsafe GcHandleValueB* CreateRawCaptionSlot(GcHandleValueB* AnInstance, Native.VLDSCapture._OnRawCaptionDataBase_ AValue) {
+    static internal unsafe RawCaptionSlot* CreateRawCaptionSlot(RawCaptionSlot* AnInstance, Native.VLDSCapture._OnRawCaptionDataBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleValueB* CreateRawCaptionSlot(GcHandleValueB* AnInstance, [In] GcHandleValueB* source) {
+    static internal unsafe RawCaptionSlot* CreateRawCaptionSlot(RawCaptionSlot* AnInstance, [In] RawCaptionSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -1857,13 +1853,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreeRawCaptionSlot([In] GcHandleValueB* pUnmanagedMemory) {
+    static internal unsafe void FreeRawCaptionSlot([In] RawCaptionSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLDSCapture._OnRawCaptionDataBase_ GetRawCaptionData([In] GcHandleValueB* pUnmanagedMemory) {
+    static internal unsafe Native.VLDSCapture._OnRawCaptionDataBase_ GetRawCaptionData([In] RawCaptionSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLDSCapture._OnRawCaptionDataBase_)gCHandle.Target;
@@ -1872,7 +1868,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyPlayerProgressCallback([In] Native.VLDSVideoPlayer._CALLBACK_ProgressEvent_* pUnmanagedMemory, uint deleteFlag) {
-        azc(pUnmanagedMemory);
+        TearDownPlayerProgressCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1883,7 +1879,7 @@ internal partial class Module1 {
         ((Native.VLDSVideoPlayer._ProgressEventBase_)gCHandle.Target).Delegate(P1, P2, P3, P4);
     }
     static internal unsafe void* DestroyPlayerEventCallback([In] Native.VLDSVideoPlayer._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        azg(pUnmanagedMemory);
+        TearDownPlayerEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1897,13 +1893,13 @@ internal partial class Module1 {
     /// Keeps the player progress base object alive for InvokePlayerProgressEvent until
     /// FreePlayerProgressSlot runs.
     /// </summary>
-    static internal unsafe GcHandleValueC* CreatePlayerProgressSlot(GcHandleValueC* AnInstance, Native.VLDSVideoPlayer._ProgressEventBase_ AValue) {
+    static internal unsafe PlayerProgressSlot* CreatePlayerProgressSlot(PlayerProgressSlot* AnInstance, Native.VLDSVideoPlayer._ProgressEventBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleValueC* CreatePlayerProgressSlot(GcHandleValueC* AnInstance, [In] GcHandleValueC* source) {
+    static internal unsafe PlayerProgressSlot* CreatePlayerProgressSlot(PlayerProgressSlot* AnInstance, [In] PlayerProgressSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -1912,13 +1908,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreePlayerProgressSlot([In] GcHandleValueC* pUnmanagedMemory) {
+    static internal unsafe void FreePlayerProgressSlot([In] PlayerProgressSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLDSVideoPlayer._ProgressEventBase_ GetPlayerProgressEvent([In] GcHandleValueC* pUnmanagedMemory) {
+    static internal unsafe Native.VLDSVideoPlayer._ProgressEventBase_ GetPlayerProgressEvent([In] PlayerProgressSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLDSVideoPlayer._ProgressEventBase_)gCHandle.Target;
@@ -1927,13 +1923,13 @@ internal partial class Module1 {
     /// Keeps the player event base object alive for InvokePlayerEvent until FreePlayerEventSlot
     /// runs.
     /// </summary>
-    static internal unsafe GcHandleValueD* CreatePlayerEventSlot(GcHandleValueD* AnInstance, Native.VLDSVideoPlayer._EventHandlerBase_ AValue) {
+    static internal unsafe PlayerEventSlot* CreatePlayerEventSlot(PlayerEventSlot* AnInstance, Native.VLDSVideoPlayer._EventHandlerBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleValueD* CreatePlayerEventSlot(GcHandleValueD* AnInstance, [In] GcHandleValueD* source) {
+    static internal unsafe PlayerEventSlot* CreatePlayerEventSlot(PlayerEventSlot* AnInstance, [In] PlayerEventSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -1942,13 +1938,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreePlayerEventSlot([In] GcHandleValueD* pUnmanagedMemory) {
+    static internal unsafe void FreePlayerEventSlot([In] PlayerEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLDSVideoPlayer._EventHandlerBase_ GetPlayerEvent([In] GcHandleValueD* pUnmanagedMemory) {
+    static internal unsafe Native.VLDSVideoPlayer._EventHandlerBase_ GetPlayerEvent([In] PlayerEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLDSVideoPlayer._EventHandlerBase_)gCHandle.Target;
@@ -1957,7 +1953,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyMouseMoveCallback([In] Native.VLCommonDisplay._CALLBACK_MouseMoveEventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        azx(pUnmanagedMemory);
+        TearDownMouseMoveCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1968,7 +1964,7 @@ internal partial class Module1 {
         ((Native.VLCommonDisplay._MouseMoveEventHandlerBase_)gCHandle.Target).Delegate(P1, P2, P3, P4);
     }
     static internal unsafe void* DestroyMouseCallback([In] Native.VLCommonDisplay._CALLBACK_MouseEventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        bab(pUnmanagedMemory);
+        TearDownMouseCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1983,7 +1979,7 @@ internal partial class Module1 {
         ((Native.VLCommonDisplay._MouseEventHandlerBase_)gCHandle.Target).Delegate(P1, (Vcl.MouseButton) (P2), P3, P4, P5);
     }
     static internal unsafe void* DestroyDisplayEventCallback([In] Native.VLCommonDisplay._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        baf(pUnmanagedMemory);
+        TearDownDisplayEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1997,13 +1993,13 @@ internal partial class Module1 {
     /// Keeps the mouse-move base object alive for InvokeMouseMoveEvent until FreeMouseMoveSlot
     /// runs.
     /// </summary>
-    static internal unsafe GcHandleValueE* CreateMouseMoveSlot(GcHandleValueE* AnInstance, Native.VLCommonDisplay._MouseMoveEventHandlerBase_ AValue) {
+    static internal unsafe MouseMoveSlot* CreateMouseMoveSlot(MouseMoveSlot* AnInstance, Native.VLCommonDisplay._MouseMoveEventHandlerBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleValueE* CreateMouseMoveSlot(GcHandleValueE* AnInstance, [In] GcHandleValueE* source) {
+    static internal unsafe MouseMoveSlot* CreateMouseMoveSlot(MouseMoveSlot* AnInstance, [In] MouseMoveSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -2012,13 +2008,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreeMouseMoveSlot([In] GcHandleValueE* pUnmanagedMemory) {
+    static internal unsafe void FreeMouseMoveSlot([In] MouseMoveSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLCommonDisplay._MouseMoveEventHandlerBase_ GetMouseMoveEvent([In] GcHandleValueE* pUnmanagedMemory) {
+    static internal unsafe Native.VLCommonDisplay._MouseMoveEventHandlerBase_ GetMouseMoveEvent([In] MouseMoveSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLCommonDisplay._MouseMoveEventHandlerBase_)gCHandle.Target;
@@ -2026,13 +2022,13 @@ internal partial class Module1 {
     /// <summary>
     /// Keeps the mouse base object alive for InvokeMouseEvent until FreeMouseSlot runs.
     /// </summary>
-    static internal unsafe GcHandleValueF* CreateMouseSlot(GcHandleValueF* AnInstance, Native.VLCommonDisplay._MouseEventHandlerBase_ AValue) {
+    static internal unsafe MouseSlot* CreateMouseSlot(MouseSlot* AnInstance, Native.VLCommonDisplay._MouseEventHandlerBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleValueF* CreateMouseSlot(GcHandleValueF* AnInstance, [In] GcHandleValueF* source) {
+    static internal unsafe MouseSlot* CreateMouseSlot(MouseSlot* AnInstance, [In] MouseSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -2041,13 +2037,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreeMouseSlot([In] GcHandleValueF* pUnmanagedMemory) {
+    static internal unsafe void FreeMouseSlot([In] MouseSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLCommonDisplay._MouseEventHandlerBase_ GetMouseEvent([In] GcHandleValueF* pUnmanagedMemory) {
+    static internal unsafe Native.VLCommonDisplay._MouseEventHandlerBase_ GetMouseEvent([In] MouseSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLCommonDisplay._MouseEventHandlerBase_)gCHandle.Target;
@@ -2056,13 +2052,13 @@ internal partial class Module1 {
     /// Keeps the display event base object alive for InvokeDisplayEvent until FreeDisplayEventSlot
     /// runs.
     /// </summary>
-    static internal unsafe GcHandleCell2* CreateDisplayEventSlot(GcHandleCell2* AnInstance, Native.VLCommonDisplay._EventHandlerBase_ AValue) {
+    static internal unsafe DisplayEventSlot* CreateDisplayEventSlot(DisplayEventSlot* AnInstance, Native.VLCommonDisplay._EventHandlerBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleCell2* CreateDisplayEventSlot(GcHandleCell2* AnInstance, [In] GcHandleCell2* source) {
+    static internal unsafe DisplayEventSlot* CreateDisplayEventSlot(DisplayEventSlot* AnInstance, [In] DisplayEventSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -2071,13 +2067,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreeDisplayEventSlot([In] GcHandleCell2* pUnmanagedMemory) {
+    static internal unsafe void FreeDisplayEventSlot([In] DisplayEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLCommonDisplay._EventHandlerBase_ GetDisplayEvent([In] GcHandleCell2* pUnmanagedMemory) {
+    static internal unsafe Native.VLCommonDisplay._EventHandlerBase_ GetDisplayEvent([In] DisplayEventSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLCommonDisplay._EventHandlerBase_)gCHandle.Target;
@@ -2086,7 +2082,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyLoggerProgressCallback([In] Native.VLCommonLogger._CALLBACK_LoggerProgressEvent_* pUnmanagedMemory, uint deleteFlag) {
-        bba(pUnmanagedMemory);
+        TearDownLoggerProgressCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -2100,13 +2096,13 @@ internal partial class Module1 {
     /// Keeps the logger progress base object alive for InvokeLoggerProgressEvent until
     /// FreeLoggerProgressSlot runs.
     /// </summary>
-    static internal unsafe GcHandleBox2* CreateLoggerProgressSlot(GcHandleBox2* AnInstance, Native.VLCommonLogger._LoggerProgressEventBase_ AValue) {
+    static internal unsafe LoggerProgressSlot* CreateLoggerProgressSlot(LoggerProgressSlot* AnInstance, Native.VLCommonLogger._LoggerProgressEventBase_ AValue) {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(AValue);
         *((int*)AnInstance) = ptr.ToInt32();
         return AnInstance;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    static internal unsafe GcHandleBox2* CreateLoggerProgressSlot(GcHandleBox2* AnInstance, [In] GcHandleBox2* source) {
+    static internal unsafe LoggerProgressSlot* CreateLoggerProgressSlot(LoggerProgressSlot* AnInstance, [In] LoggerProgressSlot* source) {
         IntPtr ptr = new IntPtr(*(int*)source);
         IntPtr ptr2;
         GCHandle gCHandle = (GCHandle)ptr;
@@ -2115,13 +2111,13 @@ internal partial class Module1 {
         return AnInstance;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    static internal unsafe void FreeLoggerProgressSlot([In] GcHandleBox2* pUnmanagedMemory) {
+    static internal unsafe void FreeLoggerProgressSlot([In] LoggerProgressSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         gCHandle.Free();
         *((int*)pUnmanagedMemory) = 0;
     }
-    static internal unsafe Native.VLCommonLogger._LoggerProgressEventBase_ GetLoggerProgressEvent([In] GcHandleBox2* pUnmanagedMemory) {
+    static internal unsafe Native.VLCommonLogger._LoggerProgressEventBase_ GetLoggerProgressEvent([In] LoggerProgressSlot* pUnmanagedMemory) {
         IntPtr ptr = new IntPtr(*(int*)pUnmanagedMemory);
         GCHandle gCHandle = (GCHandle)ptr;
         return (Native.VLCommonLogger._LoggerProgressEventBase_)gCHandle.Target;
