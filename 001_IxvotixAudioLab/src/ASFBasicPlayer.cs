@@ -99,7 +99,7 @@ namespace AudioLab
 					LStorage.UserName.Set( value );
 
 				else
-					Vcl.Native.Access.VCL_SetStringProperty( Get_VCL_Handle(), "UserName", (string)value );
+					Vcl.Native.Access.VCL_SetStringProperty( Get_VCL_Handle(), "UserName", value );
 			}
 		}
 
@@ -132,7 +132,7 @@ namespace AudioLab
 					LStorage.Password.Set( value );
 
 				else
-					Vcl.Native.Access.VCL_SetStringProperty( Get_VCL_Handle(), "Password", (string)value );
+					Vcl.Native.Access.VCL_SetStringProperty( Get_VCL_Handle(), "Password", value );
 			}
 		}
 
@@ -614,7 +614,7 @@ namespace AudioLab
 					LStorage.FileName.Set( value );
 
 				else
-					Vcl.Native.Access.VCL_SetStringProperty( Get_VCL_Handle(), "FileName", (string)value );
+					Vcl.Native.Access.VCL_SetStringProperty( Get_VCL_Handle(), "FileName", value );
 			}
 		}
 

@@ -216,7 +216,7 @@ public class ASFProfile : Vcl.VclProperty
 		// Without a native object, storage is created on demand so the value is kept instead of
 		// lost.
 		set { if( ( this.Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) ) { this.__VCL_TMP_Storage__ = new ASFProfile.__T_VCL_TMP_STORAGE__(); }
-		if( this.__VCL_TMP_Storage__ != null ) { this.__VCL_TMP_Storage__.FileName.Set((System.String) value); }
+		if( this.__VCL_TMP_Storage__ != null ) { this.__VCL_TMP_Storage__.FileName.Set(value); }
 		else {		Vcl.Native.Access.VCL_SetStringProperty( Get_VCL_Handle(), "FileName",  value );
 
 		} }

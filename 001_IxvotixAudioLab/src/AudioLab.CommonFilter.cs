@@ -124,7 +124,7 @@ public bool Enabled
 		if(__VCL_TMP_Storage__ != null)
 			__VCL_TMP_Storage__.Enabled.Set(value);
 		else
-			Vcl.Native.Access.VCL_SetIntegerProperty ( Get_VCL_Handle(), "Enabled", value ? ((int)(1)) : ((int)(0)) ) ;
+			Vcl.Native.Access.VCL_SetIntegerProperty ( Get_VCL_Handle(), "Enabled", value ? 1 : 0 ) ;
 	}
 }
 //---------------------------------------------------------------------------

@@ -817,7 +817,7 @@ public class AudioOutDeviceItems : Vcl.VclCollectionProperty<AudioOutDeviceItem>
 	{
         get 
 		{ 
-			return (AudioOutDeviceItem)base.GetItem(index); 
+			return base.GetItem(index); 
 		}
 		set 
 		{ 
@@ -825,10 +825,10 @@ public class AudioOutDeviceItems : Vcl.VclCollectionProperty<AudioOutDeviceItem>
 		}
 	}
 
-	internal new AudioOutDeviceItem IntAdd() { return (AudioOutDeviceItem)( base.IntAdd() ); }
+	internal new AudioOutDeviceItem IntAdd() { return base.IntAdd(); }
 	public new void Insert(int index, AudioOutDeviceItem value) { base.Insert(index,value); }
 	public new void Add(AudioOutDeviceItem value) 	{ base.Add(value); }
-	public new AudioOutDeviceItem Add() { return (AudioOutDeviceItem)( base.Add() );}
+	public new AudioOutDeviceItem Add() { return base.Add();}
 	public new void Add(int count) 	{ base.Add(count);  }
 	public new void AddRange(AudioOutDeviceItem[] value) { base.AddRange(value);  }
 	public new void Remove(int index) { base.Remove(index); }

@@ -104,7 +104,7 @@ namespace Ixvotix.AudioLab
 
 		/// <summary>	<para>	Specifies the expected number of channels to be split (count output pins).	</para>	</summary>
 		[Browsable(true)]
-		[DefaultValue((int)(2))]
+		[DefaultValue(2)]
 		[Description("Specifies the expected number of channels to be split (count output pins).")]
 		[Editor( typeof( Ixvotix.Design.AudioLabBasic.LocalPropertyEditor ), typeof( UITypeEditor ) )]
 		[DesignerSerializationVisibility( DesignerSerializationVisibility.Visible )]

@@ -42,7 +42,7 @@ public class DSAudioCompressionItem : DSCompressionItem
                 newStorage.Channels.Set(Channels);
                 newStorage.BitsPerSample.Set(BitsPerSample);
                 newStorage.SamplesPerSec.Set(SamplesPerSec);
-                newStorage.ChannelMask.Set(((Speakers)ChannelMask).AsInt());
+                newStorage.ChannelMask.Set(ChannelMask.AsInt());
 			}
             __VCL_TMP_Storage__ = newStorage;
 		}
@@ -73,7 +73,7 @@ public class DSAudioCompressionItem : DSCompressionItem
 				if(tmpStorage.SamplesPerSec.IsAssigned())
 					SamplesPerSec = tmpStorage.SamplesPerSec.Get();
 				if(tmpStorage.ChannelMask.IsAssigned())
-					((Speakers)ChannelMask).FromInt(tmpStorage.ChannelMask.Get());
+					ChannelMask.FromInt(tmpStorage.ChannelMask.Get());
             }} finally { if (tmpStorage != null && tmpStorage is IDisposable) ((IDisposable)tmpStorage).Dispose(); }
 		}
         // The base call runs after this item's values are restored, whether or not the storage was
@@ -206,9 +206,9 @@ public class DSAudioCompressionItem : DSCompressionItem
                 __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
             if(__VCL_TMP_Storage__ != null)
-                __VCL_TMP_Storage__.ChannelMask.Set(((Speakers)value).AsInt());
+                __VCL_TMP_Storage__.ChannelMask.Set(value.AsInt());
             else
-                Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "ChannelMask", ((Speakers)value).AsInt());
+                Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "ChannelMask", value.AsInt());
 		}
 	}
     public DSAudioCompressionItem(int handle) : base(handle)

@@ -221,7 +221,7 @@ namespace Ixvotix.AudioLab
             }
         }
 
-		[EditorAttribute( typeof( global::Ixvotix.Design.AudioLabBasic.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) ), DefaultValue( (bool)false ),BrowsableAttribute(true)]
+		[EditorAttribute( typeof( global::Ixvotix.Design.AudioLabBasic.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) ), DefaultValue( false ),BrowsableAttribute(true)]
 		[DescriptionAttribute( "Registers the graph into the Windows Running Object Table." )]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public bool Register
