@@ -142,7 +142,7 @@ public class CommonGen : Vcl.VclComponent {
 	/// Specifies the clock source for the generator.
 	/// </summary>
 	[System.ComponentModel.Editor(typeof(Ixvotix.Design.AudioLabBasic.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
-	[System.ComponentModel.DefaultValue((Ixvotix.SignalLab.ClockSource)(0))]
+	[System.ComponentModel.DefaultValue(Ixvotix.SignalLab.ClockSource.Internal)]
 	[System.ComponentModel.Description("Specifies the clock source for the generator.")]
 	[System.ComponentModel.Browsable(true)]
 	[System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Visible)]
@@ -154,9 +154,9 @@ public class CommonGen : Vcl.VclComponent {
 		if( this.Get_Own_Handle() != 0 ) 
 			return (Ixvotix.SignalLab.ClockSource)Vcl.Native.Access.VCL_GetIntegerProperty( this.Get_VCL_Handle(), "ClockSource" );
 
-		// This must agree with the DefaultValue((ClockSource)0) attribute above, or the designer
+		// This must agree with the DefaultValue(ClockSource.Internal) attribute above, or the designer
 		// will serialize the fallback as a change.
-		return (Ixvotix.SignalLab.ClockSource)(0);
+		return Ixvotix.SignalLab.ClockSource.Internal;
 }
 	 set {
 		if( this.Get_Own_Handle() == 0 && this.__VCL_TMP_Storage__ == null )
