@@ -42,10 +42,9 @@ namespace AudioLab
 		{
 			if( Get_Own_Handle() != 0 )
 			{
-				__T_VCL_TMP_STORAGE__ LStorage = __VCL_TMP_Storage__;
-				if( LStorage != null )
+				__T_VCL_TMP_STORAGE__ Storage = __VCL_TMP_Storage__;
+				if( Storage != null )
 				{
-					__T_VCL_TMP_STORAGE__ Storage = LStorage;
 					// The field is cleared before the values are copied back, so that the UserName
 					// and Password setters write to the native handle rather than into the storage
 					// that is being emptied.
@@ -372,13 +371,12 @@ namespace AudioLab
 		{
 			if( Get_Own_Handle() != 0 )
 			{
-				__T_VCL_TMP_STORAGE__ LStorage = __VCL_TMP_Storage__;
-				if( LStorage != null )
+				__T_VCL_TMP_STORAGE__ Storage = __VCL_TMP_Storage__;
+				if( Storage != null )
 				{
 					// The storage is detached from the field before the properties are copied
 					// back. While the field is null the setters go straight to the native handle
 					// instead of writing into the storage that is being drained.
-					__T_VCL_TMP_STORAGE__ Storage = LStorage;
 					__VCL_TMP_Storage__ = null;
 
 					if( Storage.Enabled.IsAssigned() )

@@ -147,7 +147,6 @@ public class ASFProfile : Vcl.VclProperty
 			if( ( ( tmp = __VCL_TMP_Storage__ ) != null ) )
 			{
 
-				tmp = __VCL_TMP_Storage__;
 				// Storage is cleared before FileName is assigned, so the setter writes to the
 				// native object instead of back into storage.
 				__VCL_TMP_Storage__ = null;

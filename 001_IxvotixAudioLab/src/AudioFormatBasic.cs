@@ -95,8 +95,7 @@ public class AudioFormatBasic : Vcl.VclProperty
 
                 if( Storage.ChannelMask.IsAssigned() )
                 {
-                Speakers Temp = ChannelMask;
-                Temp.FromInt( Storage.ChannelMask.Get() );
+                ChannelMask.FromInt( Storage.ChannelMask.Get() );
                 }
 
                 (Storage as IDisposable)?.Dispose();
@@ -214,16 +213,14 @@ public class AudioFormatBasic : Vcl.VclProperty
         {
             if( __VCL_TMP_Storage__ != null )
             {
-                Speakers Temp = new Speakers( __VCL_TMP_Storage__.ChannelMask.Get() );
-                return Temp;
+                return new Speakers( __VCL_TMP_Storage__.ChannelMask.Get() );
             }
             
             if( Get_Own_Handle() != 0 )
                 return Ixvotix.AudioLab.Native.TALAudioFormatBasic.GetChannelMask( Get_Own_Handle() );
                 
             // Default mask 1 matches DefaultValue( 0x1 ).
-            Speakers tempSpeakers_F = new Speakers( 1 );
-            return tempSpeakers_F;
+            return new Speakers( 1 );
         }
         set
         {
@@ -287,8 +284,7 @@ public class AudioFormatBasic : Vcl.VclProperty
             Channels = other.Channels;
             Bits = other.Bits;
             SampleRate = other.SampleRate;
-            Speakers Speakers = other.ChannelMask;
-            ChannelMask = Speakers;
+            ChannelMask = other.ChannelMask;
         }
         catch
         {
@@ -355,8 +351,7 @@ public class AudioFormatBasic : Vcl.VclProperty
             Channels = other.Channels;
             Bits = other.Bits;
             SampleRate = other.SampleRate;
-            Speakers Speakers = other.ChannelMask;
-            ChannelMask = Speakers;
+            ChannelMask = other.ChannelMask;
         }
         catch
         {

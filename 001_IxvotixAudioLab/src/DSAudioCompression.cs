@@ -185,16 +185,14 @@ public class DSAudioCompressionItem : DSCompressionItem
             {
                 // A Speakers built from the stored integer stands alone; changing it does not
                 // write back into storage, so assign the property to keep a change.
-                var ret = new Speakers(tmpStorage.ChannelMask.Get());
-                return ret;
+                return new Speakers(tmpStorage.ChannelMask.Get());
             }
             else if(Get_Own_Handle() != 0)
             {
                 int templateRet = Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "ChannelMask");
                 // This Speakers is built with the handle and property name, unlike the stored
                 // case, so it stays tied to the native "ChannelMask" property.
-                var ret = new Speakers(Get_VCL_Handle(), "ChannelMask", templateRet);
-                return ret;
+                return new Speakers(Get_VCL_Handle(), "ChannelMask", templateRet);
             }
             // Unlike the integer properties, the mask reads as null when there is neither storage
             // nor a handle.
@@ -535,12 +533,11 @@ public class DSAudioCompression : Vcl.VclProperty
             if((Get_Own_Handle() == 0) && (__VCL_TMP_Storage__ == null))
                 __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-            bool V = value;
             __T_VCL_TMP_STORAGE__ tmpStorage = __VCL_TMP_Storage__;
             if (tmpStorage != null)
-                tmpStorage.Enabled.Set(V);
+                tmpStorage.Enabled.Set(value);
             else
-                Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Enabled", (V ? 1 : 0));
+                Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Enabled", (value ? 1 : 0));
 		}
 	}
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -61,13 +61,11 @@ namespace Ixvotix.AudioLab
 				// the previous wrapper, which may have been created with handle 0.
 				__m_VCL_AudioTargets = new DSSwitches( (Vcl.IVclContainer)(this), Ixvotix.AudioLab.Native.TALDSAudioOut.GetVC_AudioTargets(Get_Own_Handle()), __m_VCL_AudioTargets );
 				
-				__T_VCL_TMP_STORAGE__ T;
 				// The field is copied to a local so the checks and the clearing below all act on
 				// one instance.
-				var tempStorage = __VCL_TMP_Storage__;
-				if( tempStorage != null )
+				__T_VCL_TMP_STORAGE__ T = __VCL_TMP_Storage__;
+				if( T != null )
 				{
-					T = tempStorage;
 					// Storage is cleared before the values are applied. The setters below then see
 					// no storage and write to the native object, instead of parking the values
 					// again.
