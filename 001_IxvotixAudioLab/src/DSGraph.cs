@@ -285,7 +285,7 @@ namespace Ixvotix.AudioLab
 		{
 			// The flag is set only after every field is built; if any step throws, the finally
 			// block disposes the base so a half-built object does not keep its native resources.
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
@@ -295,11 +295,11 @@ namespace Ixvotix.AudioLab
 				__m_VCL_OnAbortedDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_OnStarvationDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_AdditionalFilters = new global::Ixvotix.AudioLab.DSFilterItems( this, "AdditionalFilters" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
@@ -310,7 +310,7 @@ namespace Ixvotix.AudioLab
 		/// </summary>
 		public DSGraph( global::Vcl.IVclContainer container, int handle, global::Ixvotix.AudioLab.DSGraph other ) : base( container, handle, other )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -326,7 +326,7 @@ namespace Ixvotix.AudioLab
 				// Dispose has to allow for it.
 				if( other == null )
 				{
-					TempInitializing = true;
+					FullyConstructed = true;
 					return;
 				}
 
@@ -340,14 +340,14 @@ namespace Ixvotix.AudioLab
 				{
 					if( !TempVCLTemporaryLocalStore.Register.IsAssigned() )
 					{
-						TempInitializing = true;
+						FullyConstructed = true;
 						return;
 					}
 
 					// Assigning through the Register setter routes the value to this instance's
 					// own storage or native handle, whichever this instance currently uses.
 					Register = other.__VCL_TMP_Storage__.Register.Get();
-					TempInitializing = true;
+					FullyConstructed = true;
 					return;
 				}
 
@@ -358,24 +358,24 @@ namespace Ixvotix.AudioLab
         		{
                 	if( other.Get_Own_Handle() == 0 )
                     {
-						TempInitializing = true;
+						FullyConstructed = true;
 						return;
 					}
 				}
 
 				Register = other.Register;
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSGraph( global::Vcl.IVclContainer container, int handle ) : base( container, handle )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -388,18 +388,18 @@ namespace Ixvotix.AudioLab
 				__m_VCL_OnAbortedDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_OnStarvationDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_AdditionalFilters = new global::Ixvotix.AudioLab.DSFilterItems( this, "AdditionalFilters" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSGraph( global::Vcl.IVclContainer container, string property_name, global::Ixvotix.AudioLab.DSGraph other ) : base( container, property_name, other )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -413,7 +413,7 @@ namespace Ixvotix.AudioLab
 				__m_VCL_OnStarvationDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				if( other == null )
 				{
-					TempInitializing = true;
+					FullyConstructed = true;
 					return;
 				}
 
@@ -424,12 +424,12 @@ namespace Ixvotix.AudioLab
 				{
 					if( !TempVCLTemporaryLocalStore.Register.IsAssigned() )
 					{
-						TempInitializing = true;
+						FullyConstructed = true;
 						return;
 					}
 
 					Register = other.__VCL_TMP_Storage__.Register.Get();
-					TempInitializing = true;
+					FullyConstructed = true;
 					return;
 				}
 
@@ -437,24 +437,24 @@ namespace Ixvotix.AudioLab
         		{
                 	if( other.Get_Own_Handle() == 0 )
                     {
-						TempInitializing = true;
+						FullyConstructed = true;
 						return;
 					}
 				}
 
 				Register = other.Register;
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSGraph( global::Vcl.IVclContainer container, string property_name ) : base( container, property_name )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -467,18 +467,18 @@ namespace Ixvotix.AudioLab
 				__m_VCL_OnAbortedDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_OnStarvationDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_AdditionalFilters = new global::Ixvotix.AudioLab.DSFilterItems( this, "AdditionalFilters" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSGraph( global::Vcl.IVclContainer container ) : base( container )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -491,11 +491,11 @@ namespace Ixvotix.AudioLab
 				__m_VCL_OnAbortedDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_OnStarvationDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_AdditionalFilters = new global::Ixvotix.AudioLab.DSFilterItems( this, "AdditionalFilters" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
@@ -506,7 +506,7 @@ namespace Ixvotix.AudioLab
 		/// </summary>
 		public DSGraph() : base()
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__VCL_TMP_Storage__ = new __T();
@@ -517,11 +517,11 @@ namespace Ixvotix.AudioLab
 				__m_VCL_OnAbortedDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_OnStarvationDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_AdditionalFilters = new global::Ixvotix.AudioLab.DSFilterItems( this, "AdditionalFilters" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
@@ -769,119 +769,119 @@ namespace Ixvotix.AudioLab
 
 		public DSAudioOutputDevice( int handle ) : base( handle )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSAudioOutputDevice( global::Vcl.IVclContainer container, int handle, global::Ixvotix.AudioLab.DSAudioOutputDevice other ) : base( container, handle, other )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				// With a null source, AlternativeDevices stays null; Dispose and callers must
 				// allow for that.
 				if( other == null )
 				{
-					TempInitializing = true;
+					FullyConstructed = true;
 					return;
 				}
 
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices", other.AlternativeDevices );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSAudioOutputDevice( global::Vcl.IVclContainer container, int handle ) : base( container, handle )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSAudioOutputDevice( global::Vcl.IVclContainer container, string property_name, global::Ixvotix.AudioLab.DSAudioOutputDevice other ) : base( container, property_name, other )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				if( other == null )
 				{
-				TempInitializing = true;
+				FullyConstructed = true;
 				return;
 			}
 
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices", other.AlternativeDevices );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSAudioOutputDevice( global::Vcl.IVclContainer container, string property_name ) : base( container, property_name )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSAudioOutputDevice( global::Vcl.IVclContainer container ) : base( container )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSAudioOutputDevice() : base()
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
