@@ -45,7 +45,7 @@ namespace Ixvotix.AudioLab
         {
 	        if( __VCL_TMP_Storage__ == null )
             {
-            	__T TempVCLStorage = new __T();
+            	__T_VCL_TMP_STORAGE__ TempVCLStorage = new __T_VCL_TMP_STORAGE__();
                 if( Get_Own_Handle() != 0 )
                 	TempVCLStorage.Register.Set( Register );
 
@@ -63,7 +63,7 @@ namespace Ixvotix.AudioLab
         {
         	if( Get_Own_Handle() != 0 )
             {
-					__T TempVCLStorage = __VCL_TMP_Storage__;
+					__T_VCL_TMP_STORAGE__ TempVCLStorage = __VCL_TMP_Storage__;
 					if( TempVCLStorage != null )
 					{
 						// Storage is cleared before Register is assigned, so the setter writes to
@@ -231,7 +231,7 @@ namespace Ixvotix.AudioLab
             {
             	// Staged storage wins over the native handle so reads stay consistent with writes
             	// made before the storage is flushed.
-            	__T TempVCLStorage = __VCL_TMP_Storage__;
+            	__T_VCL_TMP_STORAGE__ TempVCLStorage = __VCL_TMP_Storage__;
             	if( TempVCLStorage != null )
             		return TempVCLStorage.Register.Get();
 
@@ -250,11 +250,11 @@ namespace Ixvotix.AudioLab
             	// With no native handle yet, the value is staged in storage, which is created on
             	// first write so a setting made before the handle exists is not lost.
             	if( Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null )
-            		__VCL_TMP_Storage__ = new __T();
+            		__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
             	// Storage takes precedence over the native handle whenever it exists, matching the
             	// getter, so a read right after a write returns the staged value.
-            	__T TempVCLStorage = __VCL_TMP_Storage__;
+            	__T_VCL_TMP_STORAGE__ TempVCLStorage = __VCL_TMP_Storage__;
             	if( TempVCLStorage != null )
             		TempVCLStorage.Register.Set( value );
 
@@ -314,7 +314,7 @@ namespace Ixvotix.AudioLab
 			try
 			{
 				if( container.Get_Has_Storage() )
-					__VCL_TMP_Storage__ = new __T();
+					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
 				__m_VCL_OnWarningDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSWarningEvent_( this );
@@ -335,7 +335,7 @@ namespace Ixvotix.AudioLab
 				// When the source still holds staged values, they are copied from its storage
 				// rather than read through the Register getter; an unassigned slot leaves this
 				// copy's Register untouched instead of forcing false.
-				global::Ixvotix.AudioLab.DSGraph.__T	TempVCLTemporaryLocalStore = other.__VCL_TMP_Storage__;
+				global::Ixvotix.AudioLab.DSGraph.__T_VCL_TMP_STORAGE__	TempVCLTemporaryLocalStore = other.__VCL_TMP_Storage__;
 				if( TempVCLTemporaryLocalStore != null )
 				{
 					if( !TempVCLTemporaryLocalStore.Register.IsAssigned() )
@@ -379,7 +379,7 @@ namespace Ixvotix.AudioLab
 			try
 			{
 				if( container.Get_Has_Storage() )
-					__VCL_TMP_Storage__ = new __T();
+					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
 				__m_VCL_OnWarningDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSWarningEvent_( this );
@@ -403,7 +403,7 @@ namespace Ixvotix.AudioLab
 			try
 			{
 				if( container.Get_Has_Storage() )
-					__VCL_TMP_Storage__ = new __T();
+					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
 				__m_VCL_OnWarningDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSWarningEvent_( this );
@@ -419,7 +419,7 @@ namespace Ixvotix.AudioLab
 
 				__m_VCL_AdditionalFilters = new global::Ixvotix.AudioLab.DSFilterItems( this, "AdditionalFilters", other.AdditionalFilters );
 
-				global::Ixvotix.AudioLab.DSGraph.__T	TempVCLTemporaryLocalStore = other.__VCL_TMP_Storage__;
+				global::Ixvotix.AudioLab.DSGraph.__T_VCL_TMP_STORAGE__	TempVCLTemporaryLocalStore = other.__VCL_TMP_Storage__;
 				if( TempVCLTemporaryLocalStore != null )
 				{
 					if( !TempVCLTemporaryLocalStore.Register.IsAssigned() )
@@ -458,7 +458,7 @@ namespace Ixvotix.AudioLab
 			try
 			{
 				if( container.Get_Has_Storage() )
-					__VCL_TMP_Storage__ = new __T();
+					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
 				__m_VCL_OnWarningDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSWarningEvent_( this );
@@ -482,7 +482,7 @@ namespace Ixvotix.AudioLab
 			try
 			{
 				if( container.Get_Has_Storage() )
-					__VCL_TMP_Storage__ = new __T();
+					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
 				__m_VCL_OnWarningDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSWarningEvent_( this );
@@ -509,7 +509,7 @@ namespace Ixvotix.AudioLab
 			bool FullyConstructed = false;
 			try
 			{
-				__VCL_TMP_Storage__ = new __T();
+				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
 				__m_VCL_OnWarningDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSWarningEvent_( this );
 				__m_VCL_OnGraphBuiltDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
@@ -567,7 +567,7 @@ namespace Ixvotix.AudioLab
 		/// Holds staged property values for an instance with no native handle; each slot records
 		/// whether it was assigned as well as its value.
 		/// </summary>
-		class __T
+		class __T_VCL_TMP_STORAGE__
 		{
 			public global::Vcl.VclTmpStorage<bool> Register;
 		}
@@ -577,9 +577,9 @@ namespace Ixvotix.AudioLab
 		/// the getter throw InvalidCastException.
 		/// </summary>
 		System.Object __VCL_TMP_STORAGE__;
-		private __T __VCL_TMP_Storage__
+		private __T_VCL_TMP_STORAGE__ __VCL_TMP_Storage__
 		{
-			get { return (__T)__VCL_TMP_STORAGE__; }
+			get { return (__T_VCL_TMP_STORAGE__)__VCL_TMP_STORAGE__; }
 			set { __VCL_TMP_STORAGE__ = value; }
 		}
 
