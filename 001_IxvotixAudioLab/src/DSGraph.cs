@@ -549,9 +549,8 @@ namespace Ixvotix.AudioLab
 					__m_VCL_OnStarvationDispatch.ClearReff( Get_Own_Handle(), "OnStarvation" );
 					// The null check covers instances copied from a null source, where the
 					// collection was never created.
-					var LDisposeCondition1 = __m_VCL_AdditionalFilters;
-					if( LDisposeCondition1 != null)
-						LDisposeCondition1.Dispose();
+					if( __m_VCL_AdditionalFilters != null)
+						__m_VCL_AdditionalFilters.Dispose();
 				}
 				finally
 				{
@@ -896,9 +895,8 @@ namespace Ixvotix.AudioLab
 			{
 				try
 				{
-					var LDisposeCondition1 = __m_VCL_AlternativeDevices;
-					if( LDisposeCondition1 != null)
-						LDisposeCondition1.Dispose();
+					if( __m_VCL_AlternativeDevices != null)
+						__m_VCL_AlternativeDevices.Dispose();
 				}
 				finally
 				{
