@@ -438,7 +438,7 @@ public ASFProfile()
 
 	}
 }
-private void Dispose0()
+private void _VCL_DestroyComponents()
 {
 
 		ASFProfile.__T_VCL_TMP_STORAGE__ tmp;
@@ -466,7 +466,7 @@ protected override void Dispose( bool Disposing )
 		try
 		{
 
-			Dispose0();
+			_VCL_DestroyComponents();
 
 		}
 		finally

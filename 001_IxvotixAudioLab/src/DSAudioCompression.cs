@@ -189,10 +189,10 @@ public class DSAudioCompressionItem : DSCompressionItem
             }
             else if(Get_Own_Handle() != 0)
             {
-                int templateRet = Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "ChannelMask");
+                int nativeMask = Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "ChannelMask");
                 // This Speakers is built with the handle and property name, unlike the stored
                 // case, so it stays tied to the native "ChannelMask" property.
-                return new Speakers(Get_VCL_Handle(), "ChannelMask", templateRet);
+                return new Speakers(Get_VCL_Handle(), "ChannelMask", nativeMask);
             }
             // Unlike the integer properties, the mask reads as null when there is neither storage
             // nor a handle.
