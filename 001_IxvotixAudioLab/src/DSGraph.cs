@@ -45,7 +45,7 @@ namespace Ixvotix.AudioLab
         {
 	        if( __VCL_TMP_Storage__ == null )
             {
-            	__T TempVCLStorage = new __T();
+            	__T_VCL_TMP_STORAGE__ TempVCLStorage = new __T_VCL_TMP_STORAGE__();
                 if( Get_Own_Handle() != 0 )
                 	TempVCLStorage.Register.Set( Register );
 
@@ -63,7 +63,7 @@ namespace Ixvotix.AudioLab
         {
         	if( Get_Own_Handle() != 0 )
             {
-					__T TempVCLStorage = __VCL_TMP_Storage__;
+					__T_VCL_TMP_STORAGE__ TempVCLStorage = __VCL_TMP_Storage__;
 					if( TempVCLStorage != null )
 					{
 						// Storage is cleared before Register is assigned, so the setter writes to
@@ -221,7 +221,7 @@ namespace Ixvotix.AudioLab
             }
         }
 
-		[EditorAttribute( typeof( global::Ixvotix.Design.AudioLabBasic.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) ), DefaultValue( (bool)false ),BrowsableAttribute(true)]
+		[EditorAttribute( typeof( global::Ixvotix.Design.AudioLabBasic.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) ), DefaultValue( false ),BrowsableAttribute(true)]
 		[DescriptionAttribute( "Registers the graph into the Windows Running Object Table." )]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public bool Register
@@ -231,7 +231,7 @@ namespace Ixvotix.AudioLab
             {
             	// Staged storage wins over the native handle so reads stay consistent with writes
             	// made before the storage is flushed.
-            	__T TempVCLStorage = __VCL_TMP_Storage__;
+            	__T_VCL_TMP_STORAGE__ TempVCLStorage = __VCL_TMP_Storage__;
             	if( TempVCLStorage != null )
             		return TempVCLStorage.Register.Get();
 
@@ -250,11 +250,11 @@ namespace Ixvotix.AudioLab
             	// With no native handle yet, the value is staged in storage, which is created on
             	// first write so a setting made before the handle exists is not lost.
             	if( Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null )
-            		__VCL_TMP_Storage__ = new __T();
+            		__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
             	// Storage takes precedence over the native handle whenever it exists, matching the
             	// getter, so a read right after a write returns the staged value.
-            	__T TempVCLStorage = __VCL_TMP_Storage__;
+            	__T_VCL_TMP_STORAGE__ TempVCLStorage = __VCL_TMP_Storage__;
             	if( TempVCLStorage != null )
             		TempVCLStorage.Register.Set( value );
 
@@ -285,7 +285,7 @@ namespace Ixvotix.AudioLab
 		{
 			// The flag is set only after every field is built; if any step throws, the finally
 			// block disposes the base so a half-built object does not keep its native resources.
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
@@ -295,11 +295,11 @@ namespace Ixvotix.AudioLab
 				__m_VCL_OnAbortedDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_OnStarvationDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_AdditionalFilters = new global::Ixvotix.AudioLab.DSFilterItems( this, "AdditionalFilters" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
@@ -310,11 +310,11 @@ namespace Ixvotix.AudioLab
 		/// </summary>
 		public DSGraph( global::Vcl.IVclContainer container, int handle, global::Ixvotix.AudioLab.DSGraph other ) : base( container, handle, other )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
-					__VCL_TMP_Storage__ = new __T();
+					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
 				__m_VCL_OnWarningDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSWarningEvent_( this );
@@ -326,7 +326,7 @@ namespace Ixvotix.AudioLab
 				// Dispose has to allow for it.
 				if( other == null )
 				{
-					TempInitializing = true;
+					FullyConstructed = true;
 					return;
 				}
 
@@ -335,19 +335,19 @@ namespace Ixvotix.AudioLab
 				// When the source still holds staged values, they are copied from its storage
 				// rather than read through the Register getter; an unassigned slot leaves this
 				// copy's Register untouched instead of forcing false.
-				global::Ixvotix.AudioLab.DSGraph.__T	TempVCLTemporaryLocalStore = other.__VCL_TMP_Storage__;
+				global::Ixvotix.AudioLab.DSGraph.__T_VCL_TMP_STORAGE__	TempVCLTemporaryLocalStore = other.__VCL_TMP_Storage__;
 				if( TempVCLTemporaryLocalStore != null )
 				{
 					if( !TempVCLTemporaryLocalStore.Register.IsAssigned() )
 					{
-						TempInitializing = true;
+						FullyConstructed = true;
 						return;
 					}
 
 					// Assigning through the Register setter routes the value to this instance's
 					// own storage or native handle, whichever this instance currently uses.
 					Register = other.__VCL_TMP_Storage__.Register.Get();
-					TempInitializing = true;
+					FullyConstructed = true;
 					return;
 				}
 
@@ -358,28 +358,28 @@ namespace Ixvotix.AudioLab
         		{
                 	if( other.Get_Own_Handle() == 0 )
                     {
-						TempInitializing = true;
+						FullyConstructed = true;
 						return;
 					}
 				}
 
 				Register = other.Register;
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSGraph( global::Vcl.IVclContainer container, int handle ) : base( container, handle )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
-					__VCL_TMP_Storage__ = new __T();
+					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
 				__m_VCL_OnWarningDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSWarningEvent_( this );
@@ -388,22 +388,22 @@ namespace Ixvotix.AudioLab
 				__m_VCL_OnAbortedDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_OnStarvationDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_AdditionalFilters = new global::Ixvotix.AudioLab.DSFilterItems( this, "AdditionalFilters" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSGraph( global::Vcl.IVclContainer container, string property_name, global::Ixvotix.AudioLab.DSGraph other ) : base( container, property_name, other )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
-					__VCL_TMP_Storage__ = new __T();
+					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
 				__m_VCL_OnWarningDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSWarningEvent_( this );
@@ -413,23 +413,23 @@ namespace Ixvotix.AudioLab
 				__m_VCL_OnStarvationDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				if( other == null )
 				{
-					TempInitializing = true;
+					FullyConstructed = true;
 					return;
 				}
 
 				__m_VCL_AdditionalFilters = new global::Ixvotix.AudioLab.DSFilterItems( this, "AdditionalFilters", other.AdditionalFilters );
 
-				global::Ixvotix.AudioLab.DSGraph.__T	TempVCLTemporaryLocalStore = other.__VCL_TMP_Storage__;
+				global::Ixvotix.AudioLab.DSGraph.__T_VCL_TMP_STORAGE__	TempVCLTemporaryLocalStore = other.__VCL_TMP_Storage__;
 				if( TempVCLTemporaryLocalStore != null )
 				{
 					if( !TempVCLTemporaryLocalStore.Register.IsAssigned() )
 					{
-						TempInitializing = true;
+						FullyConstructed = true;
 						return;
 					}
 
 					Register = other.__VCL_TMP_Storage__.Register.Get();
-					TempInitializing = true;
+					FullyConstructed = true;
 					return;
 				}
 
@@ -437,28 +437,28 @@ namespace Ixvotix.AudioLab
         		{
                 	if( other.Get_Own_Handle() == 0 )
                     {
-						TempInitializing = true;
+						FullyConstructed = true;
 						return;
 					}
 				}
 
 				Register = other.Register;
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSGraph( global::Vcl.IVclContainer container, string property_name ) : base( container, property_name )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
-					__VCL_TMP_Storage__ = new __T();
+					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
 				__m_VCL_OnWarningDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSWarningEvent_( this );
@@ -467,22 +467,22 @@ namespace Ixvotix.AudioLab
 				__m_VCL_OnAbortedDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_OnStarvationDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_AdditionalFilters = new global::Ixvotix.AudioLab.DSFilterItems( this, "AdditionalFilters" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSGraph( global::Vcl.IVclContainer container ) : base( container )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
-					__VCL_TMP_Storage__ = new __T();
+					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
 				__m_VCL_OnWarningDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSWarningEvent_( this );
@@ -491,11 +491,11 @@ namespace Ixvotix.AudioLab
 				__m_VCL_OnAbortedDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_OnStarvationDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_AdditionalFilters = new global::Ixvotix.AudioLab.DSFilterItems( this, "AdditionalFilters" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
@@ -506,10 +506,10 @@ namespace Ixvotix.AudioLab
 		/// </summary>
 		public DSGraph() : base()
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
-				__VCL_TMP_Storage__ = new __T();
+				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 				__m_VCL_OnErrorDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSErrorEvent_( this );
 				__m_VCL_OnWarningDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._DSWarningEvent_( this );
 				__m_VCL_OnGraphBuiltDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
@@ -517,11 +517,11 @@ namespace Ixvotix.AudioLab
 				__m_VCL_OnAbortedDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_OnStarvationDispatch = new global::Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				__m_VCL_AdditionalFilters = new global::Ixvotix.AudioLab.DSFilterItems( this, "AdditionalFilters" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
@@ -549,9 +549,8 @@ namespace Ixvotix.AudioLab
 					__m_VCL_OnStarvationDispatch.ClearReff( Get_Own_Handle(), "OnStarvation" );
 					// The null check covers instances copied from a null source, where the
 					// collection was never created.
-					var LDisposeCondition1 = __m_VCL_AdditionalFilters;
-					if( LDisposeCondition1 != null)
-						LDisposeCondition1.Dispose();
+					if( __m_VCL_AdditionalFilters != null)
+						__m_VCL_AdditionalFilters.Dispose();
 				}
 				finally
 				{
@@ -567,7 +566,7 @@ namespace Ixvotix.AudioLab
 		/// Holds staged property values for an instance with no native handle; each slot records
 		/// whether it was assigned as well as its value.
 		/// </summary>
-		class __T
+		class __T_VCL_TMP_STORAGE__
 		{
 			public global::Vcl.VclTmpStorage<bool> Register;
 		}
@@ -577,9 +576,9 @@ namespace Ixvotix.AudioLab
 		/// the getter throw InvalidCastException.
 		/// </summary>
 		System.Object __VCL_TMP_STORAGE__;
-		private __T __VCL_TMP_Storage__
+		private __T_VCL_TMP_STORAGE__ __VCL_TMP_Storage__
 		{
-			get { return (__T)__VCL_TMP_STORAGE__; }
+			get { return (__T_VCL_TMP_STORAGE__)__VCL_TMP_STORAGE__; }
 			set { __VCL_TMP_STORAGE__ = value; }
 		}
 
@@ -769,119 +768,119 @@ namespace Ixvotix.AudioLab
 
 		public DSAudioOutputDevice( int handle ) : base( handle )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSAudioOutputDevice( global::Vcl.IVclContainer container, int handle, global::Ixvotix.AudioLab.DSAudioOutputDevice other ) : base( container, handle, other )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				// With a null source, AlternativeDevices stays null; Dispose and callers must
 				// allow for that.
 				if( other == null )
 				{
-					TempInitializing = true;
+					FullyConstructed = true;
 					return;
 				}
 
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices", other.AlternativeDevices );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSAudioOutputDevice( global::Vcl.IVclContainer container, int handle ) : base( container, handle )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSAudioOutputDevice( global::Vcl.IVclContainer container, string property_name, global::Ixvotix.AudioLab.DSAudioOutputDevice other ) : base( container, property_name, other )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				if( other == null )
 				{
-				TempInitializing = true;
+				FullyConstructed = true;
 				return;
 			}
 
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices", other.AlternativeDevices );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSAudioOutputDevice( global::Vcl.IVclContainer container, string property_name ) : base( container, property_name )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSAudioOutputDevice( global::Vcl.IVclContainer container ) : base( container )
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
 
 		public DSAudioOutputDevice() : base()
 		{
-			bool TempInitializing = false;
+			bool FullyConstructed = false;
 			try
 			{
 				__m_VCL_AlternativeDevices = new global::Ixvotix.AudioLab.DSAudioOutputDeviceItems( this, "AlternativeDevices" );
-				TempInitializing = true;
+				FullyConstructed = true;
 			}
 			finally
 			{
-				if( !TempInitializing )
+				if( !FullyConstructed )
 					base.Dispose( true );
 			}
 		}
@@ -896,9 +895,8 @@ namespace Ixvotix.AudioLab
 			{
 				try
 				{
-					var LDisposeCondition1 = __m_VCL_AlternativeDevices;
-					if( LDisposeCondition1 != null)
-						LDisposeCondition1.Dispose();
+					if( __m_VCL_AlternativeDevices != null)
+						__m_VCL_AlternativeDevices.Dispose();
 				}
 				finally
 				{

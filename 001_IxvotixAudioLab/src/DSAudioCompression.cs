@@ -42,7 +42,7 @@ public class DSAudioCompressionItem : DSCompressionItem
                 newStorage.Channels.Set(Channels);
                 newStorage.BitsPerSample.Set(BitsPerSample);
                 newStorage.SamplesPerSec.Set(SamplesPerSec);
-                newStorage.ChannelMask.Set(((Speakers)ChannelMask).AsInt());
+                newStorage.ChannelMask.Set(ChannelMask.AsInt());
 			}
             __VCL_TMP_Storage__ = newStorage;
 		}
@@ -73,7 +73,7 @@ public class DSAudioCompressionItem : DSCompressionItem
 				if(tmpStorage.SamplesPerSec.IsAssigned())
 					SamplesPerSec = tmpStorage.SamplesPerSec.Get();
 				if(tmpStorage.ChannelMask.IsAssigned())
-					((Speakers)ChannelMask).FromInt(tmpStorage.ChannelMask.Get());
+					ChannelMask.FromInt(tmpStorage.ChannelMask.Get());
             }} finally { if (tmpStorage != null && tmpStorage is IDisposable) ((IDisposable)tmpStorage).Dispose(); }
 		}
         // The base call runs after this item's values are restored, whether or not the storage was
@@ -185,16 +185,14 @@ public class DSAudioCompressionItem : DSCompressionItem
             {
                 // A Speakers built from the stored integer stands alone; changing it does not
                 // write back into storage, so assign the property to keep a change.
-                var ret = new Speakers(tmpStorage.ChannelMask.Get());
-                return ret;
+                return new Speakers(tmpStorage.ChannelMask.Get());
             }
             else if(Get_Own_Handle() != 0)
             {
-                int templateRet = Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "ChannelMask");
+                int nativeMask = Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "ChannelMask");
                 // This Speakers is built with the handle and property name, unlike the stored
                 // case, so it stays tied to the native "ChannelMask" property.
-                var ret = new Speakers(Get_VCL_Handle(), "ChannelMask", templateRet);
-                return ret;
+                return new Speakers(Get_VCL_Handle(), "ChannelMask", nativeMask);
             }
             // Unlike the integer properties, the mask reads as null when there is neither storage
             // nor a handle.
@@ -206,9 +204,9 @@ public class DSAudioCompressionItem : DSCompressionItem
                 __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
             if(__VCL_TMP_Storage__ != null)
-                __VCL_TMP_Storage__.ChannelMask.Set(((Speakers)value).AsInt());
+                __VCL_TMP_Storage__.ChannelMask.Set(value.AsInt());
             else
-                Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "ChannelMask", ((Speakers)value).AsInt());
+                Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "ChannelMask", value.AsInt());
 		}
 	}
     public DSAudioCompressionItem(int handle) : base(handle)
@@ -535,12 +533,11 @@ public class DSAudioCompression : Vcl.VclProperty
             if((Get_Own_Handle() == 0) && (__VCL_TMP_Storage__ == null))
                 __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-            bool V = value;
             __T_VCL_TMP_STORAGE__ tmpStorage = __VCL_TMP_Storage__;
             if (tmpStorage != null)
-                tmpStorage.Enabled.Set(V);
+                tmpStorage.Enabled.Set(value);
             else
-                Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Enabled", (V ? 1 : 0));
+                Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Enabled", (value ? 1 : 0));
 		}
 	}
 	[return: MarshalAs(UnmanagedType.U1)]

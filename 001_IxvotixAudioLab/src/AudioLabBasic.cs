@@ -142,7 +142,7 @@ public class CommonGen : Vcl.VclComponent {
 	/// Specifies the clock source for the generator.
 	/// </summary>
 	[System.ComponentModel.Editor(typeof(Ixvotix.Design.AudioLabBasic.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
-	[System.ComponentModel.DefaultValue((Ixvotix.SignalLab.ClockSource)(0))]
+	[System.ComponentModel.DefaultValue(Ixvotix.SignalLab.ClockSource.Internal)]
 	[System.ComponentModel.Description("Specifies the clock source for the generator.")]
 	[System.ComponentModel.Browsable(true)]
 	[System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Visible)]
@@ -154,9 +154,9 @@ public class CommonGen : Vcl.VclComponent {
 		if( this.Get_Own_Handle() != 0 ) 
 			return (Ixvotix.SignalLab.ClockSource)Vcl.Native.Access.VCL_GetIntegerProperty( this.Get_VCL_Handle(), "ClockSource" );
 
-		// This must agree with the DefaultValue((ClockSource)0) attribute above, or the designer
+		// This must agree with the DefaultValue(ClockSource.Internal) attribute above, or the designer
 		// will serialize the fallback as a change.
-		return (Ixvotix.SignalLab.ClockSource)(0);
+		return Ixvotix.SignalLab.ClockSource.Internal;
 }
 	 set {
 		if( this.Get_Own_Handle() == 0 && this.__VCL_TMP_Storage__ == null )
@@ -817,7 +817,7 @@ public class AudioOutDeviceItems : Vcl.VclCollectionProperty<AudioOutDeviceItem>
 	{
         get 
 		{ 
-			return (AudioOutDeviceItem)base.GetItem(index); 
+			return base.GetItem(index); 
 		}
 		set 
 		{ 
@@ -825,10 +825,10 @@ public class AudioOutDeviceItems : Vcl.VclCollectionProperty<AudioOutDeviceItem>
 		}
 	}
 
-	internal new AudioOutDeviceItem IntAdd() { return (AudioOutDeviceItem)( base.IntAdd() ); }
+	internal new AudioOutDeviceItem IntAdd() { return base.IntAdd(); }
 	public new void Insert(int index, AudioOutDeviceItem value) { base.Insert(index,value); }
 	public new void Add(AudioOutDeviceItem value) 	{ base.Add(value); }
-	public new AudioOutDeviceItem Add() { return (AudioOutDeviceItem)( base.Add() );}
+	public new AudioOutDeviceItem Add() { return base.Add();}
 	public new void Add(int count) 	{ base.Add(count);  }
 	public new void AddRange(AudioOutDeviceItem[] value) { base.AddRange(value);  }
 	public new void Remove(int index) { base.Remove(index); }

@@ -147,7 +147,6 @@ public class ASFProfile : Vcl.VclProperty
 			if( ( ( tmp = __VCL_TMP_Storage__ ) != null ) )
 			{
 
-				tmp = __VCL_TMP_Storage__;
 				// Storage is cleared before FileName is assigned, so the setter writes to the
 				// native object instead of back into storage.
 				__VCL_TMP_Storage__ = null;
@@ -216,7 +215,7 @@ public class ASFProfile : Vcl.VclProperty
 		// Without a native object, storage is created on demand so the value is kept instead of
 		// lost.
 		set { if( ( this.Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) ) { this.__VCL_TMP_Storage__ = new ASFProfile.__T_VCL_TMP_STORAGE__(); }
-		if( this.__VCL_TMP_Storage__ != null ) { this.__VCL_TMP_Storage__.FileName.Set((System.String) value); }
+		if( this.__VCL_TMP_Storage__ != null ) { this.__VCL_TMP_Storage__.FileName.Set(value); }
 		else {		Vcl.Native.Access.VCL_SetStringProperty( Get_VCL_Handle(), "FileName",  value );
 
 		} }
@@ -439,7 +438,7 @@ public ASFProfile()
 
 	}
 }
-private void Dispose0()
+private void _VCL_DestroyComponents()
 {
 
 		ASFProfile.__T_VCL_TMP_STORAGE__ tmp;
@@ -467,7 +466,7 @@ protected override void Dispose( bool Disposing )
 		try
 		{
 
-			Dispose0();
+			_VCL_DestroyComponents();
 
 		}
 		finally
