@@ -837,7 +837,6 @@ namespace Ixvotix.AudioLab
 				try
 				{
 					
-					 // Format may be null when the item was built from a null source.
 					 if( __m_VCL_Format != null ) 
 						 __m_VCL_Format.Dispose(); 
 					
