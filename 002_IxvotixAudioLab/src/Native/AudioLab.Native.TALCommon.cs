@@ -1,3 +1,0 @@
-namespace Ixvotix.AudioLab.Native
-{
-}

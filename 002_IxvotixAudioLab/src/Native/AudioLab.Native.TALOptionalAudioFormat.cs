@@ -1,5 +1,0 @@
-using System.Timers;
-
-namespace Ixvotix.AudioLab.Native
-{
-}
