@@ -36,19 +36,19 @@ internal partial class Module1
 	internal static readonly int ajf = Vcl.Native.NativeObject.Code( new Action<int, int>( ( h, v ) => Vcl.Native.Access.VCL_SetIntegerProperty( h, "ChannelMask", v ) ) );
 
 	// Teardowns of the callback blocks: each frees the GC handles that the block holds.
-	internal unsafe static void ayk( SLGenericFilter._CALLBACK_StopEvent_* p ) { FreeEventHandlerRef( (EventHandlerRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
-	internal unsafe static void ayo( SLGenericFilter._CALLBACK_StartEvent_* p ) { FreeAudioStartEventRef( (AudioStartEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
-	internal unsafe static void ays( SLGenericFilter._CALLBACK_ProcessDataEvent_* p ) { FreeAudioProcessDataEventRef( (AudioProcessDataEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
-	internal unsafe static void azj( ALGenericGen._CALLBACK_GenerateEvent_* p ) { FreeAudioGenerateEventRef( (GcHandleValue*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
-	internal unsafe static void bbi( DSGraphProperty._CALLBACK_DSErrorEvent_* p ) { FreeDSErrorEventRef( (GcHandleRefHolder*)p ); }
-	internal unsafe static void bbm( DSGraphProperty._CALLBACK_DSWarningEvent_* p ) { FreeDSWarningEventRef( (GcHandlePointer*)p ); }
-	internal unsafe static void bbq( DSGraphProperty._CALLBACK_EventHandler_* p ) { FreeDSEventHandlerRef( (GcHandleCell*)p ); }
-	internal unsafe static void bch( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { FreeASFPlayerStatusRef( (GcHandleSlot*)p ); }
-	internal unsafe static void bcl( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { FreeASFPlayerDSErrorRef( (GcHandleCell2*)p ); }
-	internal unsafe static void bcw( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { FreeASFProfileLoadRef( (GcHandleBinding*)p ); }
-	internal unsafe static void DeleteASFPlayerStatusEvent( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { bch( p ); }
-	internal unsafe static void DeleteDSErrorEvent( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { bcl( p ); }
-	internal unsafe static void DeleteASFProfileLoadEvent( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { bcw( p ); }
+	internal unsafe static void FreeStopEventCallback( SLGenericFilter._CALLBACK_StopEvent_* p ) { FreeEventHandlerRef( (EventHandlerRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void FreeStartEventCallback( SLGenericFilter._CALLBACK_StartEvent_* p ) { FreeAudioStartEventRef( (AudioStartEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void FreeProcessDataEventCallback( SLGenericFilter._CALLBACK_ProcessDataEvent_* p ) { FreeAudioProcessDataEventRef( (AudioProcessDataEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void FreeGenerateEventCallback( ALGenericGen._CALLBACK_GenerateEvent_* p ) { FreeAudioGenerateEventRef( (GcHandleValue*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void FreeDSErrorEventCallback( DSGraphProperty._CALLBACK_DSErrorEvent_* p ) { FreeDSErrorEventRef( (GcHandleRefHolder*)p ); }
+	internal unsafe static void FreeDSWarningEventCallback( DSGraphProperty._CALLBACK_DSWarningEvent_* p ) { FreeDSWarningEventRef( (GcHandlePointer*)p ); }
+	internal unsafe static void FreeDSEventHandlerCallback( DSGraphProperty._CALLBACK_EventHandler_* p ) { FreeDSEventHandlerRef( (GcHandleCell*)p ); }
+	internal unsafe static void FreeASFPlayerStatusCallback( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { FreeASFPlayerStatusRef( (GcHandleSlot*)p ); }
+	internal unsafe static void FreeASFPlayerDSErrorCallback( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { FreeASFPlayerDSErrorRef( (GcHandleCell2*)p ); }
+	internal unsafe static void FreeASFProfileLoadCallback( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { FreeASFProfileLoadRef( (GcHandleBinding*)p ); }
+	internal unsafe static void DeleteASFPlayerStatusEvent( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { FreeASFPlayerStatusCallback( p ); }
+	internal unsafe static void DeleteDSErrorEvent( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { FreeASFPlayerDSErrorCallback( p ); }
+	internal unsafe static void DeleteASFProfileLoadEvent( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { FreeASFProfileLoadCallback( p ); }
 
 	/// <summary>
 	/// The dispatcher at offset 0 receives the error; the handler's Handled goes back through P4.

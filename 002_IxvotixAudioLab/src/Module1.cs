@@ -1268,12 +1268,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same pattern as the buffers: the callback is always torn down by ayk, and its memory is
-	/// deleted only when bit 0 of flags is set.
+	/// Same pattern as the buffers: the callback is always torn down by FreeStopEventCallback, and
+	/// its memory is deleted only when bit 0 of flags is set.
 	/// </summary>
 	internal unsafe static void* DeleteStopEventCallback(SLGenericFilter._CALLBACK_StopEvent_* @this, uint flags)
 	{
-		ayk(@this);
+		FreeStopEventCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1292,7 +1292,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteStartEventCallback(SLGenericFilter._CALLBACK_StartEvent_* @this, uint flags)
 	{
-		ayo(@this);
+		FreeStartEventCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1317,7 +1317,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteProcessDataEventCallback(SLGenericFilter._CALLBACK_ProcessDataEvent_* @this, uint flags)
 	{
-		ays(@this);
+		FreeProcessDataEventCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1448,7 +1448,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteGenerateEventCallback(ALGenericGen._CALLBACK_GenerateEvent_* @this, uint flags)
 	{
-		azj(@this);
+		FreeGenerateEventCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1495,7 +1495,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteDSErrorEventCallback(DSGraphProperty._CALLBACK_DSErrorEvent_* @this, uint flags)
 	{
-		bbi(@this);
+		FreeDSErrorEventCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1505,7 +1505,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteDSWarningEventCallback(DSGraphProperty._CALLBACK_DSWarningEvent_* @this, uint flags)
 	{
-		bbm(@this);
+		FreeDSWarningEventCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1525,7 +1525,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteDSEventHandlerCallback(DSGraphProperty._CALLBACK_EventHandler_* @this, uint flags)
 	{
-		bbq(@this);
+		FreeDSEventHandlerCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1633,7 +1633,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteASFPlayerStatusCallback(MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* @this, uint flags)
 	{
-		bch(@this);
+		FreeASFPlayerStatusCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1652,7 +1652,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteASFPlayerDSErrorCallback(MLASFPlayer._CALLBACK_DSErrorEvent_* @this, uint flags)
 	{
-		bcl(@this);
+		FreeASFPlayerDSErrorCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1716,7 +1716,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteASFProfileLoadCallback(MLASFProfile._CALLBACK_ASFProfileLoadEvent_* @this, uint flags)
 	{
-		bcw(@this);
+		FreeASFProfileLoadCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
