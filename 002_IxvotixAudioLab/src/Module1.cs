@@ -202,87 +202,86 @@ internal partial class Module1
 	public unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeRegion(int p0, int p1, int p2, int p3, float p4) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.StartCommand(p1, p2, p4);
+	public static void SendFilterStartCommand(int p0, int p1, int p2, int p3, float p4) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.StartCommand(p1, p2, p4);
 
 	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeState(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.ResumeCommand();
+	public static void SendFilterResumeCommand(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.ResumeCommand();
 
 	[SuppressUnmanagedCodeSecurity]
-	public static void ClearNativeState(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.StopCommand();
+	public static void SendFilterStopCommand(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.StopCommand();
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static void SetNativeBufferState(int p0, TSLUniVCBufferProxy* p1) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.SendData((Vcl.Engine.AudioData)Vcl.Native.NativeObject.FromProxy(p1));
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativePair(int p0, int p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static uint GetNativeCount(int p0) => (uint)Vcl.Engine.AudioDevice.Find(Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName"));
-
-	[SuppressUnmanagedCodeSecurity]
-	public static bool IsNativeReady(int p0) => Vcl.Engine.DeviceDialog.Select(p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void ResetNativeHandle(int p0) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Enabled", 0);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void ReleaseNativeHandle(int p0) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Enabled", 1);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void DisposeNativeHandle(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALAudioOut)?.OpenDevice();
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void CloseNativeHandle(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALAudioOut)?.CloseDevice();
-
-	[SuppressUnmanagedCodeSecurity]
-	public static int GetNativeStatus(int p0) => Vcl.Native.NativeObject.FromHandle(p0)?.SubObject("AudioTargets").Handle ?? 0;
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeStatus(int p0, int p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "ChannelMask", p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static uint GetNativeFlags(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "SampleRate");
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeFlags(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "SampleRate", (int)p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static uint GetNativeLength(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "Bits");
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeLength(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Bits", (int)p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static uint GetNativeOffset(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "Channels");
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeOffset(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Channels", (int)p1);
-
-	// TALCommonGen's Pump, Start and Stop, in this order (the names pair entries by signature only).
-	[SuppressUnmanagedCodeSecurity]
-	public static void StartNativeOperation(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Pump();
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void StopNativeOperation(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Start();
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void PauseNativeOperation(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Stop();
-
-	[SuppressUnmanagedCodeSecurity]
-	public static int GetNativeProgress(int p0) => Vcl.Native.Access.VCL_GetIntegerProperty(p0, "CountChannels");
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeProgress(int p0, int p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "CountChannels", p1);
+	public unsafe static void SendFilterData(int p0, TSLUniVCBufferProxy* p1) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.SendData((Vcl.Engine.AudioData)Vcl.Native.NativeObject.FromProxy(p1));
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public unsafe static extern void WriteNativeData(int p0, void* p1, int p2);
+	public static extern void GetAudioOutDeviceList(int p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static uint GetAudioOutDeviceID(int p0) => (uint)Vcl.Engine.AudioDevice.Find(Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName"));
+
+	[SuppressUnmanagedCodeSecurity]
+	public static bool ShowAudioOutDeviceSelectDialog(int p0) => Vcl.Engine.DeviceDialog.Select(p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void DisableDSAudioOut(int p0) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Enabled", 0);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void EnableDSAudioOut(int p0) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Enabled", 1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void OpenDSAudioOut(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALAudioOut)?.OpenDevice();
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void CloseDSAudioOut(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALAudioOut)?.CloseDevice();
+
+	[SuppressUnmanagedCodeSecurity]
+	public static int GetDSAudioOutTargets(int p0) => Vcl.Native.NativeObject.FromHandle(p0)?.SubObject("AudioTargets").Handle ?? 0;
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void SetAudioFormatChannelMask(int p0, int p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "ChannelMask", p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static uint GetAudioFormatSampleRate(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "SampleRate");
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void SetAudioFormatSampleRate(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "SampleRate", (int)p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static uint GetAudioFormatBits(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "Bits");
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void SetAudioFormatBits(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Bits", (int)p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static uint GetAudioFormatChannels(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "Channels");
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void SetAudioFormatChannels(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Channels", (int)p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void PumpGenerator(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Pump();
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void StartGenerator(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Start();
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void StopGenerator(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Stop();
+
+	[SuppressUnmanagedCodeSecurity]
+	public static int GetSplitterCountChannels(int p0) => Vcl.Native.Access.VCL_GetIntegerProperty(p0, "CountChannels");
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void SetSplitterCountChannels(int p0, int p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "CountChannels", p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public unsafe static extern void SetCompressionFormatData(int p0, void* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeEnabled(int p0);
+	public static extern bool ShowAudioCompressionDialog(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
@@ -297,82 +296,82 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void LinkNativeHandles(int p0, int p1);
+	public static extern void AllocateCompressionItemParams(int p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void UnlinkNativeHandle(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeLinked(int p0, int p1);
+	public static extern void ClearCompressionItemParams(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool HasNativePending(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern uint GetNativeCapacity(int p0);
+	public static extern bool GetCompressionItemCompressorList(int p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeValid(int p0);
+	public static extern bool ShowCompressionItemDialog(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern uint GetCompressionItemFourCC(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool SetNativeLinkWithFlag(int p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	public static extern bool GetCompressionItemHasDialog(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool CompareNativeHandles(int p0, int p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static bool IsNativeClosed(int p0) => Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName") == "";
-
-	[SuppressUnmanagedCodeSecurity]
-	public static bool IsNativeOpen(int p0) => Vcl.Engine.AudioDevice.Find(Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName")) < 0;
+	public static extern bool GetAvailableCompressions(int p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool TestNativeFlagPair(int p0, int p1);
+	public static extern bool GetDSAudioCompressorList(int p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static bool IsDSDeviceSelectedDefault(int p0) => Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName") == "";
+
+	[SuppressUnmanagedCodeSecurity]
+	public static bool IsDSDeviceSelectedNone(int p0) => Vcl.Engine.AudioDevice.Find(Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName")) < 0;
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool TestNativeFlagTriple(int p0, int p1, int p2);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static bool IsNativeBusy(int p0) => Vcl.Engine.DeviceDialog.Select(p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void WaitNativeOperation(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern int GetNativeIndex(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern int GetNativeDelta(int p0, int p1);
+	public static extern bool GetDSDeviceList(int p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeInRange(int p0, int p1);
+	public static extern bool GetDSDeviceList(int p0, int p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	public static bool IsNativeEmpty(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TDSGraph)?.CreateGraphBuilder() ?? false;
+	public static bool ShowDSDeviceSelectDialog(int p0) => Vcl.Engine.DeviceDialog.Select(p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static bool SetNativeName(int p0, sbyte* p1) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TDSGraph)?.SaveToFile(new string(p1)) ?? false;
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern void ShowCrossbarDialog(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern int GetCrossbarDialogCount(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern int GetCrossbarDialog(int p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern bool GetGraphFilterList(int p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static bool CreateGraphBuilder(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TDSGraph)?.CreateGraphBuilder() ?? false;
+
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static bool SaveGraphToFile(int p0, sbyte* p1) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TDSGraph)?.SaveToFile(new string(p1)) ?? false;
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
@@ -382,61 +381,61 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeAttached(int p0);
+	public static extern bool GetCaptureSourceEnabled(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativeAttached(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeDetached(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativeDetached(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern int GetNativeCode(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern int GetNativeResult(int p0, int p1);
+	public static extern void SetCaptureSourceEnabled(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool GetNativeTimestamp(int p0, int* p1, long* p2);
+	public static extern bool GetSwitchesLinkRelated(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void ResetNativeTimestamp(int p0);
+	public static extern void SetSwitchesLinkRelated(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void ClearNativeTimestamp(int p0);
+	public static extern int GetSwitchCount(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void PrepareNativeTimestamp(int p0);
+	public static extern int GetSwitch(int p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void CommitNativeTimestamp(int p0);
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static extern bool GetASFPlayerBufferingState(int p0, int* p1, long* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void LockNativeTimestamp(int p0);
+	public static extern void OpenASFPlayer(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void UnlockNativeTimestamp(int p0);
+	public static extern void CloseASFPlayer(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void FlushNativeTimestamp(int p0);
+	public static extern void PauseASFPlayer(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern void ResumeASFPlayer(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern void StartASFPlayer(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern void StopASFPlayer(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern void PumpASFPlayer(int p0);
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDllMainReasonSet()

@@ -18,11 +18,11 @@ namespace Ixvotix.AudioLab.Native
         /// Each wrapper forwards the native instance handle unchanged to one Module1 entry point.
         /// </summary>
         public static void GetDeviceList(Int32 Instance, Int32 Values) {
-            Module1.SetNativePair(Instance, Values);
+            Module1.GetAudioOutDeviceList(Instance, Values);
         }
 
         public static UInt32 GetDeviceID(Int32 Instance) {
-            return Module1.GetNativeCount(Instance);
+            return Module1.GetAudioOutDeviceID(Instance);
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace Ixvotix.AudioLab.Native
         /// </summary>
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool ShowDeviceSelctDialog(Int32 Instance) {
-            return Module1.IsNativeReady(Instance);
+            return Module1.ShowAudioOutDeviceSelectDialog(Instance);
         }
 	}
 

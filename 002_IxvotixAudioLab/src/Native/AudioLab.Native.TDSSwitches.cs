@@ -11,11 +11,11 @@ namespace Ixvotix.AudioLab.Native
         public static bool GetEnabledProp(Int32 Instance) {
 			// Enabled state is read from and written to the native instance; nothing is cached
 			// here.
-			return Module1.IsNativeAttached(Instance);
+			return Module1.GetCaptureSourceEnabled(Instance);
 		}
 
         public static void SetEnabledProp(Int32 Instance, [MarshalAs( UnmanagedType.U1 )]bool Value) {
-			Module1.SetNativeAttached(Instance, Value);
+			Module1.SetCaptureSourceEnabled(Instance, Value);
 		}
 	}
 
@@ -23,15 +23,15 @@ namespace Ixvotix.AudioLab.Native
 	{
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool GetLinkRelated(Int32 Instance) {
-			return Module1.IsNativeDetached(Instance);
+			return Module1.GetSwitchesLinkRelated(Instance);
 		}
 
         public static void SetLinkRelated(Int32 Instance, [MarshalAs( UnmanagedType.U1 )]bool Value) {
-			Module1.SetNativeDetached(Instance, Value);
+			Module1.SetSwitchesLinkRelated(Instance, Value);
 		}
 
         public static Int32 GetCount(Int32 Instance) {
-            return Module1.GetNativeCode(Instance);
+            return Module1.GetSwitchCount(Instance);
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace Ixvotix.AudioLab.Native
         /// </summary>
         public static Int32 GetItem(Int32 Instance, Int32 Index)
         {
-            return Module1.GetNativeResult(Instance, Index);
+            return Module1.GetSwitch(Instance, Index);
         }
 	}
 }

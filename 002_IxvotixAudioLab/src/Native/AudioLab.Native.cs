@@ -10,23 +10,23 @@ namespace Ixvotix.AudioLab.Native
 		public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
 
         public static void Disable(Int32 Instance) {
-            Module1.ResetNativeHandle(Instance);
+            Module1.DisableDSAudioOut(Instance);
         }
 
         public static void Enable(Int32 Instance) {
-            Module1.ReleaseNativeHandle(Instance);
+            Module1.EnableDSAudioOut(Instance);
         }
 
         public static void Open(Int32 Instance) {
-            Module1.DisposeNativeHandle(Instance);
+            Module1.OpenDSAudioOut(Instance);
         }
 
         public static void Close(Int32 Instance) {
-            Module1.CloseNativeHandle(Instance);
+            Module1.CloseDSAudioOut(Instance);
         }
 
         public static Int32 GetVC_AudioTargets(Int32 Instance) {
-            return Module1.GetNativeStatus(Instance);
+            return Module1.GetDSAudioOutTargets(Instance);
         }
 	}
 
@@ -42,31 +42,31 @@ namespace Ixvotix.AudioLab.Native
 
         public static void SetChannelMask(Int32 Instance, Speakers Value) {
             // The mask is passed to native code as its integer form.
-            Module1.SetNativeStatus(Instance, Value.AsInt());
+            Module1.SetAudioFormatChannelMask(Instance, Value.AsInt());
         }
 
         public static UInt32 GetSampleRate(Int32 Instance) {
-            return Module1.GetNativeFlags(Instance);
+            return Module1.GetAudioFormatSampleRate(Instance);
         }
 
         public static void SetSampleRate(Int32 Instance, UInt32 Value) {
-            Module1.SetNativeFlags(Instance, Value);
+            Module1.SetAudioFormatSampleRate(Instance, Value);
         }
 
         public static UInt32 GetBits(Int32 Instance) {
-            return Module1.GetNativeLength(Instance);
+            return Module1.GetAudioFormatBits(Instance);
         }
 
         public static void SetBits(Int32 Instance, UInt32 Value) {
-            Module1.SetNativeLength(Instance, Value);
+            Module1.SetAudioFormatBits(Instance, Value);
         }
 
         public static UInt32 GetCountChannels(Int32 Instance) {
-            return Module1.GetNativeOffset(Instance);
+            return Module1.GetAudioFormatChannels(Instance);
         }
 
         public static void SetCountChannels(Int32 Instance, UInt32 Value) {
-            Module1.SetNativeOffset(Instance, Value);
+            Module1.SetAudioFormatChannels(Instance, Value);
         }
 
 	}
@@ -92,22 +92,22 @@ namespace Ixvotix.AudioLab.Native
 		public static void _LoagVCLLibrary_() { Module1.LoadVCLLibrary(); }
 
 		public static void SendStartCommand(Int32 Instance, Int32 ABitsPerSample, Int32 AChannelsCount, Int32 ABufferSize, float ARate) {
-			Module1.SetNativeRegion(Instance, ABitsPerSample, AChannelsCount, ABufferSize, ARate);
+			Module1.SendFilterStartCommand(Instance, ABitsPerSample, AChannelsCount, ABufferSize, ARate);
 		}
 
 		public static void SendResumeCommand(Int32 Instance) {
-			Module1.SetNativeState(Instance);
+			Module1.SendFilterResumeCommand(Instance);
 		}
 
 		public static void SendStopCommand(Int32 Instance) {
-			Module1.ClearNativeState(Instance);
+			Module1.SendFilterStopCommand(Instance);
 		}
 
 		public static unsafe void SendData(Int32 Instance, AudioBuffer ABuffer) {
 			// The buffer goes to native code as a proxy that lives for this call only.
 			IntPtr proxy = Vcl.Native.NativeObject.Proxy(ABuffer.m_Buffer);
 			try {
-				Module1.SetNativeBufferState(Instance, (TSLUniVCBufferProxy*)proxy);
+				Module1.SendFilterData(Instance, (TSLUniVCBufferProxy*)proxy);
 			} finally {
 				Vcl.Native.NativeObject.FreeProxy(proxy);
 			}
@@ -117,26 +117,26 @@ namespace Ixvotix.AudioLab.Native
 	public class TALCommonGen
 	{
         public static void Pump(Int32 Instance) {
-            Module1.StartNativeOperation(Instance);
+            Module1.PumpGenerator(Instance);
         }
 
         public static void Start(Int32 Instance) {
-            Module1.StopNativeOperation(Instance);
+            Module1.StartGenerator(Instance);
         }
 
         public static void Stop(Int32 Instance) {
-            Module1.PauseNativeOperation(Instance);
+            Module1.StopGenerator(Instance);
         }
 	}
 
     public class TALCommonSplitter
     {
         public static Int32 GetCountChannels(Int32 Instance) {
-            return Module1.GetNativeProgress(Instance);
+            return Module1.GetSplitterCountChannels(Instance);
         }
 
         public static void SetCountChannelsProp(Int32 Instance, Int32 Value) {
-            Module1.SetNativeProgress(Instance, Value);
+            Module1.SetSplitterCountChannels(Instance, Value);
         }
 
     }
@@ -148,7 +148,7 @@ namespace Ixvotix.AudioLab.Native
         /// passed through unchecked.
         /// </summary>
         public static unsafe void SetCompressionData(Int32 Instance, void* AData, Int32 ASize) {
-            Module1.WriteNativeData(Instance, AData, ASize);
+            Module1.SetCompressionFormatData(Instance, AData, ASize);
         }
     }
 
@@ -156,7 +156,7 @@ namespace Ixvotix.AudioLab.Native
 	{
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool ShowDialog(Int32 Instance) {
-            return Module1.IsNativeEnabled(Instance);
+            return Module1.ShowAudioCompressionDialog(Instance);
         }
 
 		public static unsafe string GetName(Int32 Instance)
@@ -193,11 +193,11 @@ namespace Ixvotix.AudioLab.Native
 	{
         public static void Allocate(Int32 Instance, Int32 Size)
         {
-            Module1.LinkNativeHandles(Instance, Size);
+            Module1.AllocateCompressionItemParams(Instance, Size);
         }
 
         public static void Clear(Int32 Instance) {
-            Module1.UnlinkNativeHandle(Instance);
+            Module1.ClearCompressionItemParams(Instance);
         }
 	}
 
@@ -205,21 +205,21 @@ namespace Ixvotix.AudioLab.Native
     {
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool GetCompressorList(Int32 Instance, Int32 ADevicesList) {
-			return Module1.IsNativeLinked(Instance, ADevicesList);
+			return Module1.GetCompressionItemCompressorList(Instance, ADevicesList);
 		}
 
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool ShowDialog(Int32 Instance) {
-			return Module1.HasNativePending(Instance);
+			return Module1.ShowCompressionItemDialog(Instance);
 		}
 
         public static uint GetFourCCProp(Int32 Instance) {
-			return Module1.GetNativeCapacity(Instance);
+			return Module1.GetCompressionItemFourCC(Instance);
 		}
 
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool GetHasDialog(Int32 Instance) {
-			return Module1.IsNativeValid(Instance);
+			return Module1.GetCompressionItemHasDialog(Instance);
 		}
 
 		/// <summary>
@@ -249,7 +249,7 @@ namespace Ixvotix.AudioLab.Native
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool GetAvailableCompressions(Int32 Instance, Int32 ADevicesList, [MarshalAs( UnmanagedType.U1 )]bool AShowAllFilters) {
 			// AShowAllFilters is passed as a one-byte bool.
-			return Module1.SetNativeLinkWithFlag(Instance, ADevicesList, AShowAllFilters);
+			return Module1.GetAvailableCompressions(Instance, ADevicesList, AShowAllFilters);
 		}
 
     }
@@ -266,7 +266,7 @@ namespace Ixvotix.AudioLab.Native
 	{
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool GetCompressorList(Int32 Instance, Int32 ADevicesList) {
-			return Module1.CompareNativeHandles(Instance, ADevicesList);
+			return Module1.GetDSAudioCompressorList(Instance, ADevicesList);
 		}
 
 	}
@@ -287,27 +287,27 @@ namespace Ixvotix.AudioLab.Native
 	{
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool IsSelectedDefault(Int32 Instance) {
-			return Module1.IsNativeClosed(Instance);
+			return Module1.IsDSDeviceSelectedDefault(Instance);
 		}
 
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool IsSelectedNone(Int32 Instance) {
-			return Module1.IsNativeOpen(Instance);
+			return Module1.IsDSDeviceSelectedNone(Instance);
 		}
 
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool GetDeviceList(Int32 Instance, Int32 ADevicesList, DSDriverInfo ADriverInfo) {
-			return Module1.TestNativeFlagTriple(Instance, ADevicesList, (int)ADriverInfo);
+			return Module1.GetDSDeviceList(Instance, ADevicesList, (int)ADriverInfo);
 		}
 
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool GetDeviceList(Int32 Instance, Int32 ADevicesList) {
-			return Module1.TestNativeFlagPair(Instance, ADevicesList);
+			return Module1.GetDSDeviceList(Instance, ADevicesList);
 		}
 
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool ShowDeviceSelctDialog(Int32 Instance) {
-			return Module1.IsNativeBusy(Instance);
+			return Module1.ShowDSDeviceSelectDialog(Instance);
 		}
 
         /// <summary>
@@ -398,7 +398,7 @@ namespace Ixvotix.AudioLab.Native
 	{
 		public static void Show(Int32 Instance) 
 		{
-			Module1.WaitNativeOperation(Instance);
+			Module1.ShowCrossbarDialog(Instance);
 		}
 	}
 
@@ -406,7 +406,7 @@ namespace Ixvotix.AudioLab.Native
 	{
 		public static Int32 GetDialogCount(Int32 Instance)
 		{
-			return Module1.GetNativeIndex(Instance);
+			return Module1.GetCrossbarDialogCount(Instance);
 		}
 
 		/// <summary>
@@ -414,7 +414,7 @@ namespace Ixvotix.AudioLab.Native
 		/// </summary>
 		public static Int32 GetDialog(Int32 Instance, Int32 Index) 
 		{
-			return Module1.GetNativeDelta( Instance, Index );
+			return Module1.GetCrossbarDialog( Instance, Index );
 		}
 	}
 
@@ -431,13 +431,13 @@ namespace Ixvotix.AudioLab.Native
 	{
 		[return: MarshalAs( UnmanagedType.U1 )]
         public static bool GetFilterList(Int32 Instance, Int32 AFiltersList) {
-            return Module1.IsNativeInRange(Instance, AFiltersList);
+            return Module1.GetGraphFilterList(Instance, AFiltersList);
         }
 
 
         [return: MarshalAs( UnmanagedType.U1 )]
         public static bool CreateGraphBuilder(Int32 Instance) {
-            return Module1.IsNativeEmpty(Instance);
+            return Module1.CreateGraphBuilder(Instance);
         }
 
         [return: MarshalAs( UnmanagedType.U1 )]
@@ -446,11 +446,11 @@ namespace Ixvotix.AudioLab.Native
             // outside the current code page may change.
             sbyte* nptr = (sbyte*)(void*)Marshal.StringToHGlobalAnsi( AFileName );
 
-            var x = Module1.SetNativeName(Instance, nptr);
+            var x = Module1.SaveGraphToFile(Instance, nptr);
 
             var fffddf = new IntPtr( nptr );
             // The copy is freed only after the native call returns; the native side must not keep
-            // the pointer. An exception from SetNativeName would skip this free.
+            // the pointer. An exception from SaveGraphToFile would skip this free.
             Marshal.FreeHGlobal( fffddf );
 
             return x;

@@ -8,37 +8,37 @@ namespace Ixvotix.AudioLab.Native
 	{
 		public static void Open(int Instance)
 		{
-			Module1.ResetNativeTimestamp(Instance);
+			Module1.OpenASFPlayer(Instance);
 		}
 		public static void Close(int Instance)
 		{
-			Module1.ClearNativeTimestamp(Instance);
+			Module1.CloseASFPlayer(Instance);
 		}
 		public static void Pause(int Instance)
 		{
-			Module1.PrepareNativeTimestamp(Instance);
+			Module1.PauseASFPlayer(Instance);
 		}
 		public static void Resume(int Instance)
 		{
-			Module1.CommitNativeTimestamp(Instance);
+			Module1.ResumeASFPlayer(Instance);
 		}
 		public static void Start(int Instance)
 		{
-			Module1.LockNativeTimestamp(Instance);
+			Module1.StartASFPlayer(Instance);
 		}
 		public static void Stop(int Instance)
 		{
-			Module1.UnlockNativeTimestamp(Instance);
+			Module1.StopASFPlayer(Instance);
 		}
 		public static void Pump(int Instance)
 		{
-			Module1.FlushNativeTimestamp(Instance);
+			Module1.PumpASFPlayer(Instance);
 		}
 		public static unsafe bool GetBufferingState(int Instance, ref int APercentDone, ref long ATimeRemaining)
 		{
 			fixed (int* percentDone = &APercentDone)
 			fixed (long* timeRemaining = &ATimeRemaining)
-				return Module1.GetNativeTimestamp(Instance, percentDone, timeRemaining);
+				return Module1.GetASFPlayerBufferingState(Instance, percentDone, timeRemaining);
 		}
 	}
 }
