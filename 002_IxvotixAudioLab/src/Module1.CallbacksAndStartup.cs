@@ -32,8 +32,8 @@ internal partial class Module1
 	}
 
 	/// <summary>Getter and setter codes of an audio format's channel mask.</summary>
-	internal static readonly int ajg = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "ChannelMask" ) ) );
-	internal static readonly int ajf = Vcl.Native.NativeObject.Code( new Action<int, int>( ( h, v ) => Vcl.Native.Access.VCL_SetIntegerProperty( h, "ChannelMask", v ) ) );
+	internal static readonly int ChannelMaskGetter = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "ChannelMask" ) ) );
+	internal static readonly int ChannelMaskSetter = Vcl.Native.NativeObject.Code( new Action<int, int>( ( h, v ) => Vcl.Native.Access.VCL_SetIntegerProperty( h, "ChannelMask", v ) ) );
 
 	// Teardowns of the callback blocks: each frees the GC handles that the block holds.
 	internal unsafe static void FreeStopEventCallback( SLGenericFilter._CALLBACK_StopEvent_* p ) { FreeEventHandlerRef( (EventHandlerRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
@@ -103,13 +103,13 @@ internal partial class Module1
 	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal unsafe static extern void _atexit_m_appdomain( delegate*<void> p0 );
 
 	// Native getters of string properties: each returns an AnsiString handle, 0 for none.
-	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int bae( int p0 );
-	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int baj( int p0 );
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int GetAudioCompressionItemName( int p0 );
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int GetCompressionItemDeviceName( int p0 );
 	// TDSDevice's OpenedDriverName, OpenedDeviceName and DriverName, and TDSDeviceItem's DriverName.
-	internal static int bas( int p0 ) => AnsiString( p0, o => o.GetString( "OpenedDriverName" ) );
-	internal static int bat( int p0 ) => AnsiString( p0, o => o.GetString( "OpenedDeviceName" ) );
-	internal static int bau( int p0 ) => AnsiString( p0, o => Vcl.Engine.AudioDevice.Driver( o.GetString( "DeviceName" ) ) );
-	internal static int baw( int p0 ) => bau( p0 );
+	internal static int GetDSDeviceOpenedDriverName( int p0 ) => AnsiString( p0, o => o.GetString( "OpenedDriverName" ) );
+	internal static int GetDSDeviceOpenedDeviceName( int p0 ) => AnsiString( p0, o => o.GetString( "OpenedDeviceName" ) );
+	internal static int GetDSDeviceDriverName( int p0 ) => AnsiString( p0, o => Vcl.Engine.AudioDevice.Driver( o.GetString( "DeviceName" ) ) );
+	internal static int GetDSDeviceItemDriverName( int p0 ) => GetDSDeviceDriverName( p0 );
 
 	/// <summary>A string of the native object of a handle, as an AnsiString; 0 where there is no object.</summary>
 	static int AnsiString( int handle, Func<Vcl.Native.NativeObject, string> value )

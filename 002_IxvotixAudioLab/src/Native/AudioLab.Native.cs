@@ -35,7 +35,7 @@ namespace Ixvotix.AudioLab.Native
         public static Speakers GetChannelMask(Int32 Instance) {
             // Builds the mask from the instance plus a getter and setter pair, starting from a
             // zero value.
-            var x = new Speakers(Instance, Module1.ajg, Module1.ajf, 0);
+            var x = new Speakers(Instance, Module1.ChannelMaskGetter, Module1.ChannelMaskSetter, 0);
              return x;
 
         }
@@ -162,7 +162,7 @@ namespace Ixvotix.AudioLab.Native
 		public static unsafe string GetName(Int32 Instance)
         {
             // A zero handle means no string, and the method returns an empty string.
-            var x = Module1.bae(Instance);
+            var x = Module1.GetAudioCompressionItemName(Instance);
 
             if (x != 0)
             {
@@ -228,7 +228,7 @@ namespace Ixvotix.AudioLab.Native
 		/// </summary>
 		public static unsafe string GetVC_DeviceName(Int32 Instance)
 		{
-			var x = Module1.baj(Instance);
+			var x = Module1.GetCompressionItemDeviceName(Instance);
 
 			if (x != 0)
 			{
@@ -315,7 +315,7 @@ namespace Ixvotix.AudioLab.Native
         /// </summary>
         public static unsafe string GetVC_OpenedDriverName(Int32 Instance)
         {
-			var x = Module1.bas(Instance);
+			var x = Module1.GetDSDeviceOpenedDriverName(Instance);
 
 			if (x != 0)
 			{
@@ -331,7 +331,7 @@ namespace Ixvotix.AudioLab.Native
 
         public static unsafe string GetVC_OpenedDeviceName(Int32 Instance)
         {
-			var x = Module1.bat(Instance);
+			var x = Module1.GetDSDeviceOpenedDeviceName(Instance);
 
 			if (x != 0)
 			{
@@ -347,7 +347,7 @@ namespace Ixvotix.AudioLab.Native
 
 		public static unsafe string GetVC_DriverName(Int32 Instance)
 		{
-			var x = Module1.bau(Instance);
+			var x = Module1.GetDSDeviceDriverName(Instance);
 
 			if (x != 0)
 			{
@@ -366,7 +366,7 @@ namespace Ixvotix.AudioLab.Native
 	{
 		public static unsafe string GetVC_DriverName(Int32 Instance)
 		{
-			var x = Module1.baw(Instance);
+			var x = Module1.GetDSDeviceItemDriverName(Instance);
 
 			if (x != 0)
 			{
