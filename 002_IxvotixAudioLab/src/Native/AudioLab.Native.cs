@@ -35,8 +35,7 @@ namespace Ixvotix.AudioLab.Native
         public static Speakers GetChannelMask(Int32 Instance) {
             // Builds the mask from the instance plus a getter and setter pair, starting from a
             // zero value.
-            var x = new Speakers(Instance, Module1.ChannelMaskGetter, Module1.ChannelMaskSetter, 0);
-             return x;
+            return new Speakers(Instance, Module1.ChannelMaskGetter, Module1.ChannelMaskSetter, 0);
 
         }
 
@@ -448,10 +447,9 @@ namespace Ixvotix.AudioLab.Native
 
             var x = Module1.SaveGraphToFile(Instance, nptr);
 
-            var fffddf = new IntPtr( nptr );
             // The copy is freed only after the native call returns; the native side must not keep
             // the pointer. An exception from SaveGraphToFile would skip this free.
-            Marshal.FreeHGlobal( fffddf );
+            Marshal.FreeHGlobal( new IntPtr( nptr ) );
 
             return x;
 		}
