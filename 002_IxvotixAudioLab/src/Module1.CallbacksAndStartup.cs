@@ -39,13 +39,13 @@ internal partial class Module1
 	internal unsafe static void FreeStopEventCallback( SLGenericFilter._CALLBACK_StopEvent_* p ) { FreeEventHandlerRef( (EventHandlerRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
 	internal unsafe static void FreeStartEventCallback( SLGenericFilter._CALLBACK_StartEvent_* p ) { FreeAudioStartEventRef( (AudioStartEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
 	internal unsafe static void FreeProcessDataEventCallback( SLGenericFilter._CALLBACK_ProcessDataEvent_* p ) { FreeAudioProcessDataEventRef( (AudioProcessDataEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
-	internal unsafe static void FreeGenerateEventCallback( ALGenericGen._CALLBACK_GenerateEvent_* p ) { FreeAudioGenerateEventRef( (GcHandleValue*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
-	internal unsafe static void FreeDSErrorEventCallback( DSGraphProperty._CALLBACK_DSErrorEvent_* p ) { FreeDSErrorEventRef( (GcHandleRefHolder*)p ); }
-	internal unsafe static void FreeDSWarningEventCallback( DSGraphProperty._CALLBACK_DSWarningEvent_* p ) { FreeDSWarningEventRef( (GcHandlePointer*)p ); }
-	internal unsafe static void FreeDSEventHandlerCallback( DSGraphProperty._CALLBACK_EventHandler_* p ) { FreeDSEventHandlerRef( (GcHandleCell*)p ); }
-	internal unsafe static void FreeASFPlayerStatusCallback( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { FreeASFPlayerStatusRef( (GcHandleSlot*)p ); }
-	internal unsafe static void FreeASFPlayerDSErrorCallback( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { FreeASFPlayerDSErrorRef( (GcHandleCell2*)p ); }
-	internal unsafe static void FreeASFProfileLoadCallback( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { FreeASFProfileLoadRef( (GcHandleBinding*)p ); }
+	internal unsafe static void FreeGenerateEventCallback( ALGenericGen._CALLBACK_GenerateEvent_* p ) { FreeAudioGenerateEventRef( (AudioGenerateEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void FreeDSErrorEventCallback( DSGraphProperty._CALLBACK_DSErrorEvent_* p ) { FreeDSErrorEventRef( (DSErrorEventRef*)p ); }
+	internal unsafe static void FreeDSWarningEventCallback( DSGraphProperty._CALLBACK_DSWarningEvent_* p ) { FreeDSWarningEventRef( (DSWarningEventRef*)p ); }
+	internal unsafe static void FreeDSEventHandlerCallback( DSGraphProperty._CALLBACK_EventHandler_* p ) { FreeDSEventHandlerRef( (DSEventHandlerRef*)p ); }
+	internal unsafe static void FreeASFPlayerStatusCallback( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { FreeASFPlayerStatusRef( (ASFPlayerStatusRef*)p ); }
+	internal unsafe static void FreeASFPlayerDSErrorCallback( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { FreeASFPlayerDSErrorRef( (ASFPlayerDSErrorRef*)p ); }
+	internal unsafe static void FreeASFProfileLoadCallback( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { FreeASFProfileLoadRef( (ASFProfileLoadRef*)p ); }
 	internal unsafe static void DeleteASFPlayerStatusEvent( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { FreeASFPlayerStatusCallback( p ); }
 	internal unsafe static void DeleteDSErrorEvent( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { FreeASFPlayerDSErrorCallback( p ); }
 	internal unsafe static void DeleteASFProfileLoadEvent( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { FreeASFProfileLoadCallback( p ); }
@@ -56,21 +56,21 @@ internal partial class Module1
 	internal unsafe static void InvokeDSErrorEvent( DSGraphProperty._CALLBACK_DSErrorEvent_* @this, int P1, sbyte* P2, int P3, int* P4 )
 	{
 		bool handled = *P4 != 0;
-		GetDSErrorEventBase( (GcHandleRefHolder*)@this ).Delegate( P1, new string( P2 ), P3, ref handled );
+		GetDSErrorEventBase( (DSErrorEventRef*)@this ).Delegate( P1, new string( P2 ), P3, ref handled );
 		*P4 = handled ? 1 : 0;
 	}
 
 	internal unsafe static void InvokeASFPlayerDSErrorEvent( MLASFPlayer._CALLBACK_DSErrorEvent_* @this, int P1, sbyte* P2, int P3, int* P4 )
 	{
 		bool handled = *P4 != 0;
-		GetASFPlayerDSErrorEventBase( (GcHandleCell2*)@this ).Delegate( P1, new string( P2 ), P3, ref handled );
+		GetASFPlayerDSErrorEventBase( (ASFPlayerDSErrorRef*)@this ).Delegate( P1, new string( P2 ), P3, ref handled );
 		*P4 = handled ? 1 : 0;
 	}
 
 	internal unsafe static void InvokeASFProfileLoadEvent( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* @this, int* P1, int* P2 )
 	{
 		bool loaded = *P2 != 0;
-		GetASFProfileLoadEventBase( (GcHandleBinding*)@this ).Delegate( ref *P1, ref loaded );
+		GetASFProfileLoadEventBase( (ASFProfileLoadRef*)@this ).Delegate( ref *P1, ref loaded );
 		*P2 = loaded ? 1 : 0;
 	}
 }
@@ -127,15 +127,15 @@ internal class ThisModule
 // Four-byte cells holding a GC handle as a 32-bit integer (see Module1's Allocate/Free/Get
 // helpers for each).
 [StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GCHandleSlot { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleSlot { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct ASFPlayerStatusRef { }
 [StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct SharedSlot { }
 [StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct EventHandlerRef { }
 [StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct ObjectRef { }
 [StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct AudioStartEventRef { }
 [StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct AudioProcessDataEventRef { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleValue { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleRefHolder { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandlePointer { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleCell { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleCell2 { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleBinding { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct AudioGenerateEventRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct DSErrorEventRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct DSWarningEventRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct DSEventHandlerRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct ASFPlayerDSErrorRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct ASFProfileLoadRef { }

@@ -1455,7 +1455,7 @@ internal partial class Module1
 		return (void*)@this;
 	}
 
-	internal unsafe static GcHandleValue* AllocateAudioGenerateEventRef(GcHandleValue* r, AudioGenerateEvent t)
+	internal unsafe static AudioGenerateEventRef* AllocateAudioGenerateEventRef(AudioGenerateEventRef* r, AudioGenerateEvent t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1463,20 +1463,20 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandleValue* CopyAudioGenerateEventRef(GcHandleValue* r, GcHandleValue* s)
+	internal unsafe static AudioGenerateEventRef* CopyAudioGenerateEventRef(AudioGenerateEventRef* r, AudioGenerateEventRef* s)
 	{
 		return AllocateAudioGenerateEventRef(r, GetAudioGenerateEvent(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeAudioGenerateEventRef(GcHandleValue* r)
+	internal unsafe static void FreeAudioGenerateEventRef(AudioGenerateEventRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static AudioGenerateEvent GetAudioGenerateEvent(GcHandleValue* r)
+	internal unsafe static AudioGenerateEvent GetAudioGenerateEvent(AudioGenerateEventRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (AudioGenerateEvent)gCHandle.Target;
@@ -1541,7 +1541,7 @@ internal partial class Module1
 		((DSGraphProperty._EventHandlerBase_)((GCHandle)new IntPtr(*(int*)@this)).Target).Delegate(P1);
 	}
 
-	internal unsafe static GcHandleRefHolder* AllocateDSErrorEventRef(GcHandleRefHolder* r, DSGraphProperty._DSErrorEventBase_ t)
+	internal unsafe static DSErrorEventRef* AllocateDSErrorEventRef(DSErrorEventRef* r, DSGraphProperty._DSErrorEventBase_ t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1549,20 +1549,20 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandleRefHolder* CopyDSErrorEventRef(GcHandleRefHolder* r, GcHandleRefHolder* s)
+	internal unsafe static DSErrorEventRef* CopyDSErrorEventRef(DSErrorEventRef* r, DSErrorEventRef* s)
 	{
 		return AllocateDSErrorEventRef(r, GetDSErrorEventBase(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeDSErrorEventRef(GcHandleRefHolder* r)
+	internal unsafe static void FreeDSErrorEventRef(DSErrorEventRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static DSGraphProperty._DSErrorEventBase_ GetDSErrorEventBase(GcHandleRefHolder* r)
+	internal unsafe static DSGraphProperty._DSErrorEventBase_ GetDSErrorEventBase(DSErrorEventRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (DSGraphProperty._DSErrorEventBase_)gCHandle.Target;
@@ -1576,7 +1576,7 @@ internal partial class Module1
 		return r;
 	}
 
-	internal unsafe static GcHandlePointer* AllocateDSWarningEventRef(GcHandlePointer* r, DSGraphProperty._DSWarningEventBase_ t)
+	internal unsafe static DSWarningEventRef* AllocateDSWarningEventRef(DSWarningEventRef* r, DSGraphProperty._DSWarningEventBase_ t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1584,26 +1584,26 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandlePointer* CopyDSWarningEventRef(GcHandlePointer* r, GcHandlePointer* s)
+	internal unsafe static DSWarningEventRef* CopyDSWarningEventRef(DSWarningEventRef* r, DSWarningEventRef* s)
 	{
 		return AllocateDSWarningEventRef(r, GetDSWarningEventBase(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeDSWarningEventRef(GcHandlePointer* r)
+	internal unsafe static void FreeDSWarningEventRef(DSWarningEventRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static DSGraphProperty._DSWarningEventBase_ GetDSWarningEventBase(GcHandlePointer* r)
+	internal unsafe static DSGraphProperty._DSWarningEventBase_ GetDSWarningEventBase(DSWarningEventRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (DSGraphProperty._DSWarningEventBase_)gCHandle.Target;
 	}
 
-	internal unsafe static GcHandleCell* AllocateDSEventHandlerRef(GcHandleCell* r, DSGraphProperty._EventHandlerBase_ t)
+	internal unsafe static DSEventHandlerRef* AllocateDSEventHandlerRef(DSEventHandlerRef* r, DSGraphProperty._EventHandlerBase_ t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1611,20 +1611,20 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandleCell* CopyDSEventHandlerRef(GcHandleCell* r, GcHandleCell* s)
+	internal unsafe static DSEventHandlerRef* CopyDSEventHandlerRef(DSEventHandlerRef* r, DSEventHandlerRef* s)
 	{
 		return AllocateDSEventHandlerRef(r, GetDSEventHandlerBase(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeDSEventHandlerRef(GcHandleCell* r)
+	internal unsafe static void FreeDSEventHandlerRef(DSEventHandlerRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static DSGraphProperty._EventHandlerBase_ GetDSEventHandlerBase(GcHandleCell* r)
+	internal unsafe static DSGraphProperty._EventHandlerBase_ GetDSEventHandlerBase(DSEventHandlerRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (DSGraphProperty._EventHandlerBase_)gCHandle.Target;
@@ -1659,7 +1659,7 @@ internal partial class Module1
 		return (void*)@this;
 	}
 
-	internal unsafe static GcHandleSlot* AllocateASFPlayerStatusRef(GcHandleSlot* r, MLASFPlayer._ASFPlayerStatusEventBase_ t)
+	internal unsafe static ASFPlayerStatusRef* AllocateASFPlayerStatusRef(ASFPlayerStatusRef* r, MLASFPlayer._ASFPlayerStatusEventBase_ t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1667,26 +1667,26 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandleSlot* CopyASFPlayerStatusRef(GcHandleSlot* r, GcHandleSlot* s)
+	internal unsafe static ASFPlayerStatusRef* CopyASFPlayerStatusRef(ASFPlayerStatusRef* r, ASFPlayerStatusRef* s)
 	{
 		return AllocateASFPlayerStatusRef(r, GetASFPlayerStatusEventBase(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeASFPlayerStatusRef(GcHandleSlot* r)
+	internal unsafe static void FreeASFPlayerStatusRef(ASFPlayerStatusRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static MLASFPlayer._ASFPlayerStatusEventBase_ GetASFPlayerStatusEventBase(GcHandleSlot* r)
+	internal unsafe static MLASFPlayer._ASFPlayerStatusEventBase_ GetASFPlayerStatusEventBase(ASFPlayerStatusRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (MLASFPlayer._ASFPlayerStatusEventBase_)gCHandle.Target;
 	}
 
-	internal unsafe static GcHandleCell2* AllocateASFPlayerDSErrorRef(GcHandleCell2* r, MLASFPlayer._DSErrorEventBase_ t)
+	internal unsafe static ASFPlayerDSErrorRef* AllocateASFPlayerDSErrorRef(ASFPlayerDSErrorRef* r, MLASFPlayer._DSErrorEventBase_ t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1694,20 +1694,20 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandleCell2* CopyASFPlayerDSErrorRef(GcHandleCell2* r, GcHandleCell2* s)
+	internal unsafe static ASFPlayerDSErrorRef* CopyASFPlayerDSErrorRef(ASFPlayerDSErrorRef* r, ASFPlayerDSErrorRef* s)
 	{
 		return AllocateASFPlayerDSErrorRef(r, GetASFPlayerDSErrorEventBase(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeASFPlayerDSErrorRef(GcHandleCell2* r)
+	internal unsafe static void FreeASFPlayerDSErrorRef(ASFPlayerDSErrorRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static MLASFPlayer._DSErrorEventBase_ GetASFPlayerDSErrorEventBase(GcHandleCell2* r)
+	internal unsafe static MLASFPlayer._DSErrorEventBase_ GetASFPlayerDSErrorEventBase(ASFPlayerDSErrorRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (MLASFPlayer._DSErrorEventBase_)gCHandle.Target;
@@ -1723,7 +1723,7 @@ internal partial class Module1
 		return (void*)@this;
 	}
 
-	internal unsafe static GcHandleBinding* AllocateASFProfileLoadRef(GcHandleBinding* r, MLASFProfile._ASFProfileLoadEventBase_ t)
+	internal unsafe static ASFProfileLoadRef* AllocateASFProfileLoadRef(ASFProfileLoadRef* r, MLASFProfile._ASFProfileLoadEventBase_ t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1731,20 +1731,20 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandleBinding* CopyASFProfileLoadRef(GcHandleBinding* r, GcHandleBinding* s)
+	internal unsafe static ASFProfileLoadRef* CopyASFProfileLoadRef(ASFProfileLoadRef* r, ASFProfileLoadRef* s)
 	{
 		return AllocateASFProfileLoadRef(r, GetASFProfileLoadEventBase(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeASFProfileLoadRef(GcHandleBinding* r)
+	internal unsafe static void FreeASFProfileLoadRef(ASFProfileLoadRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static MLASFProfile._ASFProfileLoadEventBase_ GetASFProfileLoadEventBase(GcHandleBinding* r)
+	internal unsafe static MLASFProfile._ASFProfileLoadEventBase_ GetASFProfileLoadEventBase(ASFProfileLoadRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (MLASFProfile._ASFProfileLoadEventBase_)gCHandle.Target;

@@ -137,7 +137,7 @@ namespace Ixvotix.AudioLab.Native.ALGenericGen
 			Module1.InvokeGenerateEvent( (_CALLBACK_GenerateEvent_*)p, Sender, (TSLUniVCBufferProxy*)BufferOut, (int*)Populated, (int*)Finished ) ) );
 
 		protected override int Code => s_Code;
-		protected override void AllocateCallBack( byte* block ) { Module1.AllocateAudioGenerateEventRef( (GcHandleValue*)block, (AudioGenerateEvent)mCallBack ); }
+		protected override void AllocateCallBack( byte* block ) { Module1.AllocateAudioGenerateEventRef( (AudioGenerateEventRef*)block, (AudioGenerateEvent)mCallBack ); }
 		protected override void DeleteCallBack( byte* block ) { Module1.DeleteGenerateEventCallback( (_CALLBACK_GenerateEvent_*)block, 1 ); }
 
 		public void AddReff( int aHandle, string aEventName, AudioGenerateEvent aDelegate ) { base.AddReff( aHandle, aEventName, aDelegate ); }

@@ -36,7 +36,7 @@ namespace Ixvotix.AudioLab.Native.DSGraphProperty
 		{
 			ReleaseDispatcher();
 			_m_Dispatcher = (_CALLBACK_DSErrorEvent_*)Module1.AllocateMemory( 4 );
-			Module1.AllocateDSErrorEventRef( (GcHandleRefHolder*)_m_Dispatcher, this );
+			Module1.AllocateDSErrorEventRef( (DSErrorEventRef*)_m_Dispatcher, this );
 			if( aHandle != 0 )
 				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, s_Code, (int)_m_Dispatcher );
 		}
@@ -86,7 +86,7 @@ namespace Ixvotix.AudioLab.Native.DSGraphProperty
 		{
 			ReleaseDispatcher();
 			_m_Dispatcher = (_CALLBACK_DSWarningEvent_*)Module1.AllocateMemory( 4 );
-			Module1.AllocateDSWarningEventRef( (GcHandlePointer*)_m_Dispatcher, this );
+			Module1.AllocateDSWarningEventRef( (DSWarningEventRef*)_m_Dispatcher, this );
 			if( aHandle != 0 )
 				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, s_Code, (int)_m_Dispatcher );
 		}
@@ -137,7 +137,7 @@ namespace Ixvotix.AudioLab.Native.DSGraphProperty
 		{
 			ReleaseDispatcher();
 			_m_Dispatcher = (_CALLBACK_EventHandler_*)Module1.AllocateMemory( 4 );
-			Module1.AllocateDSEventHandlerRef( (GcHandleCell*)_m_Dispatcher, this );
+			Module1.AllocateDSEventHandlerRef( (DSEventHandlerRef*)_m_Dispatcher, this );
 			if( aHandle != 0 )
 				Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, s_Code, (int)_m_Dispatcher );
 		}

@@ -43,7 +43,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
         {
             ReleaseDispatcher();
             _m_Dispatcher = (_CALLBACK_ASFPlayerStatusEvent_*)Module1.AllocateMemory(4);
-            Module1.AllocateASFPlayerStatusRef((GcHandleSlot*)_m_Dispatcher, this);
+            Module1.AllocateASFPlayerStatusRef((ASFPlayerStatusRef*)_m_Dispatcher, this);
             if(aHandle != 0)
                 Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, s_Code, (int)_m_Dispatcher);
         }

@@ -42,7 +42,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
         {
             ReleaseDispatcher();
             _m_Dispatcher = (_CALLBACK_DSErrorEvent_*)Module1.AllocateMemory(4);
-            Module1.AllocateASFPlayerDSErrorRef((GcHandleCell2*)_m_Dispatcher, this);
+            Module1.AllocateASFPlayerDSErrorRef((ASFPlayerDSErrorRef*)_m_Dispatcher, this);
             if(aHandle != 0)
                 Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, s_Code, (int)_m_Dispatcher);
         }

@@ -34,7 +34,7 @@ namespace Ixvotix.AudioLab.Native.MLASFProfile
         {
             ReleaseDispatcher();
             _m_Dispatcher = (_CALLBACK_ASFProfileLoadEvent_*)Module1.AllocateMemory(4);
-            Module1.AllocateASFProfileLoadRef((GcHandleBinding*)_m_Dispatcher, this);
+            Module1.AllocateASFProfileLoadRef((ASFProfileLoadRef*)_m_Dispatcher, this);
             if(aHandle != 0)
                 Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, s_Code, (int)_m_Dispatcher);
         }
