@@ -498,7 +498,7 @@ internal partial class Module1
 		{
 			return true;
 		}
-		if (anj() && !lu && (int)__native_startup_state == 0)
+		if (anj() && !lu && __native_startup_state == __enative_startup_state.__uninitialized)
 		{
 			return true;
 		}
@@ -580,7 +580,7 @@ internal partial class Module1
 		if (md)
 		{
 			_cexit();
-			__native_startup_state = (__enative_startup_state)0;
+			__native_startup_state = __enative_startup_state.__uninitialized;
 			md = false;
 		}
 		lu = false;
