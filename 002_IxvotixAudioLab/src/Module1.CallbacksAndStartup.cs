@@ -86,8 +86,8 @@ internal partial class Module1
 	internal static __enative_startup_state __native_startup_state;
 	internal static bool ls, lt, lu, md;
 	internal static int lv;
-	internal static uint mj;
-	internal unsafe static delegate*<void>* mk, ml;
+	internal static uint __exit_list_size_m;
+	internal unsafe static delegate*<void>* __onexitbegin_m, __onexitend_m;
 
 	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern bool ani();
 	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern bool anj();

@@ -756,11 +756,11 @@ internal partial class Module1
 		// returned.
 		if (EnsureAtExitList() == flag)
 		{
-			// 128 bytes hold 32 four-byte entries, so mj is 32. The begin pointer is stored
-			// encoded, and end starting equal to begin means the list is empty.
-			mk = (delegate*<void>*)_encode_pointer(Marshal.AllocHGlobal(128).ToPointer());
-			ml = mk;
-			mj = 32u;
+			// 128 bytes hold 32 four-byte entries, so __exit_list_size_m is 32. The begin pointer
+			// is stored encoded, and end starting equal to begin means the list is empty.
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(Marshal.AllocHGlobal(128).ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size_m = 32u;
 			result = 1;
 		}
 		return result;
