@@ -442,25 +442,25 @@ internal partial class Module1
 	{
 		// uint.MaxValue is the "not set" marker for the reason, so any other value counts as set,
 		// including 0.
-		return ((__native_dllmain_reason ^ uint.MaxValue) != 0) ? true : false;
+		return (__native_dllmain_reason ^ uint.MaxValue) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDllMainProcessAttach()
 	{
-		return (__native_dllmain_reason == 1) ? true : false;
+		return __native_dllmain_reason == 1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDllMainProcessDetach()
 	{
-		return (__native_dllmain_reason == 0) ? true : false;
+		return __native_dllmain_reason == 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsVcclritReasonSet()
 	{
-		return ((__native_vcclrit_reason ^ uint.MaxValue) != 0) ? true : false;
+		return (__native_vcclrit_reason ^ uint.MaxValue) != 0;
 	}
 
 	/// <summary>
@@ -1308,10 +1308,9 @@ internal partial class Module1
 		// The native side passes the send-output flag as an int that is read in and written back.
 		// Any nonzero value enters as true, and only 0 or 1 is ever written back. A handler that
 		// leaves SendOutputData unchanged therefore round-trips the flag, normalised to 0/1.
-		byte @byte = ((*SendOutputData == 0) ? ((byte)0) : ((byte)1));
-		AudioProcessDataEventArgs audioProcessDataEventArgs = new AudioProcessDataEventArgs(new AudioBuffer(BufferIn), new AudioBuffer(BufferOut), @byte != 0);
+		AudioProcessDataEventArgs audioProcessDataEventArgs = new AudioProcessDataEventArgs(new AudioBuffer(BufferIn), new AudioBuffer(BufferOut), *SendOutputData != 0);
 		((AudioProcessDataEvent)((GCHandle)new IntPtr(*(int*)@this)).Target)(((GCHandle)new IntPtr(*(int*)((byte*)@this + 4))).Target, audioProcessDataEventArgs);
-		*SendOutputData = ((audioProcessDataEventArgs.SendOutputData ? true : false) ? 1 : 0);
+		*SendOutputData = audioProcessDataEventArgs.SendOutputData ? 1 : 0;
 	}
 
 	internal unsafe static void* DeleteProcessDataEventCallback(SLGenericFilter._CALLBACK_ProcessDataEvent_* @this, uint flags)
@@ -1436,13 +1435,10 @@ internal partial class Module1
 	{
 		// Populated and Finished are in/out ints, like SendOutputData. Nonzero enters as true, and
 		// each is written back as exactly 0 or 1 after the handler has run.
-		byte @byte = ((*Finished == 0) ? ((byte)0) : ((byte)1));
-		// Populated is converted inline and Finished through @byte. Both reach
-		// AudioGenerateEventArgs in that order: buffer, populated, finished.
-		AudioGenerateEventArgs audioGenerateEventArgs = new AudioGenerateEventArgs(new AudioBuffer(BufferOut), ((*Populated == 0) ? ((byte)0) : ((byte)1)) != 0, @byte != 0);
+		AudioGenerateEventArgs audioGenerateEventArgs = new AudioGenerateEventArgs(new AudioBuffer(BufferOut), *Populated != 0, *Finished != 0);
 		((AudioGenerateEvent)((GCHandle)new IntPtr(*(int*)@this)).Target)(((GCHandle)new IntPtr(*(int*)((byte*)@this + 4))).Target, audioGenerateEventArgs);
-		*Populated = ((audioGenerateEventArgs.Populated ? true : false) ? 1 : 0);
-		*Finished = ((audioGenerateEventArgs.Finished ? true : false) ? 1 : 0);
+		*Populated = audioGenerateEventArgs.Populated ? 1 : 0;
+		*Finished = audioGenerateEventArgs.Finished ? 1 : 0;
 	}
 
 	internal unsafe static void* DeleteGenerateEventCallback(ALGenericGen._CALLBACK_GenerateEvent_* @this, uint flags)
