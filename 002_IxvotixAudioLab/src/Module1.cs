@@ -616,9 +616,9 @@ internal partial class Module1
 		// innerException instead of propagating.
 		try
 		{
-			bool num = Interlocked.Decrement(ref lv) == 0;
+			bool last = Interlocked.Decrement(ref lv) == 0;
 			RunAppExitCallback();
-			if (num)
+			if (last)
 			{
 				aod();
 			}
@@ -750,11 +750,10 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
 		// Returns 1 only when the at-exit list is ready. Otherwise nothing is allocated and 0 is
 		// returned.
-		if (EnsureAtExitList() == flag)
+		if (EnsureAtExitList())
 		{
 			// 128 bytes hold 32 four-byte entries, so __exit_list_size_m is 32. The begin pointer
 			// is stored encoded, and end starting equal to begin means the list is empty.
@@ -769,10 +768,9 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
 		// The list is allocated only when the list check succeeds, but 1 is returned in every
 		// case.
-		if (EnsureAtExitList() == flag)
+		if (EnsureAtExitList())
 		{
 			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(Marshal.AllocHGlobal(128).ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
