@@ -46,9 +46,6 @@ internal partial class Module1
 	internal unsafe static void FreeASFPlayerStatusCallback( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { FreeASFPlayerStatusRef( (ASFPlayerStatusRef*)p ); }
 	internal unsafe static void FreeASFPlayerDSErrorCallback( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { FreeASFPlayerDSErrorRef( (ASFPlayerDSErrorRef*)p ); }
 	internal unsafe static void FreeASFProfileLoadCallback( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { FreeASFProfileLoadRef( (ASFProfileLoadRef*)p ); }
-	internal unsafe static void DeleteASFPlayerStatusEvent( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { FreeASFPlayerStatusCallback( p ); }
-	internal unsafe static void DeleteDSErrorEvent( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { FreeASFPlayerDSErrorCallback( p ); }
-	internal unsafe static void DeleteASFProfileLoadEvent( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { FreeASFProfileLoadCallback( p ); }
 
 	/// <summary>
 	/// The dispatcher at offset 0 receives the error; the handler's Handled goes back through P4.

@@ -53,7 +53,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
             if(_m_Dispatcher != null)
             {
                 _CALLBACK_ASFPlayerStatusEvent_ *p = _m_Dispatcher;
-                Module1.DeleteASFPlayerStatusEvent(p);
+                Module1.FreeASFPlayerStatusCallback(p);
                 Module1.delete(p);
             }
         }
@@ -66,7 +66,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
             if(_m_Dispatcher != null)
             {
                 _CALLBACK_ASFPlayerStatusEvent_ *p = _m_Dispatcher;
-                Module1.DeleteASFPlayerStatusEvent(p);
+                Module1.FreeASFPlayerStatusCallback(p);
                 Module1.delete(p);
             }
             // Nulling the pointer makes a later ClearReff or Dispose skip the free.
@@ -80,7 +80,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
                 if(_m_Dispatcher != null)
                 {
                     _CALLBACK_ASFPlayerStatusEvent_ *p = _m_Dispatcher;
-                    Module1.DeleteASFPlayerStatusEvent(p);
+                    Module1.FreeASFPlayerStatusCallback(p);
                     Module1.delete(p);
                 }
             }

@@ -52,7 +52,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
             if(_m_Dispatcher != null)
             {
                 _CALLBACK_DSErrorEvent_ *p = _m_Dispatcher;
-                Module1.DeleteDSErrorEvent(p);
+                Module1.FreeASFPlayerDSErrorCallback(p);
                 Module1.delete(p);
             }
         }
@@ -65,7 +65,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
             if(_m_Dispatcher != null)
             {
                 _CALLBACK_DSErrorEvent_ *p = _m_Dispatcher;
-                Module1.DeleteDSErrorEvent(p);
+                Module1.FreeASFPlayerDSErrorCallback(p);
                 Module1.delete(p);
             }
             _m_Dispatcher = null;
@@ -81,7 +81,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
                 if(_m_Dispatcher != null)
                 {
                     _CALLBACK_DSErrorEvent_ *p = _m_Dispatcher;
-                    Module1.DeleteDSErrorEvent(p);
+                    Module1.FreeASFPlayerDSErrorCallback(p);
                     Module1.delete(p);
                 }
             }

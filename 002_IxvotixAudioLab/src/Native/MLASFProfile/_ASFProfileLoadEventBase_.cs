@@ -44,7 +44,7 @@ namespace Ixvotix.AudioLab.Native.MLASFProfile
             if(_m_Dispatcher != null)
             {
                 _CALLBACK_ASFProfileLoadEvent_ *p = _m_Dispatcher;
-                Module1.DeleteASFProfileLoadEvent(p);
+                Module1.FreeASFProfileLoadCallback(p);
                 Module1.delete(p);
             }
         }
@@ -56,7 +56,7 @@ namespace Ixvotix.AudioLab.Native.MLASFProfile
             if(_m_Dispatcher != null)
             {
                 _CALLBACK_ASFProfileLoadEvent_ *p = _m_Dispatcher;
-                Module1.DeleteASFProfileLoadEvent(p);
+                Module1.FreeASFProfileLoadCallback(p);
                 Module1.delete(p);
             }
             // Cleared after the free so a second ClearReff or a Dispose does not release it again.
@@ -70,7 +70,7 @@ namespace Ixvotix.AudioLab.Native.MLASFProfile
                 if(_m_Dispatcher != null)
                 {
                     _CALLBACK_ASFProfileLoadEvent_ *p = _m_Dispatcher;
-                    Module1.DeleteASFProfileLoadEvent(p);
+                    Module1.FreeASFProfileLoadCallback(p);
                     Module1.delete(p);
                 }
             }
