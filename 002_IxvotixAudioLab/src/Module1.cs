@@ -202,87 +202,86 @@ internal partial class Module1
 	public unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeRegion(int p0, int p1, int p2, int p3, float p4) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.StartCommand(p1, p2, p4);
+	public static void SendFilterStartCommand(int p0, int p1, int p2, int p3, float p4) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.StartCommand(p1, p2, p4);
 
 	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeState(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.ResumeCommand();
+	public static void SendFilterResumeCommand(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.ResumeCommand();
 
 	[SuppressUnmanagedCodeSecurity]
-	public static void ClearNativeState(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.StopCommand();
+	public static void SendFilterStopCommand(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.StopCommand();
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static void SetNativeBufferState(int p0, TSLUniVCBufferProxy* p1) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.SendData((Vcl.Engine.AudioData)Vcl.Native.NativeObject.FromProxy(p1));
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativePair(int p0, int p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static uint GetNativeCount(int p0) => (uint)Vcl.Engine.AudioDevice.Find(Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName"));
-
-	[SuppressUnmanagedCodeSecurity]
-	public static bool IsNativeReady(int p0) => Vcl.Engine.DeviceDialog.Select(p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void ResetNativeHandle(int p0) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Enabled", 0);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void ReleaseNativeHandle(int p0) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Enabled", 1);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void DisposeNativeHandle(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALAudioOut)?.OpenDevice();
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void CloseNativeHandle(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALAudioOut)?.CloseDevice();
-
-	[SuppressUnmanagedCodeSecurity]
-	public static int GetNativeStatus(int p0) => Vcl.Native.NativeObject.FromHandle(p0)?.SubObject("AudioTargets").Handle ?? 0;
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeStatus(int p0, int p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "ChannelMask", p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static uint GetNativeFlags(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "SampleRate");
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeFlags(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "SampleRate", (int)p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static uint GetNativeLength(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "Bits");
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeLength(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Bits", (int)p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static uint GetNativeOffset(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "Channels");
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeOffset(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Channels", (int)p1);
-
-	// TALCommonGen's Pump, Start and Stop, in this order (the names pair entries by signature only).
-	[SuppressUnmanagedCodeSecurity]
-	public static void StartNativeOperation(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Pump();
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void StopNativeOperation(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Start();
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void PauseNativeOperation(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Stop();
-
-	[SuppressUnmanagedCodeSecurity]
-	public static int GetNativeProgress(int p0) => Vcl.Native.Access.VCL_GetIntegerProperty(p0, "CountChannels");
-
-	[SuppressUnmanagedCodeSecurity]
-	public static void SetNativeProgress(int p0, int p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "CountChannels", p1);
+	public unsafe static void SendFilterData(int p0, TSLUniVCBufferProxy* p1) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCFilter)?.SendData((Vcl.Engine.AudioData)Vcl.Native.NativeObject.FromProxy(p1));
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public unsafe static extern void WriteNativeData(int p0, void* p1, int p2);
+	public static extern void GetAudioOutDeviceList(int p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static uint GetAudioOutDeviceID(int p0) => (uint)Vcl.Engine.AudioDevice.Find(Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName"));
+
+	[SuppressUnmanagedCodeSecurity]
+	public static bool ShowAudioOutDeviceSelectDialog(int p0) => Vcl.Engine.DeviceDialog.Select(p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void DisableDSAudioOut(int p0) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Enabled", 0);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void EnableDSAudioOut(int p0) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Enabled", 1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void OpenDSAudioOut(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALAudioOut)?.OpenDevice();
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void CloseDSAudioOut(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALAudioOut)?.CloseDevice();
+
+	[SuppressUnmanagedCodeSecurity]
+	public static int GetDSAudioOutTargets(int p0) => Vcl.Native.NativeObject.FromHandle(p0)?.SubObject("AudioTargets").Handle ?? 0;
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void SetAudioFormatChannelMask(int p0, int p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "ChannelMask", p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static uint GetAudioFormatSampleRate(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "SampleRate");
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void SetAudioFormatSampleRate(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "SampleRate", (int)p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static uint GetAudioFormatBits(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "Bits");
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void SetAudioFormatBits(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Bits", (int)p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static uint GetAudioFormatChannels(int p0) => (uint)Vcl.Native.Access.VCL_GetIntegerProperty(p0, "Channels");
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void SetAudioFormatChannels(int p0, uint p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "Channels", (int)p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void PumpGenerator(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Pump();
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void StartGenerator(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Start();
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void StopGenerator(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TALGenericVCGen)?.Stop();
+
+	[SuppressUnmanagedCodeSecurity]
+	public static int GetSplitterCountChannels(int p0) => Vcl.Native.Access.VCL_GetIntegerProperty(p0, "CountChannels");
+
+	[SuppressUnmanagedCodeSecurity]
+	public static void SetSplitterCountChannels(int p0, int p1) => Vcl.Native.Access.VCL_SetIntegerProperty(p0, "CountChannels", p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public unsafe static extern void SetCompressionFormatData(int p0, void* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeEnabled(int p0);
+	public static extern bool ShowAudioCompressionDialog(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
@@ -297,82 +296,82 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void LinkNativeHandles(int p0, int p1);
+	public static extern void AllocateCompressionItemParams(int p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void UnlinkNativeHandle(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeLinked(int p0, int p1);
+	public static extern void ClearCompressionItemParams(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool HasNativePending(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern uint GetNativeCapacity(int p0);
+	public static extern bool GetCompressionItemCompressorList(int p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeValid(int p0);
+	public static extern bool ShowCompressionItemDialog(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern uint GetCompressionItemFourCC(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool SetNativeLinkWithFlag(int p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	public static extern bool GetCompressionItemHasDialog(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool CompareNativeHandles(int p0, int p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static bool IsNativeClosed(int p0) => Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName") == "";
-
-	[SuppressUnmanagedCodeSecurity]
-	public static bool IsNativeOpen(int p0) => Vcl.Engine.AudioDevice.Find(Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName")) < 0;
+	public static extern bool GetAvailableCompressions(int p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool TestNativeFlagPair(int p0, int p1);
+	public static extern bool GetDSAudioCompressorList(int p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static bool IsDSDeviceSelectedDefault(int p0) => Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName") == "";
+
+	[SuppressUnmanagedCodeSecurity]
+	public static bool IsDSDeviceSelectedNone(int p0) => Vcl.Engine.AudioDevice.Find(Vcl.Native.Access.VCL_GetStringProperty(p0, "DeviceName")) < 0;
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool TestNativeFlagTriple(int p0, int p1, int p2);
-
-	[SuppressUnmanagedCodeSecurity]
-	public static bool IsNativeBusy(int p0) => Vcl.Engine.DeviceDialog.Select(p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void WaitNativeOperation(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern int GetNativeIndex(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern int GetNativeDelta(int p0, int p1);
+	public static extern bool GetDSDeviceList(int p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeInRange(int p0, int p1);
+	public static extern bool GetDSDeviceList(int p0, int p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	public static bool IsNativeEmpty(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TDSGraph)?.CreateGraphBuilder() ?? false;
+	public static bool ShowDSDeviceSelectDialog(int p0) => Vcl.Engine.DeviceDialog.Select(p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static bool SetNativeName(int p0, sbyte* p1) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TDSGraph)?.SaveToFile(new string(p1)) ?? false;
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern void ShowCrossbarDialog(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern int GetCrossbarDialogCount(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern int GetCrossbarDialog(int p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern bool GetGraphFilterList(int p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	public static bool CreateGraphBuilder(int p0) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TDSGraph)?.CreateGraphBuilder() ?? false;
+
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static bool SaveGraphToFile(int p0, sbyte* p1) => (Vcl.Native.NativeObject.FromHandle(p0) as Vcl.Engine.TDSGraph)?.SaveToFile(new string(p1)) ?? false;
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("kernel32", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
@@ -382,86 +381,86 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeAttached(int p0);
+	public static extern bool GetCaptureSourceEnabled(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativeAttached(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsNativeDetached(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void SetNativeDetached(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern int GetNativeCode(int p0);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern int GetNativeResult(int p0, int p1);
+	public static extern void SetCaptureSourceEnabled(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool GetNativeTimestamp(int p0, int* p1, long* p2);
+	public static extern bool GetSwitchesLinkRelated(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void ResetNativeTimestamp(int p0);
+	public static extern void SetSwitchesLinkRelated(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void ClearNativeTimestamp(int p0);
+	public static extern int GetSwitchCount(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void PrepareNativeTimestamp(int p0);
+	public static extern int GetSwitch(int p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void CommitNativeTimestamp(int p0);
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static extern bool GetASFPlayerBufferingState(int p0, int* p1, long* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void LockNativeTimestamp(int p0);
+	public static extern void OpenASFPlayer(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void UnlockNativeTimestamp(int p0);
+	public static extern void CloseASFPlayer(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	public static extern void FlushNativeTimestamp(int p0);
+	public static extern void PauseASFPlayer(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern void ResumeASFPlayer(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern void StartASFPlayer(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern void StopASFPlayer(int p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	public static extern void PumpASFPlayer(int p0);
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDllMainReasonSet()
 	{
 		// uint.MaxValue is the "not set" marker for the reason, so any other value counts as set,
 		// including 0.
-		return ((__native_dllmain_reason ^ uint.MaxValue) != 0) ? true : false;
+		return (__native_dllmain_reason ^ uint.MaxValue) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDllMainProcessAttach()
 	{
-		return (__native_dllmain_reason == 1) ? true : false;
+		return __native_dllmain_reason == 1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDllMainProcessDetach()
 	{
-		return (__native_dllmain_reason == 0) ? true : false;
+		return __native_dllmain_reason == 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsVcclritReasonSet()
 	{
-		return ((__native_vcclrit_reason ^ uint.MaxValue) != 0) ? true : false;
+		return (__native_vcclrit_reason ^ uint.MaxValue) != 0;
 	}
 
 	/// <summary>
@@ -499,7 +498,7 @@ internal partial class Module1
 		{
 			return true;
 		}
-		if (anj() && !lu && (int)__native_startup_state == 0)
+		if (anj() && !lu && __native_startup_state == __enative_startup_state.__uninitialized)
 		{
 			return true;
 		}
@@ -581,7 +580,7 @@ internal partial class Module1
 		if (md)
 		{
 			_cexit();
-			__native_startup_state = (__enative_startup_state)0;
+			__native_startup_state = __enative_startup_state.__uninitialized;
 			md = false;
 		}
 		lu = false;
@@ -617,9 +616,9 @@ internal partial class Module1
 		// innerException instead of propagating.
 		try
 		{
-			bool num = Interlocked.Decrement(ref lv) == 0;
+			bool last = Interlocked.Decrement(ref lv) == 0;
 			RunAppExitCallback();
-			if (num)
+			if (last)
 			{
 				aod();
 			}
@@ -751,17 +750,16 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
 		// Returns 1 only when the at-exit list is ready. Otherwise nothing is allocated and 0 is
 		// returned.
-		if (EnsureAtExitList() == flag)
+		if (EnsureAtExitList())
 		{
-			// 128 bytes hold 32 four-byte entries, so mj is 32. The begin pointer is stored
-			// encoded, and end starting equal to begin means the list is empty.
-			mk = (delegate*<void>*)_encode_pointer(Marshal.AllocHGlobal(128).ToPointer());
-			ml = mk;
-			mj = 32u;
+			// 128 bytes hold 32 four-byte entries, so __exit_list_size_m is 32. The begin pointer
+			// is stored encoded, and end starting equal to begin means the list is empty.
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(Marshal.AllocHGlobal(128).ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size_m = 32u;
 			result = 1;
 		}
 		return result;
@@ -770,10 +768,9 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
 		// The list is allocated only when the list check succeeds, but 1 is returned in every
 		// case.
-		if (EnsureAtExitList() == flag)
+		if (EnsureAtExitList())
 		{
 			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(Marshal.AllocHGlobal(128).ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
@@ -1268,12 +1265,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same pattern as the buffers: the callback is always torn down by ayk, and its memory is
-	/// deleted only when bit 0 of flags is set.
+	/// Same pattern as the buffers: the callback is always torn down by FreeStopEventCallback, and
+	/// its memory is deleted only when bit 0 of flags is set.
 	/// </summary>
 	internal unsafe static void* DeleteStopEventCallback(SLGenericFilter._CALLBACK_StopEvent_* @this, uint flags)
 	{
-		ayk(@this);
+		FreeStopEventCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1292,7 +1289,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteStartEventCallback(SLGenericFilter._CALLBACK_StartEvent_* @this, uint flags)
 	{
-		ayo(@this);
+		FreeStartEventCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1309,15 +1306,14 @@ internal partial class Module1
 		// The native side passes the send-output flag as an int that is read in and written back.
 		// Any nonzero value enters as true, and only 0 or 1 is ever written back. A handler that
 		// leaves SendOutputData unchanged therefore round-trips the flag, normalised to 0/1.
-		byte @byte = ((*SendOutputData == 0) ? ((byte)0) : ((byte)1));
-		AudioProcessDataEventArgs audioProcessDataEventArgs = new AudioProcessDataEventArgs(new AudioBuffer(BufferIn), new AudioBuffer(BufferOut), @byte != 0);
+		AudioProcessDataEventArgs audioProcessDataEventArgs = new AudioProcessDataEventArgs(new AudioBuffer(BufferIn), new AudioBuffer(BufferOut), *SendOutputData != 0);
 		((AudioProcessDataEvent)((GCHandle)new IntPtr(*(int*)@this)).Target)(((GCHandle)new IntPtr(*(int*)((byte*)@this + 4))).Target, audioProcessDataEventArgs);
-		*SendOutputData = ((audioProcessDataEventArgs.SendOutputData ? true : false) ? 1 : 0);
+		*SendOutputData = audioProcessDataEventArgs.SendOutputData ? 1 : 0;
 	}
 
 	internal unsafe static void* DeleteProcessDataEventCallback(SLGenericFilter._CALLBACK_ProcessDataEvent_* @this, uint flags)
 	{
-		ays(@this);
+		FreeProcessDataEventCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1437,18 +1433,15 @@ internal partial class Module1
 	{
 		// Populated and Finished are in/out ints, like SendOutputData. Nonzero enters as true, and
 		// each is written back as exactly 0 or 1 after the handler has run.
-		byte @byte = ((*Finished == 0) ? ((byte)0) : ((byte)1));
-		// Populated is converted inline and Finished through @byte. Both reach
-		// AudioGenerateEventArgs in that order: buffer, populated, finished.
-		AudioGenerateEventArgs audioGenerateEventArgs = new AudioGenerateEventArgs(new AudioBuffer(BufferOut), ((*Populated == 0) ? ((byte)0) : ((byte)1)) != 0, @byte != 0);
+		AudioGenerateEventArgs audioGenerateEventArgs = new AudioGenerateEventArgs(new AudioBuffer(BufferOut), *Populated != 0, *Finished != 0);
 		((AudioGenerateEvent)((GCHandle)new IntPtr(*(int*)@this)).Target)(((GCHandle)new IntPtr(*(int*)((byte*)@this + 4))).Target, audioGenerateEventArgs);
-		*Populated = ((audioGenerateEventArgs.Populated ? true : false) ? 1 : 0);
-		*Finished = ((audioGenerateEventArgs.Finished ? true : false) ? 1 : 0);
+		*Populated = audioGenerateEventArgs.Populated ? 1 : 0;
+		*Finished = audioGenerateEventArgs.Finished ? 1 : 0;
 	}
 
 	internal unsafe static void* DeleteGenerateEventCallback(ALGenericGen._CALLBACK_GenerateEvent_* @this, uint flags)
 	{
-		azj(@this);
+		FreeGenerateEventCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1456,7 +1449,7 @@ internal partial class Module1
 		return (void*)@this;
 	}
 
-	internal unsafe static GcHandleValue* AllocateAudioGenerateEventRef(GcHandleValue* r, AudioGenerateEvent t)
+	internal unsafe static AudioGenerateEventRef* AllocateAudioGenerateEventRef(AudioGenerateEventRef* r, AudioGenerateEvent t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1464,20 +1457,20 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandleValue* CopyAudioGenerateEventRef(GcHandleValue* r, GcHandleValue* s)
+	internal unsafe static AudioGenerateEventRef* CopyAudioGenerateEventRef(AudioGenerateEventRef* r, AudioGenerateEventRef* s)
 	{
 		return AllocateAudioGenerateEventRef(r, GetAudioGenerateEvent(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeAudioGenerateEventRef(GcHandleValue* r)
+	internal unsafe static void FreeAudioGenerateEventRef(AudioGenerateEventRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static AudioGenerateEvent GetAudioGenerateEvent(GcHandleValue* r)
+	internal unsafe static AudioGenerateEvent GetAudioGenerateEvent(AudioGenerateEventRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (AudioGenerateEvent)gCHandle.Target;
@@ -1495,7 +1488,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteDSErrorEventCallback(DSGraphProperty._CALLBACK_DSErrorEvent_* @this, uint flags)
 	{
-		bbi(@this);
+		FreeDSErrorEventCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1505,7 +1498,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteDSWarningEventCallback(DSGraphProperty._CALLBACK_DSWarningEvent_* @this, uint flags)
 	{
-		bbm(@this);
+		FreeDSWarningEventCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1525,7 +1518,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteDSEventHandlerCallback(DSGraphProperty._CALLBACK_EventHandler_* @this, uint flags)
 	{
-		bbq(@this);
+		FreeDSEventHandlerCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1542,7 +1535,7 @@ internal partial class Module1
 		((DSGraphProperty._EventHandlerBase_)((GCHandle)new IntPtr(*(int*)@this)).Target).Delegate(P1);
 	}
 
-	internal unsafe static GcHandleRefHolder* AllocateDSErrorEventRef(GcHandleRefHolder* r, DSGraphProperty._DSErrorEventBase_ t)
+	internal unsafe static DSErrorEventRef* AllocateDSErrorEventRef(DSErrorEventRef* r, DSGraphProperty._DSErrorEventBase_ t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1550,20 +1543,20 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandleRefHolder* CopyDSErrorEventRef(GcHandleRefHolder* r, GcHandleRefHolder* s)
+	internal unsafe static DSErrorEventRef* CopyDSErrorEventRef(DSErrorEventRef* r, DSErrorEventRef* s)
 	{
 		return AllocateDSErrorEventRef(r, GetDSErrorEventBase(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeDSErrorEventRef(GcHandleRefHolder* r)
+	internal unsafe static void FreeDSErrorEventRef(DSErrorEventRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static DSGraphProperty._DSErrorEventBase_ GetDSErrorEventBase(GcHandleRefHolder* r)
+	internal unsafe static DSGraphProperty._DSErrorEventBase_ GetDSErrorEventBase(DSErrorEventRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (DSGraphProperty._DSErrorEventBase_)gCHandle.Target;
@@ -1577,7 +1570,7 @@ internal partial class Module1
 		return r;
 	}
 
-	internal unsafe static GcHandlePointer* AllocateDSWarningEventRef(GcHandlePointer* r, DSGraphProperty._DSWarningEventBase_ t)
+	internal unsafe static DSWarningEventRef* AllocateDSWarningEventRef(DSWarningEventRef* r, DSGraphProperty._DSWarningEventBase_ t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1585,26 +1578,26 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandlePointer* CopyDSWarningEventRef(GcHandlePointer* r, GcHandlePointer* s)
+	internal unsafe static DSWarningEventRef* CopyDSWarningEventRef(DSWarningEventRef* r, DSWarningEventRef* s)
 	{
 		return AllocateDSWarningEventRef(r, GetDSWarningEventBase(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeDSWarningEventRef(GcHandlePointer* r)
+	internal unsafe static void FreeDSWarningEventRef(DSWarningEventRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static DSGraphProperty._DSWarningEventBase_ GetDSWarningEventBase(GcHandlePointer* r)
+	internal unsafe static DSGraphProperty._DSWarningEventBase_ GetDSWarningEventBase(DSWarningEventRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (DSGraphProperty._DSWarningEventBase_)gCHandle.Target;
 	}
 
-	internal unsafe static GcHandleCell* AllocateDSEventHandlerRef(GcHandleCell* r, DSGraphProperty._EventHandlerBase_ t)
+	internal unsafe static DSEventHandlerRef* AllocateDSEventHandlerRef(DSEventHandlerRef* r, DSGraphProperty._EventHandlerBase_ t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1612,20 +1605,20 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandleCell* CopyDSEventHandlerRef(GcHandleCell* r, GcHandleCell* s)
+	internal unsafe static DSEventHandlerRef* CopyDSEventHandlerRef(DSEventHandlerRef* r, DSEventHandlerRef* s)
 	{
 		return AllocateDSEventHandlerRef(r, GetDSEventHandlerBase(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeDSEventHandlerRef(GcHandleCell* r)
+	internal unsafe static void FreeDSEventHandlerRef(DSEventHandlerRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static DSGraphProperty._EventHandlerBase_ GetDSEventHandlerBase(GcHandleCell* r)
+	internal unsafe static DSGraphProperty._EventHandlerBase_ GetDSEventHandlerBase(DSEventHandlerRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (DSGraphProperty._EventHandlerBase_)gCHandle.Target;
@@ -1633,7 +1626,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteASFPlayerStatusCallback(MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* @this, uint flags)
 	{
-		bch(@this);
+		FreeASFPlayerStatusCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1652,7 +1645,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteASFPlayerDSErrorCallback(MLASFPlayer._CALLBACK_DSErrorEvent_* @this, uint flags)
 	{
-		bcl(@this);
+		FreeASFPlayerDSErrorCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1660,7 +1653,7 @@ internal partial class Module1
 		return (void*)@this;
 	}
 
-	internal unsafe static GcHandleSlot* AllocateASFPlayerStatusRef(GcHandleSlot* r, MLASFPlayer._ASFPlayerStatusEventBase_ t)
+	internal unsafe static ASFPlayerStatusRef* AllocateASFPlayerStatusRef(ASFPlayerStatusRef* r, MLASFPlayer._ASFPlayerStatusEventBase_ t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1668,26 +1661,26 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandleSlot* CopyASFPlayerStatusRef(GcHandleSlot* r, GcHandleSlot* s)
+	internal unsafe static ASFPlayerStatusRef* CopyASFPlayerStatusRef(ASFPlayerStatusRef* r, ASFPlayerStatusRef* s)
 	{
 		return AllocateASFPlayerStatusRef(r, GetASFPlayerStatusEventBase(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeASFPlayerStatusRef(GcHandleSlot* r)
+	internal unsafe static void FreeASFPlayerStatusRef(ASFPlayerStatusRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static MLASFPlayer._ASFPlayerStatusEventBase_ GetASFPlayerStatusEventBase(GcHandleSlot* r)
+	internal unsafe static MLASFPlayer._ASFPlayerStatusEventBase_ GetASFPlayerStatusEventBase(ASFPlayerStatusRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (MLASFPlayer._ASFPlayerStatusEventBase_)gCHandle.Target;
 	}
 
-	internal unsafe static GcHandleCell2* AllocateASFPlayerDSErrorRef(GcHandleCell2* r, MLASFPlayer._DSErrorEventBase_ t)
+	internal unsafe static ASFPlayerDSErrorRef* AllocateASFPlayerDSErrorRef(ASFPlayerDSErrorRef* r, MLASFPlayer._DSErrorEventBase_ t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1695,20 +1688,20 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandleCell2* CopyASFPlayerDSErrorRef(GcHandleCell2* r, GcHandleCell2* s)
+	internal unsafe static ASFPlayerDSErrorRef* CopyASFPlayerDSErrorRef(ASFPlayerDSErrorRef* r, ASFPlayerDSErrorRef* s)
 	{
 		return AllocateASFPlayerDSErrorRef(r, GetASFPlayerDSErrorEventBase(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeASFPlayerDSErrorRef(GcHandleCell2* r)
+	internal unsafe static void FreeASFPlayerDSErrorRef(ASFPlayerDSErrorRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static MLASFPlayer._DSErrorEventBase_ GetASFPlayerDSErrorEventBase(GcHandleCell2* r)
+	internal unsafe static MLASFPlayer._DSErrorEventBase_ GetASFPlayerDSErrorEventBase(ASFPlayerDSErrorRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (MLASFPlayer._DSErrorEventBase_)gCHandle.Target;
@@ -1716,7 +1709,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteASFProfileLoadCallback(MLASFProfile._CALLBACK_ASFProfileLoadEvent_* @this, uint flags)
 	{
-		bcw(@this);
+		FreeASFProfileLoadCallback(@this);
 		if ((flags & 1u) != 0)
 		{
 			delete(@this);
@@ -1724,7 +1717,7 @@ internal partial class Module1
 		return (void*)@this;
 	}
 
-	internal unsafe static GcHandleBinding* AllocateASFProfileLoadRef(GcHandleBinding* r, MLASFProfile._ASFProfileLoadEventBase_ t)
+	internal unsafe static ASFProfileLoadRef* AllocateASFProfileLoadRef(ASFProfileLoadRef* r, MLASFProfile._ASFProfileLoadEventBase_ t)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(t);
 		*(int*)r = (int)(IntPtr)gCHandle;
@@ -1732,20 +1725,20 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static GcHandleBinding* CopyASFProfileLoadRef(GcHandleBinding* r, GcHandleBinding* s)
+	internal unsafe static ASFProfileLoadRef* CopyASFProfileLoadRef(ASFProfileLoadRef* r, ASFProfileLoadRef* s)
 	{
 		return AllocateASFProfileLoadRef(r, GetASFProfileLoadEventBase(s));
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeASFProfileLoadRef(GcHandleBinding* r)
+	internal unsafe static void FreeASFProfileLoadRef(ASFProfileLoadRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		gCHandle.Free();
 		*(int*)r = 0;
 	}
 
-	internal unsafe static MLASFProfile._ASFProfileLoadEventBase_ GetASFProfileLoadEventBase(GcHandleBinding* r)
+	internal unsafe static MLASFProfile._ASFProfileLoadEventBase_ GetASFProfileLoadEventBase(ASFProfileLoadRef* r)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)r);
 		return (MLASFProfile._ASFProfileLoadEventBase_)gCHandle.Target;

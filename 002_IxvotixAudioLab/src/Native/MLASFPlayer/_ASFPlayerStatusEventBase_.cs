@@ -43,7 +43,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
         {
             ReleaseDispatcher();
             _m_Dispatcher = (_CALLBACK_ASFPlayerStatusEvent_*)Module1.AllocateMemory(4);
-            Module1.AllocateASFPlayerStatusRef((GcHandleSlot*)_m_Dispatcher, this);
+            Module1.AllocateASFPlayerStatusRef((ASFPlayerStatusRef*)_m_Dispatcher, this);
             if(aHandle != 0)
                 Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, s_Code, (int)_m_Dispatcher);
         }
@@ -53,7 +53,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
             if(_m_Dispatcher != null)
             {
                 _CALLBACK_ASFPlayerStatusEvent_ *p = _m_Dispatcher;
-                Module1.DeleteASFPlayerStatusEvent(p);
+                Module1.FreeASFPlayerStatusCallback(p);
                 Module1.delete(p);
             }
         }
@@ -66,7 +66,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
             if(_m_Dispatcher != null)
             {
                 _CALLBACK_ASFPlayerStatusEvent_ *p = _m_Dispatcher;
-                Module1.DeleteASFPlayerStatusEvent(p);
+                Module1.FreeASFPlayerStatusCallback(p);
                 Module1.delete(p);
             }
             // Nulling the pointer makes a later ClearReff or Dispose skip the free.
@@ -80,7 +80,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
                 if(_m_Dispatcher != null)
                 {
                     _CALLBACK_ASFPlayerStatusEvent_ *p = _m_Dispatcher;
-                    Module1.DeleteASFPlayerStatusEvent(p);
+                    Module1.FreeASFPlayerStatusCallback(p);
                     Module1.delete(p);
                 }
             }

@@ -42,7 +42,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
         {
             ReleaseDispatcher();
             _m_Dispatcher = (_CALLBACK_DSErrorEvent_*)Module1.AllocateMemory(4);
-            Module1.AllocateASFPlayerDSErrorRef((GcHandleCell2*)_m_Dispatcher, this);
+            Module1.AllocateASFPlayerDSErrorRef((ASFPlayerDSErrorRef*)_m_Dispatcher, this);
             if(aHandle != 0)
                 Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, s_Code, (int)_m_Dispatcher);
         }
@@ -52,7 +52,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
             if(_m_Dispatcher != null)
             {
                 _CALLBACK_DSErrorEvent_ *p = _m_Dispatcher;
-                Module1.DeleteDSErrorEvent(p);
+                Module1.FreeASFPlayerDSErrorCallback(p);
                 Module1.delete(p);
             }
         }
@@ -65,7 +65,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
             if(_m_Dispatcher != null)
             {
                 _CALLBACK_DSErrorEvent_ *p = _m_Dispatcher;
-                Module1.DeleteDSErrorEvent(p);
+                Module1.FreeASFPlayerDSErrorCallback(p);
                 Module1.delete(p);
             }
             _m_Dispatcher = null;
@@ -81,7 +81,7 @@ namespace Ixvotix.AudioLab.Native.MLASFPlayer
                 if(_m_Dispatcher != null)
                 {
                     _CALLBACK_DSErrorEvent_ *p = _m_Dispatcher;
-                    Module1.DeleteDSErrorEvent(p);
+                    Module1.FreeASFPlayerDSErrorCallback(p);
                     Module1.delete(p);
                 }
             }

@@ -32,23 +32,20 @@ internal partial class Module1
 	}
 
 	/// <summary>Getter and setter codes of an audio format's channel mask.</summary>
-	internal static readonly int ajg = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "ChannelMask" ) ) );
-	internal static readonly int ajf = Vcl.Native.NativeObject.Code( new Action<int, int>( ( h, v ) => Vcl.Native.Access.VCL_SetIntegerProperty( h, "ChannelMask", v ) ) );
+	internal static readonly int ChannelMaskGetter = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "ChannelMask" ) ) );
+	internal static readonly int ChannelMaskSetter = Vcl.Native.NativeObject.Code( new Action<int, int>( ( h, v ) => Vcl.Native.Access.VCL_SetIntegerProperty( h, "ChannelMask", v ) ) );
 
 	// Teardowns of the callback blocks: each frees the GC handles that the block holds.
-	internal unsafe static void ayk( SLGenericFilter._CALLBACK_StopEvent_* p ) { FreeEventHandlerRef( (EventHandlerRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
-	internal unsafe static void ayo( SLGenericFilter._CALLBACK_StartEvent_* p ) { FreeAudioStartEventRef( (AudioStartEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
-	internal unsafe static void ays( SLGenericFilter._CALLBACK_ProcessDataEvent_* p ) { FreeAudioProcessDataEventRef( (AudioProcessDataEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
-	internal unsafe static void azj( ALGenericGen._CALLBACK_GenerateEvent_* p ) { FreeAudioGenerateEventRef( (GcHandleValue*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
-	internal unsafe static void bbi( DSGraphProperty._CALLBACK_DSErrorEvent_* p ) { FreeDSErrorEventRef( (GcHandleRefHolder*)p ); }
-	internal unsafe static void bbm( DSGraphProperty._CALLBACK_DSWarningEvent_* p ) { FreeDSWarningEventRef( (GcHandlePointer*)p ); }
-	internal unsafe static void bbq( DSGraphProperty._CALLBACK_EventHandler_* p ) { FreeDSEventHandlerRef( (GcHandleCell*)p ); }
-	internal unsafe static void bch( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { FreeASFPlayerStatusRef( (GcHandleSlot*)p ); }
-	internal unsafe static void bcl( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { FreeASFPlayerDSErrorRef( (GcHandleCell2*)p ); }
-	internal unsafe static void bcw( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { FreeASFProfileLoadRef( (GcHandleBinding*)p ); }
-	internal unsafe static void DeleteASFPlayerStatusEvent( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { bch( p ); }
-	internal unsafe static void DeleteDSErrorEvent( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { bcl( p ); }
-	internal unsafe static void DeleteASFProfileLoadEvent( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { bcw( p ); }
+	internal unsafe static void FreeStopEventCallback( SLGenericFilter._CALLBACK_StopEvent_* p ) { FreeEventHandlerRef( (EventHandlerRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void FreeStartEventCallback( SLGenericFilter._CALLBACK_StartEvent_* p ) { FreeAudioStartEventRef( (AudioStartEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void FreeProcessDataEventCallback( SLGenericFilter._CALLBACK_ProcessDataEvent_* p ) { FreeAudioProcessDataEventRef( (AudioProcessDataEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void FreeGenerateEventCallback( ALGenericGen._CALLBACK_GenerateEvent_* p ) { FreeAudioGenerateEventRef( (AudioGenerateEventRef*)p ); FreeObjectRef( (ObjectRef*)( (byte*)p + 4 ) ); }
+	internal unsafe static void FreeDSErrorEventCallback( DSGraphProperty._CALLBACK_DSErrorEvent_* p ) { FreeDSErrorEventRef( (DSErrorEventRef*)p ); }
+	internal unsafe static void FreeDSWarningEventCallback( DSGraphProperty._CALLBACK_DSWarningEvent_* p ) { FreeDSWarningEventRef( (DSWarningEventRef*)p ); }
+	internal unsafe static void FreeDSEventHandlerCallback( DSGraphProperty._CALLBACK_EventHandler_* p ) { FreeDSEventHandlerRef( (DSEventHandlerRef*)p ); }
+	internal unsafe static void FreeASFPlayerStatusCallback( MLASFPlayer._CALLBACK_ASFPlayerStatusEvent_* p ) { FreeASFPlayerStatusRef( (ASFPlayerStatusRef*)p ); }
+	internal unsafe static void FreeASFPlayerDSErrorCallback( MLASFPlayer._CALLBACK_DSErrorEvent_* p ) { FreeASFPlayerDSErrorRef( (ASFPlayerDSErrorRef*)p ); }
+	internal unsafe static void FreeASFProfileLoadCallback( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* p ) { FreeASFProfileLoadRef( (ASFProfileLoadRef*)p ); }
 
 	/// <summary>
 	/// The dispatcher at offset 0 receives the error; the handler's Handled goes back through P4.
@@ -56,21 +53,21 @@ internal partial class Module1
 	internal unsafe static void InvokeDSErrorEvent( DSGraphProperty._CALLBACK_DSErrorEvent_* @this, int P1, sbyte* P2, int P3, int* P4 )
 	{
 		bool handled = *P4 != 0;
-		GetDSErrorEventBase( (GcHandleRefHolder*)@this ).Delegate( P1, new string( P2 ), P3, ref handled );
+		GetDSErrorEventBase( (DSErrorEventRef*)@this ).Delegate( P1, new string( P2 ), P3, ref handled );
 		*P4 = handled ? 1 : 0;
 	}
 
 	internal unsafe static void InvokeASFPlayerDSErrorEvent( MLASFPlayer._CALLBACK_DSErrorEvent_* @this, int P1, sbyte* P2, int P3, int* P4 )
 	{
 		bool handled = *P4 != 0;
-		GetASFPlayerDSErrorEventBase( (GcHandleCell2*)@this ).Delegate( P1, new string( P2 ), P3, ref handled );
+		GetASFPlayerDSErrorEventBase( (ASFPlayerDSErrorRef*)@this ).Delegate( P1, new string( P2 ), P3, ref handled );
 		*P4 = handled ? 1 : 0;
 	}
 
 	internal unsafe static void InvokeASFProfileLoadEvent( MLASFProfile._CALLBACK_ASFProfileLoadEvent_* @this, int* P1, int* P2 )
 	{
 		bool loaded = *P2 != 0;
-		GetASFProfileLoadEventBase( (GcHandleBinding*)@this ).Delegate( ref *P1, ref loaded );
+		GetASFProfileLoadEventBase( (ASFProfileLoadRef*)@this ).Delegate( ref *P1, ref loaded );
 		*P2 = loaded ? 1 : 0;
 	}
 }
@@ -86,8 +83,8 @@ internal partial class Module1
 	internal static __enative_startup_state __native_startup_state;
 	internal static bool ls, lt, lu, md;
 	internal static int lv;
-	internal static uint mj;
-	internal unsafe static delegate*<void>* mk, ml;
+	internal static uint __exit_list_size_m;
+	internal unsafe static delegate*<void>* __onexitbegin_m, __onexitend_m;
 
 	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern bool ani();
 	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern bool anj();
@@ -103,13 +100,13 @@ internal partial class Module1
 	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal unsafe static extern void _atexit_m_appdomain( delegate*<void> p0 );
 
 	// Native getters of string properties: each returns an AnsiString handle, 0 for none.
-	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int bae( int p0 );
-	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int baj( int p0 );
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int GetAudioCompressionItemName( int p0 );
+	[MethodImpl( MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged )] internal static extern int GetCompressionItemDeviceName( int p0 );
 	// TDSDevice's OpenedDriverName, OpenedDeviceName and DriverName, and TDSDeviceItem's DriverName.
-	internal static int bas( int p0 ) => AnsiString( p0, o => o.GetString( "OpenedDriverName" ) );
-	internal static int bat( int p0 ) => AnsiString( p0, o => o.GetString( "OpenedDeviceName" ) );
-	internal static int bau( int p0 ) => AnsiString( p0, o => Vcl.Engine.AudioDevice.Driver( o.GetString( "DeviceName" ) ) );
-	internal static int baw( int p0 ) => bau( p0 );
+	internal static int GetDSDeviceOpenedDriverName( int p0 ) => AnsiString( p0, o => o.GetString( "OpenedDriverName" ) );
+	internal static int GetDSDeviceOpenedDeviceName( int p0 ) => AnsiString( p0, o => o.GetString( "OpenedDeviceName" ) );
+	internal static int GetDSDeviceDriverName( int p0 ) => AnsiString( p0, o => Vcl.Engine.AudioDevice.Driver( o.GetString( "DeviceName" ) ) );
+	internal static int GetDSDeviceItemDriverName( int p0 ) => GetDSDeviceDriverName( p0 );
 
 	/// <summary>A string of the native object of a handle, as an AnsiString; 0 where there is no object.</summary>
 	static int AnsiString( int handle, Func<Vcl.Native.NativeObject, string> value )
@@ -127,15 +124,15 @@ internal class ThisModule
 // Four-byte cells holding a GC handle as a 32-bit integer (see Module1's Allocate/Free/Get
 // helpers for each).
 [StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GCHandleSlot { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleSlot { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct ASFPlayerStatusRef { }
 [StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct SharedSlot { }
 [StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct EventHandlerRef { }
 [StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct ObjectRef { }
 [StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct AudioStartEventRef { }
 [StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct AudioProcessDataEventRef { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleValue { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleRefHolder { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandlePointer { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleCell { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleCell2 { }
-[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct GcHandleBinding { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct AudioGenerateEventRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct DSErrorEventRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct DSWarningEventRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct DSEventHandlerRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct ASFPlayerDSErrorRef { }
+[StructLayout( LayoutKind.Sequential, Size = 4 )] internal struct ASFProfileLoadRef { }
