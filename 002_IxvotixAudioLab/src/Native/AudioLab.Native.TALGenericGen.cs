@@ -3,7 +3,7 @@ using System.Timers;
 namespace Ixvotix.AudioLab.Native
 {
 	/// <summary>
-	/// No members; the type exists only as a name in this namespace.
+	/// Loads the native library that the generic generator stands on.
 	/// </summary>
 	public class TALGenericGen
 	{
