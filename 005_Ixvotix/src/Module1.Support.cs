@@ -29,21 +29,21 @@ internal partial class Module1
 	internal static readonly int VLDSTVTuner_AvailableFormatsAccessor = Vcl.Native.NativeObject.Code( new Func<int, int>( h => Vcl.Native.Access.VCL_GetIntegerProperty( h, "AvailableFormats" ) ) );
 
 	// Teardowns of the callback blocks: each frees the GC handles that the block holds.
-	internal static unsafe void TearDownStopEventCallback( Native.SLGenericFilter._CALLBACK_StopEvent_* p ) { FreeEventHandlerSlot( (GcHandleBox*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
-	internal static unsafe void TearDownStartEventCallback( Native.SLGenericFilter._CALLBACK_StartEvent_* p ) { FreeVideoStartEventSlot( (VideoStartEventSlot*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
-	internal static unsafe void TearDownProcessDataEventCallback( Native.SLGenericFilter._CALLBACK_ProcessDataEvent_* p ) { FreeVideoProcessDataEventSlot( (VideoProcessDataEventSlot*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
-	internal static unsafe void TearDownGenerateEventCallback( Native.VLGenericGen._CALLBACK_GenerateEvent_* p ) { FreeVideoGenerateEventSlot( (VideoGenerateEventSlot*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
-	internal static unsafe void TearDownProgressEventCallback( Native.VLAVIPlayer._CALLBACK_ProgressEvent_* p ) { FreeAviProgressSlot( (AviProgressSlot*)p ); }
-	internal static unsafe void TearDownAviEventCallback( Native.VLAVIPlayer._CALLBACK_EventHandler_* p ) { FreeAviEventSlot( (AviEventSlot*)p ); }
-	internal static unsafe void TearDownAviCaptionCallback( Native.VLAVIPlayer._CALLBACK_AVITextCaption_* p ) { FreeAviCaptionSlot( (AviCaptionSlot*)p ); }
-	internal static unsafe void TearDownCaptureEventCallback( Native.VLDSCapture._CALLBACK_EventHandler_* p ) { FreeCaptureEventSlot( (CaptureEventSlot*)p ); }
-	internal static unsafe void TearDownRawCaptionCallback( Native.VLDSCapture._CALLBACK_OnRawCaptionData_* p ) { FreeRawCaptionSlot( (RawCaptionSlot*)p ); }
-	internal static unsafe void TearDownPlayerProgressCallback( Native.VLDSVideoPlayer._CALLBACK_ProgressEvent_* p ) { FreePlayerProgressSlot( (PlayerProgressSlot*)p ); }
-	internal static unsafe void TearDownPlayerEventCallback( Native.VLDSVideoPlayer._CALLBACK_EventHandler_* p ) { FreePlayerEventSlot( (PlayerEventSlot*)p ); }
-	internal static unsafe void TearDownMouseMoveCallback( Native.VLCommonDisplay._CALLBACK_MouseMoveEventHandler_* p ) { FreeMouseMoveSlot( (MouseMoveSlot*)p ); }
-	internal static unsafe void TearDownMouseCallback( Native.VLCommonDisplay._CALLBACK_MouseEventHandler_* p ) { FreeMouseSlot( (MouseSlot*)p ); }
-	internal static unsafe void TearDownDisplayEventCallback( Native.VLCommonDisplay._CALLBACK_EventHandler_* p ) { FreeDisplayEventSlot( (DisplayEventSlot*)p ); }
-	internal static unsafe void TearDownLoggerProgressCallback( Native.VLCommonLogger._CALLBACK_LoggerProgressEvent_* p ) { FreeLoggerProgressSlot( (LoggerProgressSlot*)p ); }
+	internal static unsafe void FreeStopEventCallback( Native.SLGenericFilter._CALLBACK_StopEvent_* p ) { FreeEventHandlerSlot( (GcHandleBox*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
+	internal static unsafe void FreeStartEventCallback( Native.SLGenericFilter._CALLBACK_StartEvent_* p ) { FreeVideoStartEventSlot( (VideoStartEventSlot*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
+	internal static unsafe void FreeProcessDataEventCallback( Native.SLGenericFilter._CALLBACK_ProcessDataEvent_* p ) { FreeVideoProcessDataEventSlot( (VideoProcessDataEventSlot*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
+	internal static unsafe void FreeGenerateEventCallback( Native.VLGenericGen._CALLBACK_GenerateEvent_* p ) { FreeVideoGenerateEventSlot( (VideoGenerateEventSlot*)p ); FreeObjectSlot( (GcHandleCell*)( (byte*)p + 4 ) ); }
+	internal static unsafe void FreeProgressEventCallback( Native.VLAVIPlayer._CALLBACK_ProgressEvent_* p ) { FreeAviProgressSlot( (AviProgressSlot*)p ); }
+	internal static unsafe void FreeAviEventCallback( Native.VLAVIPlayer._CALLBACK_EventHandler_* p ) { FreeAviEventSlot( (AviEventSlot*)p ); }
+	internal static unsafe void FreeAviCaptionCallback( Native.VLAVIPlayer._CALLBACK_AVITextCaption_* p ) { FreeAviCaptionSlot( (AviCaptionSlot*)p ); }
+	internal static unsafe void FreeCaptureEventCallback( Native.VLDSCapture._CALLBACK_EventHandler_* p ) { FreeCaptureEventSlot( (CaptureEventSlot*)p ); }
+	internal static unsafe void FreeRawCaptionCallback( Native.VLDSCapture._CALLBACK_OnRawCaptionData_* p ) { FreeRawCaptionSlot( (RawCaptionSlot*)p ); }
+	internal static unsafe void FreePlayerProgressCallback( Native.VLDSVideoPlayer._CALLBACK_ProgressEvent_* p ) { FreePlayerProgressSlot( (PlayerProgressSlot*)p ); }
+	internal static unsafe void FreePlayerEventCallback( Native.VLDSVideoPlayer._CALLBACK_EventHandler_* p ) { FreePlayerEventSlot( (PlayerEventSlot*)p ); }
+	internal static unsafe void FreeMouseMoveCallback( Native.VLCommonDisplay._CALLBACK_MouseMoveEventHandler_* p ) { FreeMouseMoveSlot( (MouseMoveSlot*)p ); }
+	internal static unsafe void FreeMouseCallback( Native.VLCommonDisplay._CALLBACK_MouseEventHandler_* p ) { FreeMouseSlot( (MouseSlot*)p ); }
+	internal static unsafe void FreeDisplayEventCallback( Native.VLCommonDisplay._CALLBACK_EventHandler_* p ) { FreeDisplayEventSlot( (DisplayEventSlot*)p ); }
+	internal static unsafe void FreeLoggerProgressCallback( Native.VLCommonLogger._CALLBACK_LoggerProgressEvent_* p ) { FreeLoggerProgressSlot( (LoggerProgressSlot*)p ); }
 }
 
 /// <summary>

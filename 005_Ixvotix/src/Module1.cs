@@ -1249,12 +1249,12 @@ internal partial class Module1 {
         ((EventHandler)gCHandle3.Target)(target, new EventArgs());
     }
     /// <summary>
-    /// Follows the deleting-destructor convention. TearDownStopEventCallback always tears down the callback's contents.
+    /// Follows the deleting-destructor convention. FreeStopEventCallback always tears down the callback's contents.
     /// The memory itself is freed only when bit 0 of deleteFlag is set. The pointer is returned
     /// either way, even after it has been freed, so callers must not use it when bit 0 was set.
     /// </summary>
     static internal unsafe void* DestroyStopEventCallback([In] Native.SLGenericFilter._CALLBACK_StopEvent_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownStopEventCallback(pUnmanagedMemory);
+        FreeStopEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1281,7 +1281,7 @@ internal partial class Module1 {
     /// when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyStartEventCallback([In] Native.SLGenericFilter._CALLBACK_StartEvent_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownStartEventCallback(pUnmanagedMemory);
+        FreeStartEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1319,7 +1319,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyProcessDataEventCallback([In] Native.SLGenericFilter._CALLBACK_ProcessDataEvent_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownProcessDataEventCallback(pUnmanagedMemory);
+        FreeProcessDataEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1519,7 +1519,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyGenerateEventCallback([In] Native.VLGenericGen._CALLBACK_GenerateEvent_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownGenerateEventCallback(pUnmanagedMemory);
+        FreeGenerateEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1634,7 +1634,7 @@ internal partial class Module1 {
     /// pointer must not be used when bit 0 was set.
     /// </summary>
     static internal unsafe void* DestroyProgressEventCallback([In] Native.VLAVIPlayer._CALLBACK_ProgressEvent_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownProgressEventCallback(pUnmanagedMemory);
+        FreeProgressEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1649,7 +1649,7 @@ internal partial class Module1 {
         ((Native.VLDSVideoPlayer._ProgressEventBase_)gCHandle.Target).Delegate(P1, P2, P3, P4);
     }
     static internal unsafe void* DestroyAviEventCallback([In] Native.VLAVIPlayer._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownAviEventCallback(pUnmanagedMemory);
+        FreeAviEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1660,7 +1660,7 @@ internal partial class Module1 {
         ((Native.VLDSVideoPlayer._EventHandlerBase_)gCHandle.Target).Delegate(P1);
     }
     static internal unsafe void* DestroyAviCaptionCallback([In] Native.VLAVIPlayer._CALLBACK_AVITextCaption_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownAviCaptionCallback(pUnmanagedMemory);
+        FreeAviCaptionCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1779,7 +1779,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyCaptureEventCallback([In] Native.VLDSCapture._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownCaptureEventCallback(pUnmanagedMemory);
+        FreeCaptureEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1790,7 +1790,7 @@ internal partial class Module1 {
         ((Native.VLDSCapture._EventHandlerBase_)gCHandle.Target).Delegate(P1);
     }
     static internal unsafe void* DestroyRawCaptionCallback([In] Native.VLDSCapture._CALLBACK_OnRawCaptionData_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownRawCaptionCallback(pUnmanagedMemory);
+        FreeRawCaptionCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1868,7 +1868,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyPlayerProgressCallback([In] Native.VLDSVideoPlayer._CALLBACK_ProgressEvent_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownPlayerProgressCallback(pUnmanagedMemory);
+        FreePlayerProgressCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1879,7 +1879,7 @@ internal partial class Module1 {
         ((Native.VLDSVideoPlayer._ProgressEventBase_)gCHandle.Target).Delegate(P1, P2, P3, P4);
     }
     static internal unsafe void* DestroyPlayerEventCallback([In] Native.VLDSVideoPlayer._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownPlayerEventCallback(pUnmanagedMemory);
+        FreePlayerEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1953,7 +1953,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyMouseMoveCallback([In] Native.VLCommonDisplay._CALLBACK_MouseMoveEventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownMouseMoveCallback(pUnmanagedMemory);
+        FreeMouseMoveCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1964,7 +1964,7 @@ internal partial class Module1 {
         ((Native.VLCommonDisplay._MouseMoveEventHandlerBase_)gCHandle.Target).Delegate(P1, P2, P3, P4);
     }
     static internal unsafe void* DestroyMouseCallback([In] Native.VLCommonDisplay._CALLBACK_MouseEventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownMouseCallback(pUnmanagedMemory);
+        FreeMouseCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -1979,7 +1979,7 @@ internal partial class Module1 {
         ((Native.VLCommonDisplay._MouseEventHandlerBase_)gCHandle.Target).Delegate(P1, (Vcl.MouseButton) (P2), P3, P4, P5);
     }
     static internal unsafe void* DestroyDisplayEventCallback([In] Native.VLCommonDisplay._CALLBACK_EventHandler_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownDisplayEventCallback(pUnmanagedMemory);
+        FreeDisplayEventCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;
@@ -2082,7 +2082,7 @@ internal partial class Module1 {
     /// Always tears down. The memory is freed only when bit 0 of deleteFlag is set.
     /// </summary>
     static internal unsafe void* DestroyLoggerProgressCallback([In] Native.VLCommonLogger._CALLBACK_LoggerProgressEvent_* pUnmanagedMemory, uint deleteFlag) {
-        TearDownLoggerProgressCallback(pUnmanagedMemory);
+        FreeLoggerProgressCallback(pUnmanagedMemory);
         if ((deleteFlag & 1) != 0)
             delete(pUnmanagedMemory);
         return pUnmanagedMemory;

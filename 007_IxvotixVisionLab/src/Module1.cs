@@ -96,13 +96,13 @@ internal partial class Module1
 	}
 
 	// Teardowns of the callback blocks: each frees the GC handle that the block holds.
-	internal static unsafe void DestroyContoursEventCallback( Native.VLFindContours._CALLBACK_ContoursEvent_* p0 ) => FreeDispatcherSlot( p0 );
-	internal static unsafe void DestroyFindTargetsNotifyEventCallback( Native.VLFindTargets._CALLBACK_FindTargetsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
-	internal static unsafe void DestroyHoughCirclesNotifyEventCallback( Native.VLHoughCircles._CALLBACK_HoughCirclesNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
-	internal static unsafe void DestroyHoughNotifyEventCallback( Native.VLHoughLines._CALLBACK_HoughNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
-	internal static unsafe void DestroyMotionDetectEventCallback( Native.VLMotionDetect._CALLBACK_MotionDetectEvent_* p0 ) => FreeDispatcherSlot( p0 );
-	internal static unsafe void DestroyHoughSegmentsNotifyEventCallback( Native.VLProbableLines._CALLBACK_HoughSegmentsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
-	internal static unsafe void DestroyTrackTargetsNotifyEventCallback( Native.VLTrackTargets._CALLBACK_TrackTargetsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void FreeContoursEventCallback( Native.VLFindContours._CALLBACK_ContoursEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void FreeFindTargetsNotifyEventCallback( Native.VLFindTargets._CALLBACK_FindTargetsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void FreeHoughCirclesNotifyEventCallback( Native.VLHoughCircles._CALLBACK_HoughCirclesNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void FreeHoughNotifyEventCallback( Native.VLHoughLines._CALLBACK_HoughNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void FreeMotionDetectEventCallback( Native.VLMotionDetect._CALLBACK_MotionDetectEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void FreeHoughSegmentsNotifyEventCallback( Native.VLProbableLines._CALLBACK_HoughSegmentsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
+	internal static unsafe void FreeTrackTargetsNotifyEventCallback( Native.VLTrackTargets._CALLBACK_TrackTargetsNotifyEvent_* p0 ) => FreeDispatcherSlot( p0 );
 
 	// The invokers: the engine fires an event by calling its code with the block and the arguments;
 	// P2 is the handle of the result object.

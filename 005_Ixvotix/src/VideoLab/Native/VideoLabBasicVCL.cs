@@ -252,7 +252,7 @@ namespace Ixvotix.VideoLab.Native
 				{
 					// The dispatcher is cleaned up by this call before its memory is deleted;
 					// swapping the two would touch freed memory.
-					Module1.TearDownPlayerProgressCallback(dispatcher);
+					Module1.FreePlayerProgressCallback(dispatcher);
 					Module1.delete((void*)dispatcher);
 				}
 				// Clearing the field makes a second ClearReff call do nothing to the dispatcher.
@@ -269,7 +269,7 @@ namespace Ixvotix.VideoLab.Native
 					_CALLBACK_ProgressEvent_* dispatcher = _m_Dispatcher;
 					if (dispatcher != null)
 					{
-						Module1.TearDownPlayerProgressCallback(dispatcher);
+						Module1.FreePlayerProgressCallback(dispatcher);
 						Module1.delete((void*)dispatcher);
 						_m_Dispatcher = null;
 					}
@@ -323,7 +323,7 @@ namespace Ixvotix.VideoLab.Native
 				_CALLBACK_EventHandler_* dispatcher = _m_Dispatcher;
 				if (dispatcher != null)
 				{
-					Module1.TearDownPlayerEventCallback(dispatcher);
+					Module1.FreePlayerEventCallback(dispatcher);
 					Module1.delete((void*)dispatcher);
 				}
 				_m_Dispatcher = null;
@@ -335,7 +335,7 @@ namespace Ixvotix.VideoLab.Native
 					_CALLBACK_EventHandler_* dispatcher = _m_Dispatcher;
 					if (dispatcher != null)
 					{
-						Module1.TearDownPlayerEventCallback(dispatcher);
+						Module1.FreePlayerEventCallback(dispatcher);
 						Module1.delete((void*)dispatcher);
 						_m_Dispatcher = null;
 					}
@@ -471,7 +471,7 @@ namespace Ixvotix.VideoLab.Native
 				_CALLBACK_MouseMoveEventHandler_* dispatcher = _m_Dispatcher;
 				if (dispatcher != null)
 				{
-					Module1.TearDownMouseMoveCallback(dispatcher);
+					Module1.FreeMouseMoveCallback(dispatcher);
 					Module1.delete((void*)dispatcher);
 				}
 				_m_Dispatcher = null;
@@ -483,7 +483,7 @@ namespace Ixvotix.VideoLab.Native
 					_CALLBACK_MouseMoveEventHandler_* dispatcher = _m_Dispatcher;
 					if (dispatcher != null)
 					{
-						Module1.TearDownMouseMoveCallback(dispatcher);
+						Module1.FreeMouseMoveCallback(dispatcher);
 						Module1.delete((void*)dispatcher);
 						_m_Dispatcher = null;
 					}
@@ -524,7 +524,7 @@ namespace Ixvotix.VideoLab.Native
 				_CALLBACK_MouseEventHandler_* dispatcher = _m_Dispatcher;
 				if (dispatcher != null)
 				{
-					Module1.TearDownMouseCallback(dispatcher);
+					Module1.FreeMouseCallback(dispatcher);
 					Module1.delete((void*)dispatcher);
 				}
 				_m_Dispatcher = null;
@@ -536,7 +536,7 @@ namespace Ixvotix.VideoLab.Native
 					_CALLBACK_MouseEventHandler_* dispatcher = _m_Dispatcher;
 					if (dispatcher != null)
 					{
-						Module1.TearDownMouseCallback(dispatcher);
+						Module1.FreeMouseCallback(dispatcher);
 						Module1.delete((void*)dispatcher);
 						_m_Dispatcher = null;
 					}
@@ -572,7 +572,7 @@ namespace Ixvotix.VideoLab.Native
 				_CALLBACK_EventHandler_* dispatcher = _m_Dispatcher;
 				if (dispatcher != null)
 				{
-					Module1.TearDownDisplayEventCallback(dispatcher);
+					Module1.FreeDisplayEventCallback(dispatcher);
 					Module1.delete((void*)dispatcher);
 				}
 				_m_Dispatcher = null;
@@ -584,7 +584,7 @@ namespace Ixvotix.VideoLab.Native
 					_CALLBACK_EventHandler_* dispatcher = _m_Dispatcher;
 					if (dispatcher != null)
 					{
-						Module1.TearDownDisplayEventCallback(dispatcher);
+						Module1.FreeDisplayEventCallback(dispatcher);
 						Module1.delete((void*)dispatcher);
 						_m_Dispatcher = null;
 					}

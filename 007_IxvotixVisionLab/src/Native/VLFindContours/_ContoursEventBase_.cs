@@ -35,7 +35,7 @@ namespace Ixvotix.VisionLab.Native.VLFindContours
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyContoursEventCallback( p );
+				Module1.FreeContoursEventCallback( p );
 				Module1.delete( p );
 			}
 		}
@@ -53,7 +53,7 @@ namespace Ixvotix.VisionLab.Native.VLFindContours
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyContoursEventCallback( p );
+				Module1.FreeContoursEventCallback( p );
 				Module1.delete( p );
 			}
 			// Nulling lets a later ClearReff or Dispose see null and skip a second release.
@@ -69,7 +69,7 @@ namespace Ixvotix.VisionLab.Native.VLFindContours
 				if( current != null )
 				{
 					p = current;
-					Module1.DestroyContoursEventCallback( p );
+					Module1.FreeContoursEventCallback( p );
 					Module1.delete( p );
 				}
 			}

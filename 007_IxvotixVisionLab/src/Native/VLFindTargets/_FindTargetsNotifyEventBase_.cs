@@ -35,7 +35,7 @@ namespace Ixvotix.VisionLab.Native.VLFindTargets
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyFindTargetsNotifyEventCallback( p );
+				Module1.FreeFindTargetsNotifyEventCallback( p );
 				Module1.delete( p );
 			}
 		}
@@ -51,7 +51,7 @@ namespace Ixvotix.VisionLab.Native.VLFindTargets
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyFindTargetsNotifyEventCallback( p );
+				Module1.FreeFindTargetsNotifyEventCallback( p );
 				Module1.delete( p );
 			}
 			// A null dispatcher makes any later ClearReff or Dispose skip the release.
@@ -67,7 +67,7 @@ namespace Ixvotix.VisionLab.Native.VLFindTargets
 				if( current != null )
 				{
 					p = current;
-					Module1.DestroyFindTargetsNotifyEventCallback( p );
+					Module1.FreeFindTargetsNotifyEventCallback( p );
 					Module1.delete( p );
 				}
 			}

@@ -38,7 +38,7 @@ namespace Ixvotix.VisionLab.Native.VLHoughCircles
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyHoughCirclesNotifyEventCallback( p );
+				Module1.FreeHoughCirclesNotifyEventCallback( p );
 				Module1.delete( p );
 			}
 		}
@@ -53,7 +53,7 @@ namespace Ixvotix.VisionLab.Native.VLHoughCircles
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyHoughCirclesNotifyEventCallback( p );
+				Module1.FreeHoughCirclesNotifyEventCallback( p );
 				Module1.delete( p );
 			}
 			// Reset so the null check stops a second release of the same pointer.
@@ -69,7 +69,7 @@ namespace Ixvotix.VisionLab.Native.VLHoughCircles
 				if( current != null )
 				{
 					p = current;
-					Module1.DestroyHoughCirclesNotifyEventCallback( p );
+					Module1.FreeHoughCirclesNotifyEventCallback( p );
 					Module1.delete( p );
 				}
 			}

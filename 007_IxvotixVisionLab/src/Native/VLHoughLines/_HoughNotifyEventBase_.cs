@@ -35,7 +35,7 @@ namespace Ixvotix.VisionLab.Native.VLHoughLines
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyHoughNotifyEventCallback( p );
+				Module1.FreeHoughNotifyEventCallback( p );
 				Module1.delete( p );
 			}
 		}
@@ -53,7 +53,7 @@ namespace Ixvotix.VisionLab.Native.VLHoughLines
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyHoughNotifyEventCallback( p );
+				Module1.FreeHoughNotifyEventCallback( p );
 				Module1.delete( p );
 			}
 			// After this the pointer is null, so repeat calls leave it alone.
@@ -70,7 +70,7 @@ namespace Ixvotix.VisionLab.Native.VLHoughLines
 				if( current != null )
 				{
 					p = current;
-					Module1.DestroyHoughNotifyEventCallback( p );
+					Module1.FreeHoughNotifyEventCallback( p );
 					Module1.delete( p );
 				}
 			}

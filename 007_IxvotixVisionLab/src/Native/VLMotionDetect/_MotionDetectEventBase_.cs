@@ -38,7 +38,7 @@ namespace Ixvotix.VisionLab.Native.VLMotionDetect
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyMotionDetectEventCallback( p );
+				Module1.FreeMotionDetectEventCallback( p );
 				Module1.delete( p );
 			}
 		}
@@ -54,7 +54,7 @@ namespace Ixvotix.VisionLab.Native.VLMotionDetect
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyMotionDetectEventCallback( p );
+				Module1.FreeMotionDetectEventCallback( p );
 				Module1.delete( p );
 			}
 			// Cleared so repeated calls find null and release nothing.
@@ -70,7 +70,7 @@ namespace Ixvotix.VisionLab.Native.VLMotionDetect
 				if( current != null )
 				{
 					p = current;
-					Module1.DestroyMotionDetectEventCallback( p );
+					Module1.FreeMotionDetectEventCallback( p );
 					Module1.delete( p );
 				}
 			}

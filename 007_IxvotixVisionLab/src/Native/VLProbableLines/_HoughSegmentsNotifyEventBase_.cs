@@ -18,7 +18,7 @@ namespace Ixvotix.VisionLab.Native.VLProbableLines
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyHoughSegmentsNotifyEventCallback( p );
+				Module1.FreeHoughSegmentsNotifyEventCallback( p );
 				Module1.delete( p );
 			}
 		}
@@ -35,7 +35,7 @@ namespace Ixvotix.VisionLab.Native.VLProbableLines
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyHoughSegmentsNotifyEventCallback( p );
+				Module1.FreeHoughSegmentsNotifyEventCallback( p );
 				Module1.delete( p );
 			}
 			// Null marks the dispatcher as released, so later ClearReff or Dispose calls skip it.
@@ -51,7 +51,7 @@ namespace Ixvotix.VisionLab.Native.VLProbableLines
 				if( current != null )
 				{
 					p = current;
-					Module1.DestroyHoughSegmentsNotifyEventCallback( p );
+					Module1.FreeHoughSegmentsNotifyEventCallback( p );
 					Module1.delete( p );
 				}
 			}

@@ -35,7 +35,7 @@ namespace Ixvotix.VisionLab.Native.VLTrackTargets
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyTrackTargetsNotifyEventCallback( p );
+				Module1.FreeTrackTargetsNotifyEventCallback( p );
 				Module1.delete( p );
 			}
 		}
@@ -53,7 +53,7 @@ namespace Ixvotix.VisionLab.Native.VLTrackTargets
 			if( current != null )
 			{
 				p = current;
-				Module1.DestroyTrackTargetsNotifyEventCallback( p );
+				Module1.FreeTrackTargetsNotifyEventCallback( p );
 				Module1.delete( p );
 			}
 			// With the pointer null, the check above makes a repeated ClearReff do nothing.
@@ -70,7 +70,7 @@ namespace Ixvotix.VisionLab.Native.VLTrackTargets
 				if( current != null )
 				{
 					p = current;
-					Module1.DestroyTrackTargetsNotifyEventCallback( p );
+					Module1.FreeTrackTargetsNotifyEventCallback( p );
 					Module1.delete( p );
 				}
 			}

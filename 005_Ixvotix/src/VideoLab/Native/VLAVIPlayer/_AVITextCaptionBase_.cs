@@ -38,7 +38,7 @@ public abstract class _AVITextCaptionBase_ : IDisposable
         _CALLBACK_AVITextCaption_ * _dispatcher = _m_Dispatcher;
         if( _dispatcher != null )
         {
-            Module1.TearDownAviCaptionCallback( _dispatcher );
+            Module1.FreeAviCaptionCallback( _dispatcher );
             Module1.delete( _dispatcher );
         }
 
@@ -54,7 +54,7 @@ public abstract class _AVITextCaptionBase_ : IDisposable
             _CALLBACK_AVITextCaption_ * _dispatcher = _m_Dispatcher;
             if( _dispatcher != null )
             {
-                Module1.TearDownAviCaptionCallback( _dispatcher );
+                Module1.FreeAviCaptionCallback( _dispatcher );
                 Module1.delete( _dispatcher );
             }
 
